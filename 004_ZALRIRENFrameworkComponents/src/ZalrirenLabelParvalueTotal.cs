@@ -1,0 +1,24 @@
+namespace ZALRIREN.Framework.Components
+{
+	using System.Windows;
+	using System.Windows.Controls;
+	using System.Windows.Media;
+	using ZALRIREN.Framework.Models;
+
+    public class ZalrirenLabelParvalueTotal : ZalrirenLabelNumberInput
+	{
+		public SolidColorBrush ContentForeGround
+        {
+            get { return (SolidColorBrush)GetValue(ContentForeGroundProperty); }
+            set { SetValue(ContentForeGroundProperty, value); }
+        }
+
+        public static readonly DependencyProperty ContentForeGroundProperty =
+           DependencyProperty.Register("ContentForeGround", typeof(SolidColorBrush), typeof(ZalrirenLabelParvalueTotal), new PropertyMetadata((SolidColorBrush)Application.Current.FindResource(ZALRIREN.Framework.BaseControls.Windows.ZalrirenColors.CtrlFore)));
+
+		static ZalrirenLabelParvalueTotal()
+		{
+			DefaultStyleKeyProperty.OverrideMetadata(typeof(ZalrirenLabelParvalueTotal), new FrameworkPropertyMetadata(typeof(ZalrirenLabelParvalueTotal)));
+		}
+	}
+ }

@@ -1,0 +1,9 @@
+namespace ZALRIREN.Framework.Models
+{
+    /// <summary>
+    /// Abstract base for plain view models.
+    /// </summary>
+    public abstract class ViewModelBase : ModelBase
+    {
+    }
+}
