@@ -343,7 +343,7 @@ namespace ZALRIREN.Plugins.Approve
             ZalrirenDialog zalrirenDialog = new ZalrirenDialog
             {
                 Title = "审批",
-                Buttons = Buttons.OkCancel,
+                Buttons = Buttons.OKCancel,
                 Owner = Window.GetWindow(_view),
                 Content = new CcompComfirmTextBox() { DataContext = this, LabelText = "审批意见", ComfirmText = "确认审批通过吗？", IsRequired = false },
                 MaxWidth = 800,
@@ -394,7 +394,7 @@ namespace ZALRIREN.Plugins.Approve
             ZalrirenDialog zalrirenDialog = new ZalrirenDialog
             {
                 Title = "审批",
-                Buttons = Buttons.OkCancel,
+                Buttons = Buttons.OKCancel,
                 Owner = Window.GetWindow(_view),
                 Content = new CcompComfirmTextBox() { DataContext = this, LabelText = "审批意见", ComfirmText = "确认审批拒绝吗？", IsRequired = true },
                 MaxWidth = 800,
@@ -418,9 +418,7 @@ namespace ZALRIREN.Plugins.Approve
                     if (response?.error_code != "0")
                     {
                         ZalrirenMessageBox.Show("审批拒绝失败！", "提示", Buttons.OK, Images.Warning);
-                        // The rejection log shows RejectOrder as the function number even though
-                        // ApproveOrder was called.
-                        LoggerContext.Logger.Error($"审批拒绝失败，服务功能号:{ServiceFunctions.RejectOrder}，ErrorNo:{response?.error_no}" +
+                        LoggerContext.Logger.Error($"审批拒绝失败，服务功能号:{ServiceFunctions.ApproveOrder}，ErrorNo:{response?.error_no}" +
                             $"ErrorInfo:{response?.error_info}");
                         return;
                     }

@@ -57,7 +57,7 @@ namespace ZALRIREN.Framework.BaseControls
         public static readonly DependencyProperty DisplayDateEndProperty =
             Calendar.DisplayDateEndProperty.AddOwner(typeof(DatePickerBase), new PropertyMetadata(null));
         public static readonly DependencyProperty FirstDayOfWeekProperty =
-            Calendar.FirstDayOfWeekProperty.AddOwner(typeof(DatePickerBase), new PropertyMetadata(null));
+            Calendar.FirstDayOfWeekProperty.AddOwner(typeof(DatePickerBase));
         
         protected ToggleButton ExpanderButton;
         protected TextBox Input;

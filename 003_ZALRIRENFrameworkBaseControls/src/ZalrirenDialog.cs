@@ -121,6 +121,7 @@ namespace ZALRIREN.Framework.BaseControls
             this.Loaded += (sender, args) =>
             {
                 TryDestroyHook();
+                _hook = new MouseHook(OnHookedMouseAction);
                 if (this.ShowMask)
                 {
                     if (this.Owner is IMask maskImpl)

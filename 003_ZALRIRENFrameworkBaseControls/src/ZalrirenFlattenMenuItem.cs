@@ -9,7 +9,7 @@ namespace ZALRIREN.Framework.BaseControls
     {
         #region 依赖属性
         public static readonly DependencyProperty IsSelectedProperty =
-            DependencyProperty.Register("IsSelected", typeof(bool), typeof(ZalrirenFlattenMenuItem), new PropertyMetadata(null));
+            DependencyProperty.Register("IsSelected", typeof(bool), typeof(ZalrirenFlattenMenuItem), new PropertyMetadata(false));
 
         public static readonly DependencyProperty IsStarMenuItemProperty =
             DependencyProperty.Register("IsStarMenuItem", typeof(bool), typeof(ZalrirenFlattenMenuItem), new PropertyMetadata(false));

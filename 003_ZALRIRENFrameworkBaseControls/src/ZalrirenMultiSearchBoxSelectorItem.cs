@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 
 namespace ZALRIREN.Framework.BaseControls
 {
@@ -17,9 +18,10 @@ namespace ZALRIREN.Framework.BaseControls
         }
 
 
-        internal void OnMouseLeftButtonDown()
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {
             // The item's content itself is handed over as the chosen value.
+            e.Handled = true;
             this.Searcher.OnItemLeftButtonClicked(this.Content);
         }
     }

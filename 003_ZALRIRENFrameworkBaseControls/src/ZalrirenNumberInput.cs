@@ -1182,6 +1182,12 @@ namespace ZALRIREN.Framework.BaseControls
         private ZalrirenBubble _errorBubble = null;
         private void ShowBubble(string p0)
         {
+            if (_errorBubble == null)
+            {
+                _errorBubble = new ZalrirenBubble { BubbleLocation = BubbleLocation.Top };
+            }
+            _errorBubble.Content = p0;
+            _errorBubble.Show(this);
         }
 
         private void HideBubble()

@@ -84,4 +84,56 @@ namespace ZALRIREN.Framework.BaseControls
             return d * 10000;
         }
     }
+
+    /// <summary>
+    /// A unit that only names the number: the value is shown as it is.
+    /// </summary>
+    public abstract class NamingUnit : ZalrirenNumberInputUnit
+    {
+        protected override object ValueToDisplayByUnit(double d)
+        {
+            return d;
+        }
+
+        protected override object DisplayToValueByUnit(double d)
+        {
+            return d;
+        }
+    }
+
+    public class YuanUnit : NamingUnit
+    {
+        public override string DisplayName => "元";
+    }
+
+    public class HundredMillionUnit : ZalrirenNumberInputUnit
+    {
+        public override string DisplayName => "亿元";
+
+        protected override object ValueToDisplayByUnit(double d)
+        {
+            // Source 250000000 shows as 2.5 in units of a hundred million.
+            return d / 100000000;
+        }
+
+        protected override object DisplayToValueByUnit(double d)
+        {
+            return d * 100000000;
+        }
+    }
+
+    public class DayUnit : NamingUnit
+    {
+        public override string DisplayName => "天";
+    }
+
+    public class PieceUnit : NamingUnit
+    {
+        public override string DisplayName => "张";
+    }
+
+    public class HandUnit : NamingUnit
+    {
+        public override string DisplayName => "手";
+    }
 }

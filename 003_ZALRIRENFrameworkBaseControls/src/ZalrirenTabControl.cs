@@ -94,7 +94,7 @@ namespace ZALRIREN.Framework.BaseControls
 
             if (AllowExpand)
             {
-                VisualStateManager.GoToState(this, IsExpanded ? "Expanded" : "UnExpanded_NoAnimation",false);
+                VisualStateManager.GoToState(this, IsExpanded ? "Expanded" : "UnExpanded",false);
             }
         }
 

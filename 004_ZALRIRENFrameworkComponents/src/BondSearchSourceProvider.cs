@@ -22,7 +22,7 @@ namespace ZALRIREN.Framework.Components
 
         protected override bool AreEqual(BondSummary item, BondSummary comparedItem)
         {
-            return (item.security_code == comparedItem.security_code && item.market_no == comparedItem.market_no);
+            return (item.SecurityCode == comparedItem.SecurityCode && item.MarketNo == comparedItem.MarketNo);
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace ZALRIREN.Framework.Components
             {
                 searchText = text.Split('.').FirstOrDefault();
             }
-            return exists.Where(p => p.security_code.IndexOf(searchText, StringComparison.InvariantCultureIgnoreCase) >= 0 || p.security_name.IndexOf(searchText, StringComparison.InvariantCultureIgnoreCase) >= 0);
+            return exists.Where(p => p.SecurityCode.IndexOf(searchText, StringComparison.InvariantCultureIgnoreCase) >= 0 || p.SecurityName.IndexOf(searchText, StringComparison.InvariantCultureIgnoreCase) >= 0);
         }
     }
 }

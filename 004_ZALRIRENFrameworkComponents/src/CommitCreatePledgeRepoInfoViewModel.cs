@@ -20,9 +20,9 @@ namespace ZALRIREN.Framework.Components
         {
             string tradeRival = (Order.SelectedTradeRival as CounterParty)?.ctpy_name;
             // This lookup throws if entrustDirection is null or has no entry in the dictionary.
-            string direction = BizDict.EntrustDirectionDict[Order.entrustDirection.Value];
-            string securityCode = Order.securityCode;
-            string securityName = Order.securityName;
+            string direction = BizDict.EntrustDirectionDict[Order.EntrustDirection.Value];
+            string securityCode = Order.SecurityCode;
+            string securityName = Order.SecurityName;
             List<string> strList = new List<string>();
             strList.Add(GetStringValue(tradeRival));
             strList.Add(GetStringValue(direction));

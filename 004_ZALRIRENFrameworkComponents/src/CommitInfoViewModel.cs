@@ -26,13 +26,13 @@ namespace ZALRIREN.Framework.Components
             // dropped from the copy.
             string ctpyName = (Order.SelectedTradeRival as CounterParty)?.ctpy_name ?? null;
             //交易方向
-            string entrustDirection = BizDict.EntrustDirectionDict[Order.entrustDirection.Value];
-            string securityCode = Order.securityCode;
-            string securityName = Order.securityName;
-            string cleanPrice = Order.bondInfo.cleanPrice.ToYuanWithUnit();
-            string maturityYield = Order.bondInfo.maturityYield.ToPercentWithUnit();
-            string exerciseYield = Order.bondInfo.exerciseYield.ToPercentWithUnit();
-            string parvalueTotal = Order.bondInfo.parvalueTotal.ToTenThousandYuanWithUnit();
+            string entrustDirection = BizDict.EntrustDirectionDict[Order.EntrustDirection.Value];
+            string securityCode = Order.SecurityCode;
+            string securityName = Order.SecurityName;
+            string cleanPrice = Order.BondInfo.CleanPrice.ToYuanWithUnit();
+            string maturityYield = Order.BondInfo.MaturityYield.ToPercentWithUnit();
+            string exerciseYield = Order.BondInfo.ExerciseYield.ToPercentWithUnit();
+            string parvalueTotal = Order.BondInfo.ParvalueTotal.ToTenThousandYuanWithUnit();
 
             List<string> copyContent = new List<string>();
             copyContent.Add(GetStringValue(ctpyName));

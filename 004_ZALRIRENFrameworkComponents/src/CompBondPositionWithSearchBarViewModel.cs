@@ -42,12 +42,12 @@ namespace ZALRIREN.Framework.Components
             // duplicates.
             List<BondPosition> l = new List<BondPosition>()
             {
-                new BondPosition() { securityCode = "173870.IB", securityName = "21四川47",posQuantity = 65650},
-                new BondPosition() { securityCode = "1905041.IB", securityName = "19山东债09",posQuantity = 5650 },
-                new BondPosition() { securityCode = "1905041.IB", securityName = "19山东债09",posQuantity = 5650 },
-                new BondPosition() { securityCode = "130209.IB", securityName = "21云南债21",posQuantity = 3650 },
-                new BondPosition() { securityCode = "2105804.IB", securityName = "22浙江债34" ,posQuantity = 550},
-                new BondPosition() { securityCode = "2271332.IB", securityName = "13国开09",posQuantity = 6050 },
+                new BondPosition() { SecurityCode = "173870.IB", SecurityName = "21四川47",posQuantity = 65650},
+                new BondPosition() { SecurityCode = "1905041.IB", SecurityName = "19山东债09",posQuantity = 5650 },
+                new BondPosition() { SecurityCode = "1905041.IB", SecurityName = "19山东债09",posQuantity = 5650 },
+                new BondPosition() { SecurityCode = "130209.IB", SecurityName = "21云南债21",posQuantity = 3650 },
+                new BondPosition() { SecurityCode = "2105804.IB", SecurityName = "22浙江债34" ,posQuantity = 550},
+                new BondPosition() { SecurityCode = "2271332.IB", SecurityName = "13国开09",posQuantity = 6050 },
             };
 
             BondPositions = l.ToObservableCollection();

@@ -222,11 +222,11 @@ namespace ZALRIREN.Framework.Components
                         // A quote is allowed only for status 10 with no quote side or side 0 or 1;
                         // OnSendQuoteCommand repeats the same test, and the two must change
                         // together.
-                        if (selectedOrderItem.orderStatus == 10)
+                        if (selectedOrderItem.OrderStatus == 10)
                         {
-                            if (selectedOrderItem.quoteSide == null ||
-                                selectedOrderItem.quoteSide == 1 ||
-                                selectedOrderItem.quoteSide == 0)
+                            if (selectedOrderItem.QuoteSide == null ||
+                                selectedOrderItem.QuoteSide == 1 ||
+                                selectedOrderItem.QuoteSide == 0)
                             {
                                 canSendResult = true;
                             }
@@ -260,11 +260,11 @@ namespace ZALRIREN.Framework.Components
                     // sends nothing.
                     if (selectedQuoteOrder is CacheItem<QueryOrder> selectedOrderItem)
                     {
-                        if (selectedOrderItem?.Value.orderStatus == 10)
+                        if (selectedOrderItem?.Value.OrderStatus == 10)
                         {
-                            if (selectedOrderItem.Value.quoteSide == null ||
-                                selectedOrderItem.Value.quoteSide == 1 ||
-                                selectedOrderItem.Value.quoteSide == 0)
+                            if (selectedOrderItem.Value.QuoteSide == null ||
+                                selectedOrderItem.Value.QuoteSide == 1 ||
+                                selectedOrderItem.Value.QuoteSide == 0)
                             {
                                 // Exactly one order is sent per command, even when several rows
                                 // were selected.
@@ -360,18 +360,18 @@ namespace ZALRIREN.Framework.Components
                 {
                     CombCode = row.Field<string>("组合编号"),
                     CombName = row.Field<string>("组合"),
-                    orderNo = row.Field<string>("订单编号"),
-                    ctpyName = row.Field<string>("交易对手"),
-                    rivalTraderName = row.Field<string>("对手方交易员"),
+                    OrderNo = row.Field<string>("订单编号"),
+                    CtpyName = row.Field<string>("交易对手"),
+                    RivalTraderName = row.Field<string>("对手方交易员"),
                 };
                 // This overwrites the order number taken from the order-number column above,
                 // leaving the bond column's value in orderNo.
-                queryCombCloseInfo.orderNo = row.Field<string>("债券");
-                queryCombCloseInfo.maturityYield = (decimal)row.Field<double>("到期/行权收益率");
+                queryCombCloseInfo.OrderNo = row.Field<string>("债券");
+                queryCombCloseInfo.MaturityYield = (decimal)row.Field<double>("到期/行权收益率");
                 // Both yields come from the same column, so they always hold the same value;
                 // Field<double> throws on a DBNull cell.
-                queryCombCloseInfo.exerciseYield = (decimal)row.Field<double>("到期/行权收益率");
-                queryCombCloseInfo.remark = row.Field<string>("备注");
+                queryCombCloseInfo.ExerciseYield = (decimal)row.Field<double>("到期/行权收益率");
+                queryCombCloseInfo.Remark = row.Field<string>("备注");
                 combCloseList.Add(queryCombCloseInfo);
             }
 
@@ -428,8 +428,8 @@ namespace ZALRIREN.Framework.Components
                           }
                           // Order numbers are recorded here so the completion step can keep just
                           // the orders this loader produced.
-                          fakeOrderCode.AddRange(orderList.Select(x => x.orderNo));
-                          ret.AddRange(orderList?.Select(item => new CacheItem<QueryOrder>(item.orderNo, item)));
+                          fakeOrderCode.AddRange(orderList.Select(x => x.OrderNo));
+                          ret.AddRange(orderList?.Select(item => new CacheItem<QueryOrder>(item.OrderNo, item)));
                       }
                       return ret;
                   }, QuerySelector, true).ToList();
@@ -467,29 +467,29 @@ namespace ZALRIREN.Framework.Components
                 return cache =>
                 {
                     //交易日为当天；
-                    if (cache.Value.tradeDate < DateTime.Now.ToStringIntTime() ||
-                        cache.Value.tradeDate > DateTime.Now.ToStringIntTime())
+                    if (cache.Value.TradeDate < DateTime.Now.ToStringIntTime() ||
+                        cache.Value.TradeDate > DateTime.Now.ToStringIntTime())
                     {
                         return false;
                     }
                     //执行人为当前用户；
-                    if (cache.Value.executeUserId?.ToString() != _context.UserNo)
+                    if (cache.Value.ExecuteUserId?.ToString() != _context.UserNo)
                     {
                         return false;
                     }
                     //订单状态为所有含“待”和“拒绝”字样订单之外的其他订单；
-                    if (cache.Value.orderStatus < 10)
+                    if (cache.Value.OrderStatus < 10)
                     {
                         return false;
                     }
                     //投资组合、执行人、交易对手、市场、订单状态、订单类型、询价方式、清算速度、交易对手交易员、债券、成交单方向、期限/剩余期限查询条件复选，空全部开放，表示不做限制；
                     if (PortfolioIdListForReq.Count >= 1 &&
-                        !PortfolioIdListForReq.Exists(x => x.portfolio_id == cache.Value.portfolioId))
+                        !PortfolioIdListForReq.Exists(x => x.portfolio_id == cache.Value.PortfolioId))
                     {
                         return false;
                     }
                     if (ExecuteUserListForReq.Count >= 1 &&
-                        !ExecuteUserListForReq.Exists(x => x.user_id == cache.Value.directUserId))
+                        !ExecuteUserListForReq.Exists(x => x.user_id == cache.Value.DirectUserId))
                     {
                         return false;
                     }
@@ -498,21 +498,21 @@ namespace ZALRIREN.Framework.Components
                         // A trade-rival entry matches through either its external counterparty
                         // number or its internal portfolio, and the order passes if any entry
                         // matches either way.
-                        var extCPExist = TradeRivalListForReq.Exists(x => x.ExtCP != null && x.ExtCP?.ctpy_no == cache.Value.ctpyNo);
+                        var extCPExist = TradeRivalListForReq.Exists(x => x.ExtCP != null && x.ExtCP?.ctpy_no == cache.Value.CtpyNo);
                         var intCPExist = TradeRivalListForReq.Exists(x =>
-                            x.IntCP != null && x.IntCP?.portfolio_id == cache.Value.innerPortfolioId);
+                            x.IntCP != null && x.IntCP?.portfolio_id == cache.Value.InnerPortfolioId);
                         if (!extCPExist && !intCPExist)
                         {
                             return false;
                         }
                     }
                     if (MarketNoListForReq.Count >= 1 &&
-                        !MarketNoListForReq.Exists(x => x.Key == cache.Value.marketNo))
+                        !MarketNoListForReq.Exists(x => x.Key == cache.Value.MarketNo))
                     {
                         return false;
                     }
                     if (OrderStatusListForReq.Count >= 1 &&
-                        !OrderStatusListForReq.Exists(x => x.Key == cache.Value.orderStatus))
+                        !OrderStatusListForReq.Exists(x => x.Key == cache.Value.OrderStatus))
                     {
                         return false;
                     }
@@ -521,51 +521,51 @@ namespace ZALRIREN.Framework.Components
                     // the order's value.
                     if (!string.IsNullOrEmpty(quoteSide.ToString()))
                     {
-                        if (!cache.Value.quoteSide.Equals(quoteSide))
+                        if (!cache.Value.QuoteSide.Equals(quoteSide))
                         {
                             return false;
                         }
                     }
                     if (BusinTypeListForReq.Count >= 1 &&
-                        !BusinTypeListForReq.Exists(x => x.Key == cache.Value.businType))
+                        !BusinTypeListForReq.Exists(x => x.Key == cache.Value.BusinType))
                     {
                         return false;
                     }
                     if (InbkQuoteMethodListForReq.Count >= 1 &&
-                        !InbkQuoteMethodListForReq.Exists(x => x.Key == cache.Value.inbkQuoteMethod))
+                        !InbkQuoteMethodListForReq.Exists(x => x.Key == cache.Value.InbkQuoteMethod))
                     {
                         return false;
                     }
                     if (SettleDateRuleListForReq.Count() >= 1 &&
-                        !SettleDateRuleListForReq.Exists(x => x.Key == cache.Value.settleDateRule))
+                        !SettleDateRuleListForReq.Exists(x => x.Key == cache.Value.SettleDateRule))
                     {
                         return false;
                     }
                     if (EntrustDirectionForReq.Count() >= 1 &&
-                        !EntrustDirectionForReq.Exists(x => x.Key == cache.Value.entrustDirection))
+                        !EntrustDirectionForReq.Exists(x => x.Key == cache.Value.EntrustDirection))
                     {
                         return false;
                     }
-                    if (SelectedBond != null && cache.Value.securityCode != SelectedBond.security_code)
+                    if (SelectedBond != null && cache.Value.SecurityCode != SelectedBond.SecurityCode)
                     {
                         return false;
                     }
 
                     if (CounterPartyTraderListForReq.Count() >= 1 &&
-                        !CounterPartyTraderListForReq.Exists(x => x.ctpy_trader_id.ToString() == cache.Value.rivalTraderCode))
+                        !CounterPartyTraderListForReq.Exists(x => x.ctpy_trader_id.ToString() == cache.Value.RivalTraderCode))
                     {
                         return false;
                     }
 
                     //根据订单号查询
-                    if ((!string.IsNullOrEmpty(OrderNo) && !cache.Value.orderNo.Contains(OrderNo.Trim())))
+                    if ((!string.IsNullOrEmpty(OrderNo) && !cache.Value.OrderNo.Contains(OrderNo.Trim())))
                     {
                         return false;
                     }
 
                     // 清算方式的查询条件
                     if (ClearTypeListForReq.Count >= 1 &&
-                        !ClearTypeListForReq.Exists(x => x.Key == cache.Value.clearType))
+                        !ClearTypeListForReq.Exists(x => x.Key == cache.Value.ClearType))
                     {
                         return false;
                     }

@@ -57,7 +57,7 @@ namespace ZALRIREN.Framework.Components
         protected override void SetDefaultValue(OrderDistriOrder orderDistriOrder)
         {
             // Pre-fills the last portfolio used under this menu, or null when none is cached.
-            orderDistriOrder.portfolioId = GetLocalDataPortfolioId();
+            orderDistriOrder.PortfolioId = GetLocalDataPortfolioId();
             if (CustomParameter != null && orderDistriOrder != null)
             {
                 var orderDistributions = orderDistriOrder.OrderDistribution;
@@ -76,7 +76,7 @@ namespace ZALRIREN.Framework.Components
                 {
                     Title = "确认提示",
                     WindowStartupLocation = WindowStartupLocation.CenterScreen,
-                    Buttons = Buttons.OkCancel,
+                    Buttons = Buttons.OKCancel,
                     Owner = window,
                     Content = content
                 };
@@ -84,19 +84,19 @@ namespace ZALRIREN.Framework.Components
                 content.InitDataContext(NewCreateOrder,dialog);
                 dialog.ShowDialog();
                 // Cancelling the confirmation leaves the form as it is and sends nothing.
-                if (dialog.Result == Results.Ok)
+                if (dialog.Result == Results.OK)
                 {
                     // Blank or whitespace remarks are not saved, and the remark picker is
                     // refreshed only when a new one is stored.
-                    if (!string.IsNullOrWhiteSpace(NewCreateOrder.remark))
+                    if (!string.IsNullOrWhiteSpace(NewCreateOrder.Remark))
                     {
-                        InsertLocalDataRemark(NewCreateOrder.remark);
+                        InsertLocalDataRemark(NewCreateOrder.Remark);
                         _view?.RemarkProvider?.RefreshData();
                     }
 
-                    if (NewCreateOrder.portfolioId != null)
+                    if (NewCreateOrder.PortfolioId != null)
                     {
-                        InsertLocalDataPortfolioId(NewCreateOrder.portfolioId.Value);
+                        InsertLocalDataPortfolioId(NewCreateOrder.PortfolioId.Value);
                     }
                     
                     // The remark and portfolio are stored before the service call, so they are
@@ -117,7 +117,7 @@ namespace ZALRIREN.Framework.Components
                                     //又是例外成功类型
                                     if (_compCreateOrModifyOrderDistriParameter?.Dialog != null)
                                     {
-                                        _compCreateOrModifyOrderDistriParameter.Dialog.Result = Results.Ok;
+                                        _compCreateOrModifyOrderDistriParameter.Dialog.Result = Results.OK;
                                         _compCreateOrModifyOrderDistriParameter.Dialog.Close();
                                    
                                     }

@@ -71,16 +71,16 @@ namespace ZALRIREN.Framework.Components
             // The portfolio last saved for this menu is used first. If none is saved, the
             // portfolio with the highest portfolio_code is used, and it stays null when there are
             // no portfolios.
-            pledgeRepoOrder.portfolioId = GetLocalDataPortfolioId() ?? this._dataCenterContext.GlobalData
+            pledgeRepoOrder.PortfolioId = GetLocalDataPortfolioId() ?? this._dataCenterContext.GlobalData
                                               .AllPortfolios.OrderByDescending(p => p.portfolio_code).FirstOrDefault()
                                               ?.portfolio_id;
-            if (pledgeRepoOrder.portfolioId != null)
+            if (pledgeRepoOrder.PortfolioId != null)
             {
                 // The selection object carries only the id, so the control can match it against
                 // its own list.
                 pledgeRepoOrder.SelectedPortFolio = new Portfolio
                 {
-                    portfolio_id = pledgeRepoOrder.portfolioId.Value
+                    portfolio_id = pledgeRepoOrder.PortfolioId.Value
                 };
             }
 
@@ -100,7 +100,7 @@ namespace ZALRIREN.Framework.Components
                 {
                     Title = "确认提示",
                     WindowStartupLocation = WindowStartupLocation.CenterScreen,
-                    Buttons = Buttons.OK | Buttons.Cancel,
+                    Buttons = Buttons.OKCancel,
                     Owner = owner,
                     Content = commitCreateIbRepoInfoView,
                     ResizeMode = ResizeMode.NoResize
@@ -115,16 +115,16 @@ namespace ZALRIREN.Framework.Components
                     if (result != Results.OK)
                         return;
 
-                    if (!string.IsNullOrWhiteSpace(NewCreateOrder.remark))
+                    if (!string.IsNullOrWhiteSpace(NewCreateOrder.Remark))
                     {
                         // The remark and portfolio are remembered before the request goes out, so
                         // they are kept even if the server rejects the order.
-                        InsertLocalDataRemark(NewCreateOrder.remark);
+                        InsertLocalDataRemark(NewCreateOrder.Remark);
                         _view?.RemarkProvider?.RefreshData();
                     }
-                    if (NewCreateOrder.portfolioId.HasValue)
+                    if (NewCreateOrder.PortfolioId.HasValue)
                     {
-                        InsertLocalDataPortfolioId(NewCreateOrder.portfolioId.Value);
+                        InsertLocalDataPortfolioId(NewCreateOrder.PortfolioId.Value);
                     }
 
                     if (Attachments != null && Attachments.Any())

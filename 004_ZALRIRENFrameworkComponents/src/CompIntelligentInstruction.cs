@@ -94,24 +94,24 @@ namespace ZALRIREN.Framework.Components
                 // A ResultObj that is not a BondOrder becomes null here, and the next line then
                 // throws a NullReferenceException.
                 var bondOrder = GetValue(ResultObjProperty) as BondOrder;
-                bondOrder.entrustDirection = 1;
-                bondOrder.securityCode = "010221";
+                bondOrder.EntrustDirection = 1;
+                bondOrder.SecurityCode = "010221";
                 // The raw marketNo (11) and the SelectedBond market_no (31) hold different values
                 // and are kept exactly as written.
-                bondOrder.marketNo = 11;
+                bondOrder.MarketNo = 11;
                 bondOrder.SelectedBond = new BondSummary()
                 {
-                    security_code = "010221",
-                    market_no = 31,
+                    SecurityCode = "010221",
+                    MarketNo = 31,
 
                 };
                 // Sets the par value total to 40,000,000.
-                bondOrder.bondInfo.parvalueTotal = qty;
+                bondOrder.BondInfo.ParvalueTotal = qty;
                 // 0.0312m is a yield of 3.12%.
-                bondOrder.bondInfo.maturityYield = 0.0312m;
+                bondOrder.BondInfo.MaturityYield = 0.0312m;
                 bondOrder.ClearSpeed = 1;
                 // The raw counterparty number and the selected rival must carry the same ctpy_no.
-                bondOrder.bondInfo.ctpyNo = "sys_771575";
+                bondOrder.BondInfo.CtpyNo = "sys_771575";
                 bondOrder.SelectedTradeRival = new CounterParty()
                 {
                     ctpy_no = "sys_771575",

@@ -35,24 +35,24 @@ namespace ZALRIREN.Framework.Components
             {
                 base.OnLoaded();
                 BondOrder order = (BondOrder)typeof(BondOrder).New();
-                order.orderNo = NewCreateOrder.orderNo;
-                order.orderModifyId = NewCreateOrder.orderModifyId;
-                order.orderId = NewCreateOrder.orderId;
+                order.OrderNo = NewCreateOrder.OrderNo;
+                order.OrderModifyId = NewCreateOrder.OrderModifyId;
+                order.OrderId = NewCreateOrder.OrderId;
                 // Validation is switched on before InitBondOrder fills the fields, so those values
                 // are also checked.
                 OpenPropertyChangedRealValidate(order);
                 InitBondOrder(order);
-                order.portfolioId = NewCreateOrder.portfolioId;
-                if (order.portfolioId.HasValue)
+                order.PortfolioId = NewCreateOrder.PortfolioId;
+                if (order.PortfolioId.HasValue)
                 {
-                    order.SelectedPortFolio = new Portfolio { portfolio_id = order.portfolioId.Value };
+                    order.SelectedPortFolio = new Portfolio { portfolio_id = order.PortfolioId.Value };
                 }
-                if (CustomParameter != null && order != null && order.bondInfo != null)
+                if (CustomParameter != null && order != null && order.BondInfo != null)
                 {
-                    order.bondInfo.settleDateRule = CustomParameter.DefaultSettleDateRule;
+                    order.BondInfo.SettleDateRule = CustomParameter.DefaultSettleDateRule;
                 }
                 // Status 1 is set on every reset order.
-                order.orderStatus = 1;
+                order.OrderStatus = 1;
                 // Replaced in a single assignment, so bindings see only the finished order;
                 // ClearFlag then runs after the busy work so the reset does not count as a change.
                 NewCreateOrder = order;
@@ -85,7 +85,7 @@ namespace ZALRIREN.Framework.Components
                         ZalrirenMessageBox.Show($"保存草稿失败！{res?.error_info}", "提示", Buttons.OK, Images.Warning);
                         // Both the message box and the log use res?, but res.error_code above is
                         // read without a null check.
-                        LoggerContext.Logger.Error($"保存草稿失败，服务功能号:{ServiceFunctions.OrderBond}，ErrorNo:{res?.error_no}ErrorInfo:{res?.error_info}");
+                        LoggerContext.Logger.Error($"保存草稿失败，服务功能号:{ServiceFunctions.UpdateOrderDraft}，ErrorNo:{res?.error_no}ErrorInfo:{res?.error_info}");
                     }
                 }, waitTime: -1);
             }
@@ -105,7 +105,7 @@ namespace ZALRIREN.Framework.Components
                 {
                     Title = "确认提示",
                     WindowStartupLocation = WindowStartupLocation.CenterScreen,
-                    Buttons = Buttons.Close | Buttons.OKCancel,
+                    Buttons = Buttons.OKCancel,
                     Owner = window,
                     Content = commitView,
                     ResizeMode = ResizeMode.NoResize
@@ -118,9 +118,9 @@ namespace ZALRIREN.Framework.Components
                 {
                     // Non-blank remarks are saved locally and the remark list is refreshed, so the
                     // remark can be picked next time.
-                    if (!string.IsNullOrWhiteSpace(NewCreateOrder.remark))
+                    if (!string.IsNullOrWhiteSpace(NewCreateOrder.Remark))
                     {
-                        InsertLocalDataRemark(NewCreateOrder.remark);
+                        InsertLocalDataRemark(NewCreateOrder.Remark);
                         _view?.RemarkProvider?.RefreshData();
                     }
                     // Attachments are copied onto the order only when there are some; otherwise

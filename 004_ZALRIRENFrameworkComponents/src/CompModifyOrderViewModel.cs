@@ -109,13 +109,13 @@ namespace ZALRIREN.Framework.Components
                 {
                     if (res.error_code == "0")
                     {
-                        ZalrirenToast.Show(null, "提交成功", Images.success, false);
+                        ZalrirenToast.Show(null, "提交成功", Images.Success, false);
                         // The remark is saved locally and the remark list refreshed only after the
                         // server accepts the change. A failed submit leaves local remarks
                         // untouched.
-                        if (!string.IsNullOrWhiteSpace(NewCreateOrder.remark))
+                        if (!string.IsNullOrWhiteSpace(NewCreateOrder.Remark))
                         {
-                            InsertLocalDataRemark(NewCreateOrder.remark);
+                            InsertLocalDataRemark(NewCreateOrder.Remark);
                             this._view?.RemarkProvider?.RefreshData();
                         }
                         // The form closes only on success. On failure it stays open so the trader
@@ -127,7 +127,7 @@ namespace ZALRIREN.Framework.Components
                         // res is assumed non-null by the error_code test above, so the
                         // null-conditional accesses here never hit a null.
                         ZalrirenMessageBox.Show("提交订单失败！" + res?.error_info, "提示", Buttons.OK, Images.Warning);
-                        this.LoggerContext.Logger.Error(string.Format("提交订单失败，服务功能号:{0}，ErrorNo:{1}ErrorInfo:{2}", ServiceFunctions.TRADE_COMMIT_MODIFY_BOND, res?.error_no, res?.error_info));
+                        this.LoggerContext.Logger.Error(string.Format("提交订单失败，服务功能号:{0}，ErrorNo:{1}ErrorInfo:{2}", ServiceFunctions.UpdateOrder, res?.error_no, res?.error_info));
                     }
                 });
             }
@@ -161,10 +161,10 @@ namespace ZALRIREN.Framework.Components
                     {
                         // Assumes bondInfo is not null whenever a displayed field is missing on
                         // the order itself.
-                        newInfo = newCreateOrder.bondInfo.GetType().GetProperty(fieldInfo.Name, fieldInfo.PropertyType);
+                        newInfo = newCreateOrder.BondInfo.GetType().GetProperty(fieldInfo.Name, fieldInfo.PropertyType);
                         if (newInfo != null)
                         {
-                            newValue = newInfo.GetValue(newCreateOrder.bondInfo);
+                            newValue = newInfo.GetValue(newCreateOrder.BondInfo);
                         }
                     }
                     // Null and empty string both become "--", so a field that was null on the
@@ -197,54 +197,54 @@ namespace ZALRIREN.Framework.Components
         /// <param name="bondOrder">订单</param>
         protected void BuildBondOrderExtension(BondOrder bondOrder)
         {
-            if (bondOrder.portfolioId != null)
+            if (bondOrder.PortfolioId != null)
             {
                 bondOrder.SelectedPortFolio = new Portfolio()
                 {
-                    portfolio_id = bondOrder.portfolioId.Value
+                    portfolio_id = bondOrder.PortfolioId.Value
                 };
             }
 
-            if (!string.IsNullOrWhiteSpace(bondOrder.securityCode))
+            if (!string.IsNullOrWhiteSpace(bondOrder.SecurityCode))
             {
-                if (bondOrder.marketNo != null)
+                if (bondOrder.MarketNo != null)
                 {
                     // The bond is selected only when both the code and the market are known.
-                    bondOrder.SelectedBond = new BondSummary() { security_code = bondOrder.securityCode, market_no = bondOrder.marketNo.Value };
+                    bondOrder.SelectedBond = new BondSummary() { SecurityCode = bondOrder.SecurityCode, MarketNo = bondOrder.MarketNo.Value };
                     // Raises the change by hand so that dependents of securityCode refresh after
                     // SelectedBond is set directly.
-                    NewObjPropertyChanged(bondOrder, new System.ComponentModel.PropertyChangedEventArgs("securityCode"));
+                    NewObjPropertyChanged(bondOrder, new System.ComponentModel.PropertyChangedEventArgs("SecurityCode"));
                 }
             }
             // An external counterparty code takes priority. The inner portfolio is used only when
             // no code is present, and origin 0 or 1 records which one was chosen.
-            if (!string.IsNullOrWhiteSpace(bondOrder.bondInfo.ctpyNo))
+            if (!string.IsNullOrWhiteSpace(bondOrder.BondInfo.CtpyNo))
             {
                 bondOrder.TradeRivalOrigin = 0;
-                bondOrder.SelectedTradeRival = new CounterParty() { ctpy_no = bondOrder.bondInfo.ctpyNo };
+                bondOrder.SelectedTradeRival = new CounterParty() { ctpy_no = bondOrder.BondInfo.CtpyNo };
             }
-            else if (bondOrder.innerPortfolioId != null)
+            else if (bondOrder.InnerPortfolioId != null)
             {
                 bondOrder.TradeRivalOrigin = 1;
-                bondOrder.SelectedTradeRival = new Portfolio() { portfolio_id = bondOrder.innerPortfolioId.Value };
+                bondOrder.SelectedTradeRival = new Portfolio() { portfolio_id = bondOrder.InnerPortfolioId.Value };
             }
-            if (!string.IsNullOrWhiteSpace(bondOrder.bondInfo.factCtpyNo))
+            if (!string.IsNullOrWhiteSpace(bondOrder.BondInfo.FactCtpyNo))
             {
                 bondOrder.FactTradeRivalOrigin = 0;
-                bondOrder.SelectedFactTradeRival = new CounterParty() { ctpy_no = bondOrder.bondInfo.factCtpyNo };
+                bondOrder.SelectedFactTradeRival = new CounterParty() { ctpy_no = bondOrder.BondInfo.FactCtpyNo };
             }
-            else if (bondOrder.factInnerPortfolioId != null)
+            else if (bondOrder.FactInnerPortfolioId != null)
             {
                 bondOrder.FactTradeRivalOrigin = 1;
-                bondOrder.SelectedFactTradeRival = new Portfolio() { portfolio_id = bondOrder.factInnerPortfolioId.Value };
+                bondOrder.SelectedFactTradeRival = new Portfolio() { portfolio_id = bondOrder.FactInnerPortfolioId.Value };
             }
-            if (bondOrder.executeUserId != null)//设置本方交易员
+            if (bondOrder.ExecuteUserId != null)//设置本方交易员
             {
-                bondOrder.SelectedOwnerTrade = new SelfTrader() { user_id = bondOrder.executeUserId.Value };
+                bondOrder.SelectedOwnerTrade = new SelfTrader() { user_id = bondOrder.ExecuteUserId.Value };
             }
-            if (!string.IsNullOrWhiteSpace(bondOrder.bondInfo.rivalTraderCode))
+            if (!string.IsNullOrWhiteSpace(bondOrder.BondInfo.RivalTraderCode))
             {
-                bondOrder.SelectedRivalTrader = new CounterPartyTrader() { ctpy_trader_no = bondOrder.bondInfo.rivalTraderCode };
+                bondOrder.SelectedRivalTrader = new CounterPartyTrader() { ctpy_trader_no = bondOrder.BondInfo.RivalTraderCode };
             }
         }
 

@@ -62,7 +62,7 @@ namespace ZALRIREN.Framework.Components
             bondInfo.CopyFromDifferentTypeObj(queryOrder);
             BondOrder bondOrder = (BondOrder)typeof(BondOrder).New();
             bondOrder.CopyFromDifferentTypeObj(queryOrder);
-            bondOrder.bondInfo = bondInfo;
+            bondOrder.BondInfo = bondInfo;
             BuildBondOrderExtension(bondOrder);
             return bondOrder;
         }
@@ -112,10 +112,10 @@ namespace ZALRIREN.Framework.Components
                     }
                     else
                     {
-                        targetPropertyInfo = order.bondInfo.GetType().GetProperty(pi.Name, pi.PropertyType);
+                        targetPropertyInfo = order.BondInfo.GetType().GetProperty(pi.Name, pi.PropertyType);
                         if (targetPropertyInfo != null)
                         {
-                            targetProperty = targetPropertyInfo.GetValue(order.bondInfo);
+                            targetProperty = targetPropertyInfo.GetValue(order.BondInfo);
                         }
                     }
 
@@ -151,55 +151,55 @@ namespace ZALRIREN.Framework.Components
         {
             // Rebuilds the Selected* objects from the stored ids so the pickers show the loaded
             // order's choices.
-            if (bondOrder.portfolioId.HasValue)
+            if (bondOrder.PortfolioId.HasValue)
             {
-                bondOrder.SelectedPortFolio = new Portfolio { portfolio_id = bondOrder.portfolioId.Value };
+                bondOrder.SelectedPortFolio = new Portfolio { portfolio_id = bondOrder.PortfolioId.Value };
             }
 
-            if (!string.IsNullOrWhiteSpace(bondOrder.securityCode))
+            if (!string.IsNullOrWhiteSpace(bondOrder.SecurityCode))
             {
-                if (bondOrder.marketNo.HasValue)
+                if (bondOrder.MarketNo.HasValue)
                 {
-                    bondOrder.SelectedBond = new BondSummary { security_code = bondOrder.securityCode, market_no = bondOrder.marketNo.Value };
+                    bondOrder.SelectedBond = new BondSummary { SecurityCode = bondOrder.SecurityCode, MarketNo = bondOrder.MarketNo.Value };
                     // Raised by hand so the handlers that react to a bond change, such as the base
                     // data load, run for the loaded bond.
-                    NewObjPropertyChanged(bondOrder, new PropertyChangedEventArgs(nameof(bondOrder.securityCode)));
+                    NewObjPropertyChanged(bondOrder, new PropertyChangedEventArgs(nameof(bondOrder.SecurityCode)));
                 }
             }
 
             // An outside counterparty number takes precedence: origin 0 is a counterparty and
             // origin 1 is an internal portfolio; if neither is set the rival stays unset.
-            if (!string.IsNullOrWhiteSpace(bondOrder.bondInfo.ctpyNo))
+            if (!string.IsNullOrWhiteSpace(bondOrder.BondInfo.CtpyNo))
             {
                 bondOrder.TradeRivalOrigin = 0;
-                bondOrder.SelectedTradeRival = new CounterParty { ctpy_no = bondOrder.bondInfo.ctpyNo };
+                bondOrder.SelectedTradeRival = new CounterParty { ctpy_no = bondOrder.BondInfo.CtpyNo };
             }
-            else if (bondOrder.innerPortfolioId.HasValue)
+            else if (bondOrder.InnerPortfolioId.HasValue)
             {
                 bondOrder.TradeRivalOrigin = 1;
-                bondOrder.SelectedTradeRival = new Portfolio { portfolio_id = bondOrder.innerPortfolioId.Value };
+                bondOrder.SelectedTradeRival = new Portfolio { portfolio_id = bondOrder.InnerPortfolioId.Value };
             }
 
             // The same precedence applies to the actual trade rival, as for the trade rival above.
-            if (!string.IsNullOrWhiteSpace(bondOrder.bondInfo.factCtpyNo))
+            if (!string.IsNullOrWhiteSpace(bondOrder.BondInfo.FactCtpyNo))
             {
                 bondOrder.FactTradeRivalOrigin = 0;
-                bondOrder.SelectedFactTradeRival = new CounterParty { ctpy_no = bondOrder.bondInfo.factCtpyNo };
+                bondOrder.SelectedFactTradeRival = new CounterParty { ctpy_no = bondOrder.BondInfo.FactCtpyNo };
             }
-            else if (bondOrder.factInnerPortfolioId.HasValue)
+            else if (bondOrder.FactInnerPortfolioId.HasValue)
             {
                 bondOrder.FactTradeRivalOrigin = 1;
-                bondOrder.SelectedFactTradeRival = new Portfolio { portfolio_id = bondOrder.factInnerPortfolioId.Value };
+                bondOrder.SelectedFactTradeRival = new Portfolio { portfolio_id = bondOrder.FactInnerPortfolioId.Value };
             }
 
-            if (bondOrder.executeUserId.HasValue)
+            if (bondOrder.ExecuteUserId.HasValue)
             {
-                bondOrder.SelectedOwnerTrade = new SelfTrader { user_id = bondOrder.executeUserId.Value };
+                bondOrder.SelectedOwnerTrade = new SelfTrader { user_id = bondOrder.ExecuteUserId.Value };
             }
 
-            if (!string.IsNullOrWhiteSpace(bondOrder.bondInfo.rivalTraderCode))
+            if (!string.IsNullOrWhiteSpace(bondOrder.BondInfo.RivalTraderCode))
             {
-                bondOrder.SelectedRivalTrader = new CounterPartyTrader { ctpy_trader_no = bondOrder.bondInfo.rivalTraderCode };
+                bondOrder.SelectedRivalTrader = new CounterPartyTrader { ctpy_trader_no = bondOrder.BondInfo.RivalTraderCode };
             }
         }
     }

@@ -29,22 +29,22 @@ namespace ZALRIREN.Framework.Components
             {
                 base.OnLoaded();
                 PledgeRepoOrder pledgeReverseRepoOrder = (PledgeRepoOrder)typeof(PledgeRepoOrder).New();
-                pledgeReverseRepoOrder.orderNo = NewCreateOrder.orderNo;
-                pledgeReverseRepoOrder.orderModifyId = NewCreateOrder.orderModifyId;
-                pledgeReverseRepoOrder.orderId = NewCreateOrder.orderId;
+                pledgeReverseRepoOrder.OrderNo = NewCreateOrder.OrderNo;
+                pledgeReverseRepoOrder.OrderModifyId = NewCreateOrder.OrderModifyId;
+                pledgeReverseRepoOrder.OrderId = NewCreateOrder.OrderId;
                 OpenPropertyChangedRealValidate(pledgeReverseRepoOrder);
 
                 InitPledgeRepoOrder(pledgeReverseRepoOrder);
-                pledgeReverseRepoOrder.portfolioId = NewCreateOrder.portfolioId;
-                if (pledgeReverseRepoOrder.portfolioId != null)
+                pledgeReverseRepoOrder.PortfolioId = NewCreateOrder.PortfolioId;
+                if (pledgeReverseRepoOrder.PortfolioId != null)
                 {
                     pledgeReverseRepoOrder.SelectedPortFolio = new Portfolio
                     {
-                        portfolio_id = pledgeReverseRepoOrder.portfolioId.Value
+                        portfolio_id = pledgeReverseRepoOrder.PortfolioId.Value
                     };
                 }
                 // A draft being edited is kept at orderStatus 1.
-                pledgeReverseRepoOrder.orderStatus = 1;
+                pledgeReverseRepoOrder.OrderStatus = 1;
                 NewCreateOrder = pledgeReverseRepoOrder;
 
             }, ClearFlag);
@@ -69,7 +69,7 @@ namespace ZALRIREN.Framework.Components
                     {
                         ZalrirenMessageBox.Show("保存草稿失败！" + res?.error_info, "提示", Buttons.OK, Images.Warning);
                         LoggerContext.Logger.Error(
-                              $"保存草稿失败，服务功能号:{ServiceFunctions.ModifyPledgeRepoOrderDraft}，" +
+                              $"保存草稿失败，服务功能号:{ServiceFunctions.UpdateOrderDraft}，" +
                               $"ErrorNo:{res?.error_no}ErrorInfo:{res?.error_info}");
                     }
                 });
@@ -91,7 +91,7 @@ namespace ZALRIREN.Framework.Components
                 {
                     Title = "确认提示",
                     WindowStartupLocation = WindowStartupLocation.CenterScreen,
-                    Buttons = Buttons.OK | Buttons.Cancel,
+                    Buttons = Buttons.OKCancel,
                     Owner = owner,
                     Content = commitCreateIbRepoInfoView,
                     ResizeMode = ResizeMode.NoResize
@@ -100,9 +100,9 @@ namespace ZALRIREN.Framework.Components
                 commitInfoView.ShowDialog();
                 if (commitInfoView.Result == Results.OK)
                 {
-                    if (!string.IsNullOrWhiteSpace(NewCreateOrder.remark))
+                    if (!string.IsNullOrWhiteSpace(NewCreateOrder.Remark))
                     {
-                        InsertLocalDataRemark(NewCreateOrder.remark);
+                        InsertLocalDataRemark(NewCreateOrder.Remark);
                         _view?.RemarkProvider?.RefreshData();
                     }
                     if (Attachments != null && Attachments.Any())

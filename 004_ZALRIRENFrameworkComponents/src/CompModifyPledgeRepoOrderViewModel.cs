@@ -43,7 +43,7 @@ namespace ZALRIREN.Framework.Components
                 Content = orderModifyDataGrid,
                 WindowStartupLocation = WindowStartupLocation.CenterScreen,
                 ShowMask = true,
-                Buttons = Buttons.OK | Buttons.Cancel
+                Buttons = Buttons.OKCancel
             };
             // The confirm dialog gets both the original and the edited order, so it can show their
             // differences and collect a modify reason.
@@ -63,9 +63,9 @@ namespace ZALRIREN.Framework.Components
                            ZalrirenToast.Show(null, "提交成功", Images.Download);
 
                            // The remark is remembered only after the server accepts the change.
-                           if (!string.IsNullOrWhiteSpace(NewCreateOrder.remark))
+                           if (!string.IsNullOrWhiteSpace(NewCreateOrder.Remark))
                            {
-                               InsertLocalDataRemark(NewCreateOrder.remark);
+                               InsertLocalDataRemark(NewCreateOrder.Remark);
                                _view?.RemarkProvider?.RefreshData();
                            }
                            _view.CancelCommand?.Execute(null);
@@ -74,7 +74,7 @@ namespace ZALRIREN.Framework.Components
                        {
                            ZalrirenMessageBox.Show("提交订单失败！" + res?.error_info, "提示", Buttons.OK, Images.Warning);        
                            LoggerContext.Logger.Error(
-                               $"提交订单失败，服务功能号:{ServiceFunctions.ModifyPledgeRepoOrder}，" +
+                               $"提交订单失败，服务功能号:{ServiceFunctions.UpdateOrder}，" +
                                $"ErrorNo:{res?.error_no}ErrorInfo:{res?.error_info}");
                        }
                    });

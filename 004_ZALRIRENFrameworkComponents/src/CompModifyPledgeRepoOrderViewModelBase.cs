@@ -56,7 +56,7 @@ namespace ZALRIREN.Framework.Components
             newPledgeRepoInfo.CopyFromDifferentTypeObjIgnore(newOrder);
             // orderRate is set on the loan's RepoRate by hand, because the copy by property name
             // does not match these two names.
-            newPledgeRepoInfo.RepoRate = newOrder.orderRate;
+            newPledgeRepoInfo.RepoRate = newOrder.OrderRate;
             var pledgeRepoOrder = (PledgeRepoOrder)typeof(PledgeRepoOrder).New();
             pledgeRepoOrder.CopyFromDifferentTypeObjIgnore(newOrder);
             pledgeRepoOrder.OrderLoan = newPledgeRepoInfo;
@@ -142,11 +142,11 @@ namespace ZALRIREN.Framework.Components
 
         protected void BuildPledgeRepoOrderExtension(PledgeRepoOrder pledgeRepoOrder)
         {
-            if (pledgeRepoOrder.portfolioId != null)
+            if (pledgeRepoOrder.PortfolioId != null)
             {
                 pledgeRepoOrder.SelectedPortFolio = new Portfolio
                 {
-                    portfolio_id = pledgeRepoOrder.portfolioId.Value
+                    portfolio_id = pledgeRepoOrder.PortfolioId.Value
                 };
             }
             // A counterparty number marks an external rival (origin 0). Otherwise an inner
@@ -160,12 +160,12 @@ namespace ZALRIREN.Framework.Components
                     ctpy_no = pledgeRepoOrder.OrderLoan.CtpyNo
                 };
             }
-            else if (pledgeRepoOrder.innerPortfolioId != null)
+            else if (pledgeRepoOrder.InnerPortfolioId != null)
             {
                 pledgeRepoOrder.TradeRivalOrigin = 1;
                 pledgeRepoOrder.SelectedTradeRival = new Portfolio
                 {
-                    portfolio_id = pledgeRepoOrder.innerPortfolioId.Value
+                    portfolio_id = pledgeRepoOrder.InnerPortfolioId.Value
                 };
             }
             // The actual rival follows the same rule, using FactCtpyNo and factInnerPortfolioId.
@@ -177,19 +177,19 @@ namespace ZALRIREN.Framework.Components
                     ctpy_no = pledgeRepoOrder.OrderLoan.FactCtpyNo
                 };
             }
-            else if (pledgeRepoOrder.factInnerPortfolioId != null)
+            else if (pledgeRepoOrder.FactInnerPortfolioId != null)
             {
                 pledgeRepoOrder.FactTradeRivalOrigin = 1;
                 pledgeRepoOrder.SelectedFactTradeRival = new Portfolio
                 {
-                    portfolio_id = pledgeRepoOrder.factInnerPortfolioId.Value
+                    portfolio_id = pledgeRepoOrder.FactInnerPortfolioId.Value
                 };
             }
-            if (pledgeRepoOrder.executeUserId != null)
+            if (pledgeRepoOrder.ExecuteUserId != null)
             {
                 pledgeRepoOrder.SelectedOwnerTrade = new SelfTrader
                 {
-                    user_id = pledgeRepoOrder.executeUserId.Value
+                    user_id = pledgeRepoOrder.ExecuteUserId.Value
                 };
 
             }

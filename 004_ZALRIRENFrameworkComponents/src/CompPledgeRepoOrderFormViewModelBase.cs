@@ -182,10 +182,10 @@ namespace ZALRIREN.Framework.Components
                         // For an order that already has an id, the server must link the uploaded
                         // files first. For a new order, the files are shown locally and are sent
                         // with the order when a draft is saved.
-                        if (NewCreateOrder?.orderId != null)
+                        if (NewCreateOrder?.OrderId != null)
                         {
                             var req = new CreateOrderAttachReq();
-                            req.OrderId = NewCreateOrder?.orderId;
+                            req.OrderId = NewCreateOrder?.OrderId;
                             req.AttachInfoCommandList = new List<AttachInfoCommandListItem>();
                             zalrirenMultiFileUploader.Result.result.ForEach(attach =>
                             {
@@ -335,10 +335,10 @@ namespace ZALRIREN.Framework.Components
             {
                 // Files on a saved order are removed on the server first. If that fails, the local
                 // list is left unchanged. For an unsaved order, only the local list is changed.
-                if (NewCreateOrder?.orderId != null)
+                if (NewCreateOrder?.OrderId != null)
                 {
                     var req = new RemoveOrderAttachReq();
-                    req.OrderId = this.NewCreateOrder?.orderId;
+                    req.OrderId = this.NewCreateOrder?.OrderId;
                     req.FileIdList = new List<FileIdListItem>()
                     {
                         new FileIdListItem
@@ -456,7 +456,7 @@ namespace ZALRIREN.Framework.Components
             // does not by itself block the form.
             Action<PledgeRepoOrder> action = (PledgeRepoOrder x) =>
             {
-                x.RemoveError(nameof(x.securityCode), "");
+                x.RemoveError(nameof(x.SecurityCode), "");
             };
 
             var rs1 = ValidateHelper.ValidateObj(NewCreateOrder, action);

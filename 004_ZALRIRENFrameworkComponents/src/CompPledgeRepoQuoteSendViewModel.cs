@@ -42,17 +42,17 @@ namespace ZALRIREN.Framework.Components
             // Copies the fields that match between the two types. Executed amount and quantity are
             // then set to the full order amount and quantity.
             orderAllocate.CopyFromDifferentTypeObjIgnore(order);
-            orderAllocate.OrderExecuteAmount = order.orderAmount;
-            orderAllocate.OrderExecuteQuantity = order.orderQuantity;
+            orderAllocate.OrderExecuteAmount = order.OrderAmount;
+            orderAllocate.OrderExecuteQuantity = order.OrderQuantity;
             var newQuote = new Quote { OrderAllocate = orderAllocate };
             // Generic copy first; the assignments below then map order fields whose names differ
             // on Quote and overwrite anything the copy set.
             newQuote.CopyFromDifferentTypeObjIgnore(order);
-            newQuote.ExpireSettleDate = order.endSettleDate;
-            newQuote.ExpireSettleAmount = order.endSettleAmount;
-            newQuote.OrderExecutePrice = order.orderPrice;
-            newQuote.FirstAccruedInterest = order.firstSettleInterest;
-            newQuote.RepoRate = order.orderRate;
+            newQuote.ExpireSettleDate = order.EndSettleDate;
+            newQuote.ExpireSettleAmount = order.EndSettleAmount;
+            newQuote.OrderExecutePrice = order.OrderPrice;
+            newQuote.FirstAccruedInterest = order.FirstSettleInterest;
+            newQuote.RepoRate = order.OrderRate;
             // Runs last so extensions see a fully populated quote.
             BuildQuoteSendExtension(newQuote);
 
@@ -69,7 +69,7 @@ namespace ZALRIREN.Framework.Components
                 // A request quote goes to a single counterparty, so the list is built from CtpyNo
                 // alone.
                 if (NewCreateOrder.InbkQuoteMethod == (int?)InbkQuoteMethod.请求报价)
-                    NewCreateOrder.CtpyNoList = new List<CtpyNoDTO>() { new CtpyNoDTO() { ctpyNo = NewCreateOrder.CtpyNo } };
+                    NewCreateOrder.CtpyNoList = new List<CtpyNoDTO>() { new CtpyNoDTO() { CtpyNo = NewCreateOrder.CtpyNo } };
 
                 // An unset or zero side defaults to repo before sending.
                 if (NewCreateOrder.QuoteSide == null || NewCreateOrder.QuoteSide == 0)
@@ -96,7 +96,7 @@ namespace ZALRIREN.Framework.Components
                                 ZalrirenToast.Show(null, "报价发送成功", Images.Checkmark32x32);
                                 // The cached order is marked as awaiting fill, and the views are
                                 // refreshed, only when every order was accepted.
-                                this.CacheOrder.Value.orderStatus = (int?)OrderStatus.等待成交;
+                                this.CacheOrder.Value.OrderStatus = (int?)OrderStatus.等待成交;
                                 // These message keys must match the ones the summary view models
                                 // listen on.
                                 Singleton<HFMessageContext>.Instance.Send(this.CacheOrder, "CompQuoteOrderSummaryViewModelRefreshOrder");

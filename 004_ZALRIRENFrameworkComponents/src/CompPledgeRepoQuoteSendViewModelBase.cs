@@ -222,7 +222,7 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
     /// <summary>
     /// 校验协商方式报价订单分配
     /// </summary>
-    private List<string> _validateNegotiationOrderAllocateNameList = new List<string> { "parvalueTotal" };
+    private List<string> _validateNegotiationOrderAllocateNameList = new List<string> { "ParvalueTotal" };
     /// <summary>
     /// 校验发指令方式报价
     /// </summary>
@@ -243,11 +243,11 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
     /// <summary>
     /// 校验发指令方式报价订单分配
     /// </summary>
-    private List<string> _validateRequestOrderAllocateNameList = new List<string> { "portfolioId", "parvalueTotal" };
+    private List<string> _validateRequestOrderAllocateNameList = new List<string> { "PortfolioId", "ParvalueTotal" };
     /// <summary>
     /// 校验发指令方式报价对手方联系人
     /// </summary>
-    private List<string> _validateRequestCtpyNoDTONameList = new List<string> { "ctpyNo" };
+    private List<string> _validateRequestCtpyNoDTONameList = new List<string> { "CtpyNo" };
     #endregion
 
     #region 业务逻辑
@@ -270,7 +270,7 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
         // The allocation face value is divided by 10000 to give the maximum shown on screen. For
         // example, 5,000,000 becomes 500. With no face value there is no cap, and decimal.MaxValue
         // is used.
-        OrderMaxParvalueTotal = order.OrderAllocate.parvalueTotal != null ? order.OrderAllocate.parvalueTotal.Value / 10000 : decimal.MaxValue;
+        OrderMaxParvalueTotal = order.OrderAllocate.ParvalueTotal != null ? order.OrderAllocate.ParvalueTotal.Value / 10000 : decimal.MaxValue;
 
         // The handlers are removed before they are added, so calling this again on the same object
         // never attaches a handler twice.
@@ -375,15 +375,15 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
     /// </summary>
     protected void BuildQuoteSendExtension(Quote quoteSend)
     {
-        if (quoteSend.OrderAllocate.portfolioId != null)
+        if (quoteSend.OrderAllocate.PortfolioId != null)
         {
-            quoteSend.SelectedPortFolio = new Portfolio() { portfolio_id = quoteSend.OrderAllocate.portfolioId.Value };
+            quoteSend.SelectedPortFolio = new Portfolio() { portfolio_id = quoteSend.OrderAllocate.PortfolioId.Value };
         }
         if (!string.IsNullOrWhiteSpace(quoteSend.SecurityCode))
         {
             if (quoteSend.MarketNo != null)
             {
-                quoteSend.SelectedBond = new BondSummary() { security_code = quoteSend.SecurityCode, market_no = (int)quoteSend.MarketNo };
+                quoteSend.SelectedBond = new BondSummary() { SecurityCode = quoteSend.SecurityCode, MarketNo = (int)quoteSend.MarketNo };
             }
         }
         if (!string.IsNullOrWhiteSpace(quoteSend.CtpyNo))
@@ -435,14 +435,14 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
             case nameof(Quote.DirtyPrice): this.CalculatePriceByService(CalculateElements.全价); break;
             case nameof(Quote.MaturityYield): this.CalculatePriceByService(CalculateElements.到期收益率); break;
             case nameof(Quote.ExerciseYield): this.CalculatePriceByService(CalculateElements.行权收益率); break;
-            case nameof(OrderAllocate.parvalueTotal):
+            case nameof(OrderAllocate.ParvalueTotal):
                 {
                     // A face value change recomputes amount, quantity and settle amount from the
                     // allocation's face value, while the CleanPrice branch uses the quote's
                     // ParvalueTotal instead.
-                    NewCreateOrder.OrderAllocate.OrderExecuteAmount = _dataCenterContext.FormulaService.CalTradeAmount(order.CleanPrice, order.OrderAllocate.parvalueTotal, 2);
-                    NewCreateOrder.OrderAllocate.OrderExecuteQuantity = _dataCenterContext.FormulaService.CalTradeQuantity(order.OrderAllocate.parvalueTotal, 2);
-                    order.FirstSettleAmount = _dataCenterContext.FormulaService.CalSettleAmount(NewCreateOrder.OrderAllocate.OrderExecuteAmount, order.FirstAccruedInterest, order.OrderAllocate.parvalueTotal, 2);
+                    NewCreateOrder.OrderAllocate.OrderExecuteAmount = _dataCenterContext.FormulaService.CalTradeAmount(order.CleanPrice, order.OrderAllocate.ParvalueTotal, 2);
+                    NewCreateOrder.OrderAllocate.OrderExecuteQuantity = _dataCenterContext.FormulaService.CalTradeQuantity(order.OrderAllocate.ParvalueTotal, 2);
+                    order.FirstSettleAmount = _dataCenterContext.FormulaService.CalSettleAmount(NewCreateOrder.OrderAllocate.OrderExecuteAmount, order.FirstAccruedInterest, order.OrderAllocate.ParvalueTotal, 2);
                     break;
                 }
             default: break;
@@ -543,22 +543,22 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
                     //clean_price（净价）与execute_price（订单净价）的比较
                     if (propNames.Contains(nameof(Quote.CleanPrice)))
                     {
-                        if (item.EntrustDirection == 1 && item.CleanPrice > NewCreateOrder.OrderAllocate.cleanPrice)
+                        if (item.EntrustDirection == 1 && item.CleanPrice > NewCreateOrder.OrderAllocate.CleanPrice)
                         {
                             item.AddError("CleanPrice", $"买入净价不得高于订单净价");
                         }
-                        else if (item.EntrustDirection == 2 && item.CleanPrice < NewCreateOrder.OrderAllocate.cleanPrice)
+                        else if (item.EntrustDirection == 2 && item.CleanPrice < NewCreateOrder.OrderAllocate.CleanPrice)
                         {
                             item.AddError("CleanPrice", $"卖出净价不得低于订单净价");
                         }                        
                     }
                     if (propNames.Contains(nameof(Quote.MaturityYield)))
                     {
-                        if (item.EntrustDirection == 1 && item.MaturityYield < NewCreateOrder.OrderAllocate.maturityYield)
+                        if (item.EntrustDirection == 1 && item.MaturityYield < NewCreateOrder.OrderAllocate.MaturityYield)
                         {
                             item.AddError("CleanPrice", $"买入到期收益率不得低于订单到期收益率");
                         }
-                        else if (item.EntrustDirection == 2 && item.MaturityYield > NewCreateOrder.OrderAllocate.maturityYield)
+                        else if (item.EntrustDirection == 2 && item.MaturityYield > NewCreateOrder.OrderAllocate.MaturityYield)
                         {
                             item.AddError("CleanPrice", $"卖出到期收益率不得高于订单到期收益率");
                         }                       
@@ -638,8 +638,8 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
         }
         var securityKey = new SecurityKey()
         {
-            security_code = NewCreateOrder.SelectedBond?.security_code,
-            market_no = NewCreateOrder.SelectedBond.market_no
+            security_code = NewCreateOrder.SelectedBond?.SecurityCode,
+            market_no = NewCreateOrder.SelectedBond.MarketNo
         };
         var bondPrice = new BondPrice();
         switch (this.InputCalculateElement)
@@ -695,8 +695,8 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
         }
         var securityKey = new SecurityKey()
         {
-            security_code = NewCreateOrder.SelectedBond?.security_code,
-            market_no = NewCreateOrder.SelectedBond.market_no
+            security_code = NewCreateOrder.SelectedBond?.SecurityCode,
+            market_no = NewCreateOrder.SelectedBond.MarketNo
         };
         this.BondAccruedInterestReq.securityKey = securityKey;
         this.BondAccruedInterestReq.settle_date = (int)NewCreateOrder.FirstSettleDate;

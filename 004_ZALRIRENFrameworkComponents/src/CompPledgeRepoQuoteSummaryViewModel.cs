@@ -54,7 +54,7 @@ namespace ZALRIREN.Framework.Components
             {
                 // The loader runs only when the cache asks for server data; a null result gives an
                 // empty list rather than an exception.
-                cacheQueryQuoteList = _cacheQueryQuoteManager?.Query(ServiceFunctions.PledgequotelistQuery, request, () =>
+                cacheQueryQuoteList = _cacheQueryQuoteManager?.Query(ServiceFunctions.QueryPledgeRepoQuoteInfo, request, () =>
                 {
                     var items = new List<CacheItem<QueryQuote>>();
                     var res_items = _dataCenterContext.QuoteService.QueryPledgeRepoQuoteInfo(request)?.result;
@@ -111,7 +111,7 @@ namespace ZALRIREN.Framework.Components
                 if (!string.IsNullOrEmpty(quoteSide.ToString()) && !cache.Value.QuoteSide.Equals(quoteSide)) return false;
                 if (SettleDateRuleListForReq.Count >= 1 && !SettleDateRuleListForReq.Exists(x => x.Key == cache.Value.SettleDateRule)) return false;
                 if (ClearTypeListForReq.Count >= 1 && !ClearTypeListForReq.Exists(x => x.Key == cache.Value.ClearType)) return false;
-                if (SelectedBond != null && cache.Value.SecurityCode != SelectedBond.security_code) return false;
+                if (SelectedBond != null && cache.Value.SecurityCode != SelectedBond.SecurityCode) return false;
                 // With an order number entered, quotes without one are excluded; otherwise the
                 // stored number must contain the trimmed input.
                 if (!string.IsNullOrEmpty(OrderNo) && string.IsNullOrEmpty(cache.Value.OrderNo) || (!string.IsNullOrEmpty(OrderNo) && !string.IsNullOrEmpty(cache.Value.OrderNo) && !cache.Value.OrderNo.Contains(OrderNo.Trim()))) return false;

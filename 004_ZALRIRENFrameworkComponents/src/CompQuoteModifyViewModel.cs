@@ -97,7 +97,7 @@ namespace ZALRIREN.Framework.Components
                         }
                         else
                         {
-                            ZalrirenMessageBox.Show(errStr.ToString(), "提示", Buttons.Ok, Images.Warning);
+                            ZalrirenMessageBox.Show(errStr.ToString(), "提示", Buttons.OK, Images.Warning);
                         }
                     }
                 }

@@ -43,7 +43,7 @@ namespace ZALRIREN.Framework.Components
             var content = new CompQuoteSend();
             var dialog = new ZALRIREN.Framework.BaseControls.ZalrirenDialog
             {
-                Buttons = ZALRIREN.Framework.BaseControls.Buttons.OkCancel,
+                Buttons = ZALRIREN.Framework.BaseControls.Buttons.OKCancel,
                 Title = "报价发送",
                 Owner = window,
                 SizeToContent = SizeToContent.WidthAndHeight,

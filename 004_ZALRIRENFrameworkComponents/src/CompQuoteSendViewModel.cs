@@ -40,8 +40,8 @@ namespace ZALRIREN.Framework.Components
             orderAllocate.CopyFromDifferentTypeObjIgnore(queryOrder);
             // The full order amount and quantity become the executed values, so the new quote
             // covers the whole order.
-            orderAllocate.OrderExecuteAmount = queryOrder.orderAmount;
-            orderAllocate.OrderExecuteQuantity = queryOrder.orderQuantity;
+            orderAllocate.OrderExecuteAmount = queryOrder.OrderAmount;
+            orderAllocate.OrderExecuteQuantity = queryOrder.OrderQuantity;
             var newQuote = new Quote()
             {
                 OrderAllocate = orderAllocate
@@ -49,9 +49,9 @@ namespace ZALRIREN.Framework.Components
             // The settle date, settle amount and price are set after the generic copy because
             // their names differ between order and quote.
             newQuote.CopyFromDifferentTypeObjIgnore(queryOrder);
-            newQuote.ExpireSettleDate = queryOrder.endSettleDate;
-            newQuote.ExpireSettleAmount = queryOrder.endSettleAmount;
-            newQuote.OrderExecutePrice = queryOrder.orderPrice;
+            newQuote.ExpireSettleDate = queryOrder.EndSettleDate;
+            newQuote.ExpireSettleAmount = queryOrder.EndSettleAmount;
+            newQuote.OrderExecutePrice = queryOrder.OrderPrice;
             BuildQuoteSendExtension(newQuote);
 
             return newQuote;
@@ -87,7 +87,7 @@ namespace ZALRIREN.Framework.Components
             if (NewCreateOrder.InbkQuoteMethod == 2)
             {
                 NewCreateOrder.CtpyNoList = new List<CtpyNoDTO>();
-                NewCreateOrder.CtpyNoList.Add(new CtpyNoDTO() { ctpyNo = NewCreateOrder.CtpyNo });
+                NewCreateOrder.CtpyNoList.Add(new CtpyNoDTO() { CtpyNo = NewCreateOrder.CtpyNo });
             }
 
             // A missing or zero quote side defaults to 1 before sending.
@@ -119,7 +119,7 @@ namespace ZALRIREN.Framework.Components
                         {
                             ZalrirenToast.Show(null, $"报价发送成功", Images.Ok, false, 3000);
                             //刷新汇总报价订单状态
-                            CacheOrder.Value.orderStatus = 11;
+                            CacheOrder.Value.OrderStatus = 11;
                             Singleton<HFMessageContext>.Instance.Send(CacheOrder, "CompQuoteOrderSummaryViewModelRefreshOrder");
                             // The quote summary is also told to refresh so the new quote appears
                             // there.
@@ -128,7 +128,7 @@ namespace ZALRIREN.Framework.Components
                         }
                         else
                         {
-                            ZalrirenMessageBox.Show(errStr.ToString(), "提示", Buttons.Ok, Images.Warning);
+                            ZalrirenMessageBox.Show(errStr.ToString(), "提示", Buttons.OK, Images.Warning);
                         }
                     }
                 }

@@ -184,11 +184,11 @@ namespace ZALRIREN.Framework.Components
                 selectedQuote.OrderAllocate = new OrderAllocate();
                 selectedQuote.CtpyNoList = new List<CtpyNoDTO>();
             }
-            if (selectedQuote.OrderAllocate.parvalueTotal.HasValue)
+            if (selectedQuote.OrderAllocate.ParvalueTotal.HasValue)
             {
                 // The order total is shown divided by 10,000, so a parvalueTotal of 50,000,000 is
                 // shown as 5,000.
-                OrderMaxParvalueTotal = selectedQuote.OrderAllocate.parvalueTotal.Value / 10000;
+                OrderMaxParvalueTotal = selectedQuote.OrderAllocate.ParvalueTotal.Value / 10000;
             }
             else
             {
@@ -307,17 +307,17 @@ namespace ZALRIREN.Framework.Components
         /// </summary>
         protected void BuildQuoteSendExtension(Quote quoteSend)
         {
-            if (quoteSend.OrderAllocate.portfolioId.HasValue)
+            if (quoteSend.OrderAllocate.PortfolioId.HasValue)
             {
-                quoteSend.SelectedPortFolio = new Portfolio() { portfolio_id = quoteSend.OrderAllocate.portfolioId.Value };
+                quoteSend.SelectedPortFolio = new Portfolio() { portfolio_id = quoteSend.OrderAllocate.PortfolioId.Value };
             }
 
             if (!string.IsNullOrWhiteSpace(quoteSend.SecurityCode) && quoteSend.MarketNo.HasValue)
             {
                 quoteSend.SelectedBond = new BondSummary()
                 {
-                    security_code = quoteSend.SecurityCode,
-                    market_no = quoteSend.MarketNo.Value
+                    SecurityCode = quoteSend.SecurityCode,
+                    MarketNo = quoteSend.MarketNo.Value
                 };
             }
 
@@ -343,7 +343,7 @@ namespace ZALRIREN.Framework.Components
 
         private List<string> _validateNegotiationOrderAllocateNameList = new List<string>()
         {
-            "parvalueTotal"
+            "ParvalueTotal"
         };
 
         /// <summary>
@@ -378,12 +378,12 @@ namespace ZALRIREN.Framework.Components
         };
         private List<string> _validateRequestOrderAllocateNameList = new List<string>()
         {
-            "portfolioId",
-            "parvalueTotal"
+            "PortfolioId",
+            "ParvalueTotal"
         };
         private List<string> _validateRequestCtpyNoDTONameList = new List<string>()
         {
-            "ctpyNo"
+            "CtpyNo"
         };
         protected bool ValidateRequest()
         {
@@ -450,13 +450,13 @@ namespace ZALRIREN.Framework.Components
                                     // A buy quote may not exceed the order's clean price, and a
                                     // sell quote may not fall below it. If either side is null,
                                     // the lifted comparison is false and no error is added.
-                                    if (item.CleanPrice > NewCreateOrder.OrderAllocate.cleanPrice)
+                                    if (item.CleanPrice > NewCreateOrder.OrderAllocate.CleanPrice)
                                     {
                                         item.AddError("CleanPrice", "买入净价不得高于订单净价");
                                     }
                                     break;
                                 case 2://卖出 < 订单净价
-                                    if (item.CleanPrice < NewCreateOrder.OrderAllocate.cleanPrice)
+                                    if (item.CleanPrice < NewCreateOrder.OrderAllocate.CleanPrice)
                                     {
                                         item.AddError("CleanPrice", "卖出净价不得低于订单净价");
                                     }
@@ -472,13 +472,13 @@ namespace ZALRIREN.Framework.Components
                                 // yield may not be below the order yield, and a sell yield may not
                                 // be above it.
                                 case 1://买入 < 订单到期收益率(反向的)
-                                    if (item.MaturityYield < NewCreateOrder.OrderAllocate.maturityYield)
+                                    if (item.MaturityYield < NewCreateOrder.OrderAllocate.MaturityYield)
                                     {
                                         item.AddError("MaturityYield", "买入到期收益率不得低于订单到期收益率");
                                     }
                                     break;
                                 case 2://卖出 > 订单到期收益率(反向的)
-                                    if (item.MaturityYield > NewCreateOrder.OrderAllocate.maturityYield)
+                                    if (item.MaturityYield > NewCreateOrder.OrderAllocate.MaturityYield)
                                     {
                                         item.AddError("MaturityYield", "卖出到期收益率不得高于订单到期收益率");
                                     }
@@ -602,15 +602,15 @@ namespace ZALRIREN.Framework.Components
 
                 // A change to par value recomputes the trade amount and quantity, then fetches
                 // accrued interest for the new total.
-                case "parvalueTotal":
-                    NewCreateOrder.OrderAllocate.OrderExecuteAmount = _dataCenterContext.FormulaService.CalTradeAmount(model.CleanPrice, model.OrderAllocate.parvalueTotal);
-                    NewCreateOrder.OrderAllocate.OrderExecuteQuantity = _dataCenterContext.FormulaService.CalTradeQuantity(model.OrderAllocate.parvalueTotal);
+                case "ParvalueTotal":
+                    NewCreateOrder.OrderAllocate.OrderExecuteAmount = _dataCenterContext.FormulaService.CalTradeAmount(model.CleanPrice, model.OrderAllocate.ParvalueTotal);
+                    NewCreateOrder.OrderAllocate.OrderExecuteQuantity = _dataCenterContext.FormulaService.CalTradeQuantity(model.OrderAllocate.ParvalueTotal);
                    
                     //请求为订单单独指定的前手票面应收应付利息
                     CalBondAccruedInterest((value) =>
                     {
                         var star = value;
-                        model.FirstAccruedInterest = _dataCenterContext.FormulaService.CalAccruedInterestTotalAmount(star, model.OrderAllocate.parvalueTotal);
+                        model.FirstAccruedInterest = _dataCenterContext.FormulaService.CalAccruedInterestTotalAmount(star, model.OrderAllocate.ParvalueTotal);
                         model.FirstSettleAmount = _dataCenterContext.FormulaService.CalSettleAmount(NewCreateOrder.OrderAllocate.OrderExecuteAmount, star, model.ParvalueTotal);
                     });
                     break;
@@ -628,8 +628,8 @@ namespace ZALRIREN.Framework.Components
             if (NewCreateOrder.SelectedBond == null || NewCreateOrder.FirstSettleDate == null) return;
             SecurityKey security_key = new SecurityKey()
             {
-                security_code = NewCreateOrder.SelectedBond?.security_code,
-                market_no = NewCreateOrder.SelectedBond.market_no
+                security_code = NewCreateOrder.SelectedBond?.SecurityCode,
+                market_no = NewCreateOrder.SelectedBond.MarketNo
             };
 
             BondPrice bond_price = new BondPrice();
@@ -683,8 +683,8 @@ namespace ZALRIREN.Framework.Components
 
             SecurityKey security_key = new SecurityKey()
             {
-                security_code = NewCreateOrder.SelectedBond?.security_code,
-                market_no = NewCreateOrder.SelectedBond.market_no
+                security_code = NewCreateOrder.SelectedBond?.SecurityCode,
+                market_no = NewCreateOrder.SelectedBond.MarketNo
             };
             BondAccruedInterestReq.securityKey = security_key;
             BondAccruedInterestReq.settle_date = (int)NewCreateOrder.FirstSettleDate;

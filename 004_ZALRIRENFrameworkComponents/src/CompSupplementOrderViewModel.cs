@@ -77,13 +77,13 @@ namespace ZALRIREN.Framework.Components
             // filled in.
             BuildBondOrderExtension(bondOrder);
             // Convert.ToInt32 turns a null UserNo into 0 and throws if UserNo is non-numeric text.
-            bondOrder.directUserId = Convert.ToInt32(ComponentsContextFactory.Inst.GetContext()?.AppContext?.UserNo);
-            bondOrder.businType = 1;//交易类业务
-            bondOrder.tradePlatformId = 8;//估值系统
+            bondOrder.DirectUserId = Convert.ToInt32(ComponentsContextFactory.Inst.GetContext()?.AppContext?.UserNo);
+            bondOrder.BusinType = 1;//交易类业务
+            bondOrder.TradePlatformId = 8;//估值系统
             // The begin and end dates both take the deal's trade date, so the order spans a single
             // day.
-            bondOrder.beginDate = bondOrder.bondInfo.tradeDate;
-            bondOrder.endDate = bondOrder.bondInfo.tradeDate;
+            bondOrder.BeginDate = bondOrder.BondInfo.TradeDate;
+            bondOrder.EndDate = bondOrder.BondInfo.TradeDate;
             return bondOrder;
         }
         /// <summary>
@@ -92,71 +92,71 @@ namespace ZALRIREN.Framework.Components
         /// </summary>
         protected void BuildBondOrderExtension(BondOrder bondOrder)
         {
-            if (bondOrder.portfolioId.HasValue)
+            if (bondOrder.PortfolioId.HasValue)
             {
                 bondOrder.SelectedPortFolio = new Portfolio()
                 {
-                    portfolio_id = bondOrder.portfolioId.Value,
+                    portfolio_id = bondOrder.PortfolioId.Value,
                 };
             }
-            if (!string.IsNullOrWhiteSpace(bondOrder.securityCode) && bondOrder.marketNo.HasValue)
+            if (!string.IsNullOrWhiteSpace(bondOrder.SecurityCode) && bondOrder.MarketNo.HasValue)
             {
                 bondOrder.SelectedBond = new BondSummary()
                 {
-                    security_code = bondOrder.securityCode,
-                    market_no = (int)bondOrder.marketNo.Value
+                    SecurityCode = bondOrder.SecurityCode,
+                    MarketNo = (int)bondOrder.MarketNo.Value
                 };
             }
             // An external counterparty number takes precedence. The inner portfolio is used only
             // when no counterparty number is set. Origin 0 marks a counterparty and 1 marks a
             // portfolio.
-            if (!string.IsNullOrWhiteSpace(bondOrder.bondInfo.ctpyNo))
+            if (!string.IsNullOrWhiteSpace(bondOrder.BondInfo.CtpyNo))
             {
                 bondOrder.TradeRivalOrigin = 0;
                 bondOrder.SelectedTradeRival = new CounterParty()
                 {
-                    ctpy_no = bondOrder.bondInfo.ctpyNo
+                    ctpy_no = bondOrder.BondInfo.CtpyNo
                 };
             }
-            else if (bondOrder.innerPortfolioId.HasValue)
+            else if (bondOrder.InnerPortfolioId.HasValue)
             {
                 bondOrder.TradeRivalOrigin = 1;
                 bondOrder.SelectedTradeRival = new Portfolio()
                 {
-                    portfolio_id = bondOrder.innerPortfolioId.Value
+                    portfolio_id = bondOrder.InnerPortfolioId.Value
                 };
             }
             // Follows the same precedence and origin coding as the trade rival, applied to the
             // actual rival.
-            if (!string.IsNullOrWhiteSpace(bondOrder.bondInfo.factCtpyNo))
+            if (!string.IsNullOrWhiteSpace(bondOrder.BondInfo.FactCtpyNo))
             {
                 bondOrder.FactTradeRivalOrigin = 0;
                 bondOrder.SelectedFactTradeRival = new CounterParty()
                 {
-                    ctpy_no = bondOrder.bondInfo.factCtpyNo
+                    ctpy_no = bondOrder.BondInfo.FactCtpyNo
                 };
             }
-            else if (bondOrder.factInnerPortfolioId.HasValue)
+            else if (bondOrder.FactInnerPortfolioId.HasValue)
             {
                 bondOrder.FactTradeRivalOrigin = 1;
                 bondOrder.SelectedFactTradeRival = new Portfolio()
                 {
-                    portfolio_id = bondOrder.factInnerPortfolioId.Value
+                    portfolio_id = bondOrder.FactInnerPortfolioId.Value
                 };
             }
-            if (bondOrder.executeUserId.HasValue)
+            if (bondOrder.ExecuteUserId.HasValue)
             {
                 bondOrder.SelectedOwnerTrade = new SelfTrader()
                 {
-                    user_id = bondOrder.executeUserId.Value
+                    user_id = bondOrder.ExecuteUserId.Value
                 };
             }
 
-            if (!string.IsNullOrWhiteSpace(bondOrder.bondInfo.rivalTraderCode))
+            if (!string.IsNullOrWhiteSpace(bondOrder.BondInfo.RivalTraderCode))
             {
                 bondOrder.SelectedRivalTrader = new CounterPartyTrader()
                 {
-                    ctpy_trader_no = bondOrder.bondInfo.rivalTraderCode
+                    ctpy_trader_no = bondOrder.BondInfo.RivalTraderCode
                 };
             }
         }
@@ -181,9 +181,9 @@ namespace ZALRIREN.Framework.Components
         {
             if (ValidateAll())
             {
-                if (!string.IsNullOrWhiteSpace(NewCreateOrder.remark))
+                if (!string.IsNullOrWhiteSpace(NewCreateOrder.Remark))
                 {
-                    InsertLocalDataRemark(NewCreateOrder.remark);
+                    InsertLocalDataRemark(NewCreateOrder.Remark);
                     _view?.RemarkProvider?.RefreshData();
 
                 }
@@ -215,7 +215,7 @@ namespace ZALRIREN.Framework.Components
                         else
                         {
                             ZalrirenMessageBox.Show("订单补录失败！" + res?.error_info, "提示", Buttons.OK, Images.Warning);
-                            LoggerContext.Logger.Error($"订单补录失败，服务功能号:{ServiceFunctions.ManulOrderSupplement}，ErrorNo:{res?.error_no}ErrorInfo:{res?.error_info}");
+                            LoggerContext.Logger.Error($"订单补录失败，服务功能号:{ServiceFunctions.AppendManualDealOrder}，ErrorNo:{res?.error_no}ErrorInfo:{res?.error_info}");
                         }
                     }, -1);
             }

@@ -38,29 +38,29 @@ namespace ZALRIREN.Framework.Components
 		{
 			// Bond selection and date defaults apply only when both a security code and a market
 			// are present; otherwise the order stays as given.
-			if (!String.IsNullOrWhiteSpace(bondOrder.securityCode) && bondOrder.marketNo!=null)
+			if (!String.IsNullOrWhiteSpace(bondOrder.SecurityCode) && bondOrder.MarketNo!=null)
 			{
 				bondOrder.SelectedBond = new BondSummary
 				{
-					security_code = bondOrder.securityCode,
-					market_no = bondOrder.marketNo.Value
+					SecurityCode = bondOrder.SecurityCode,
+					MarketNo = bondOrder.MarketNo.Value
 				};
 				// Only fills the settlement rule and trade date when they are missing, so values
 				// sent by the web page or config win.
-				if (!bondOrder.bondInfo.settleDateRule.HasValue)
-					bondOrder.bondInfo.settleDateRule = 1;
-				if (!bondOrder.bondInfo.tradeDate.HasValue)
-					bondOrder.bondInfo.tradeDate =
-						_dataCenterContext.GlobalData.GetCurrentTradeDay(bondOrder.marketNo.Value)?.Date.ToStringIntTime();
+				if (!bondOrder.BondInfo.SettleDateRule.HasValue)
+					bondOrder.BondInfo.SettleDateRule = 1;
+				if (!bondOrder.BondInfo.TradeDate.HasValue)
+					bondOrder.BondInfo.TradeDate =
+						_dataCenterContext.GlobalData.GetCurrentTradeDay(bondOrder.MarketNo.Value)?.Date.ToStringIntTime();
 				// Calculation runs after the date defaults are set, so it sees the filled-in
 				// values.
 				CalculateByService(bondOrder);
 
 				// Raises change notifications by hand so the view refreshes these fields after the
 				// direct assignments above.
-				NewObjPropertyChanged(bondOrder, new System.ComponentModel.PropertyChangedEventArgs(nameof(BondOrder.securityCode)));
-				NewObjPropertyChanged(bondOrder, new System.ComponentModel.PropertyChangedEventArgs(nameof(BondOrder.maturityYield)));
-				NewObjPropertyChanged(bondOrder, new System.ComponentModel.PropertyChangedEventArgs(nameof(BondOrder.parvalueTotal)));
+				NewObjPropertyChanged(bondOrder, new System.ComponentModel.PropertyChangedEventArgs(nameof(BondOrder.SecurityCode)));
+				NewObjPropertyChanged(bondOrder, new System.ComponentModel.PropertyChangedEventArgs(nameof(BondInfo.MaturityYield)));
+				NewObjPropertyChanged(bondOrder, new System.ComponentModel.PropertyChangedEventArgs(nameof(BondInfo.ParvalueTotal)));
 			}
 		}
 

@@ -48,8 +48,8 @@ namespace ZALRIREN.Framework.Components
 				var orderConfig = _dataCenterContext.ConfigurationProvider.GetConfig<WebCreateOrderConfig>();
 				//切新的内存地址
 				defaultOrder.CopyFrom<BondOrder>(orderConfig);
-				bondInfo.CopyFrom(orderConfig.bondInfo);
-				defaultOrder.bondInfo = bondInfo;
+				bondInfo.CopyFrom(orderConfig.BondInfo);
+				defaultOrder.BondInfo = bondInfo;
 			}
 			else
 			{
@@ -74,10 +74,10 @@ namespace ZALRIREN.Framework.Components
 				BusinessType.WebCreateOrder, null, 0L, zalrirenDialog, defaultOrder);
 			var supplementOrderView = new SupplementOrderView(_dataCenterContext, _loggerContext, compCreateOrModifyOrderParameter);
 			zalrirenDialog.Content = supplementOrderView;
-			// Blocks until the dialog closes; returns true only on a Success result, so cancel or
+			// Blocks until the dialog closes; returns true only on an OK result, so cancel or
 			// close gives false.
 			zalrirenDialog.ShowDialog();
-			if (zalrirenDialog.Result == Results.Success)
+			if (zalrirenDialog.Result == Results.OK)
 			{
 				return true;
 			}

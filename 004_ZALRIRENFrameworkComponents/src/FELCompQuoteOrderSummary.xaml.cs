@@ -174,7 +174,7 @@ namespace ZALRIREN.Framework.Components
                         if (queryOrder != null)
                         {
                             // 只有已发布状态，且不是自己发出去的单，才可以核实
-                            if (queryOrder.orderStatus == 10 && (queryOrder.quoteSide == null || queryOrder.quoteSide == 1 || queryOrder.quoteSide == 0))
+                            if (queryOrder.OrderStatus == 10 && (queryOrder.QuoteSide == null || queryOrder.QuoteSide == 1 || queryOrder.QuoteSide == 0))
                             {
                                 result = true;
                             }
@@ -206,7 +206,7 @@ namespace ZALRIREN.Framework.Components
                         if (queryOrder != null && queryOrder != null)
                         {
                             // 只有已发布状态，且不是自己发出去的单，才可以核实
-                            if (queryOrder.Value.orderStatus == 10 && (queryOrder?.Value.quoteSide == null || queryOrder.Value.quoteSide == 1 || queryOrder.Value.quoteSide == 0))
+                            if (queryOrder.Value.OrderStatus == 10 && (queryOrder?.Value.QuoteSide == null || queryOrder.Value.QuoteSide == 1 || queryOrder.Value.QuoteSide == 0))
                             {
                                 // Exactly one order is forwarded, wrapped in a list and sent under
                                 // the key "SendQuoteCommand".
@@ -255,7 +255,7 @@ namespace ZALRIREN.Framework.Components
             {
                 // The final true argument and the selector are handed to the cache, which applies
                 // QuerySelector to the rows it returns.
-                cacheQueryOrderList = _cacheQueryOrderManager?.Query(ServiceFunctions.TBL_MyExecuteOrder, request, () =>
+                cacheQueryOrderList = _cacheQueryOrderManager?.Query(ServiceFunctions.QueryMyExecuteOrder, request, () =>
                 {
                     var result = new List<CacheItem<QueryOrder>>();
                     var dataCenterResult = _dataCenterContext.OrderService.QueryMyExecuteOrder(request);
@@ -266,7 +266,7 @@ namespace ZALRIREN.Framework.Components
                     }
                     // Orders are keyed by orderNo, so two rows with the same number collapse into
                     // one cache entry; a missing rows list yields an empty result.
-                    result.AddRange(orders.rows?.Select(item => new CacheItem<QueryOrder>(item.orderNo, item)) ?? Enumerable.Empty<CacheItem<QueryOrder>>());
+                    result.AddRange(orders.rows?.Select(item => new CacheItem<QueryOrder>(item.OrderNo, item)) ?? Enumerable.Empty<CacheItem<QueryOrder>>());
                     return result;
                 }, QuerySelector, true).ToList();
             }, () =>
@@ -296,35 +296,35 @@ namespace ZALRIREN.Framework.Components
                 {
                     // Both bounds compare against the same value, so only orders whose tradeDate
                     // equals today's date in its integer form pass.
-                    if (cache.Value.tradeDate < DateTime.Now.ToStringIntTime() || cache.Value.tradeDate > DateTime.Now.ToStringIntTime()) return false;
+                    if (cache.Value.TradeDate < DateTime.Now.ToStringIntTime() || cache.Value.TradeDate > DateTime.Now.ToStringIntTime()) return false;
                     // Only orders executed by the current user are kept; the id is compared as a
                     // string, so an order with no executeUserId never matches a set UserNo.
-                    if (cache.Value.executeUserId?.ToString() != _context.UserNo) return false;
+                    if (cache.Value.ExecuteUserId?.ToString() != _context.UserNo) return false;
                     // Statuses below 10 are never listed, whatever the status filter holds.
-                    if (cache.Value.orderStatus < 10) return false;
+                    if (cache.Value.OrderStatus < 10) return false;
                     // In this and each following list filter, an empty list means no restriction;
                     // a non-empty list keeps only orders matching one of its entries.
-                    if (this.PortfolioIdListForReq.Count >= 1 && !this.PortfolioIdListForReq.Exists(x => x.portfolio_id == cache.Value.portfolioId)) return false;
-                    if (this.ExecuteUserListForReq.Count >= 1 && !this.ExecuteUserListForReq.Exists(x => x.user_id == cache.Value.directUserId)) return false;
+                    if (this.PortfolioIdListForReq.Count >= 1 && !this.PortfolioIdListForReq.Exists(x => x.portfolio_id == cache.Value.PortfolioId)) return false;
+                    if (this.ExecuteUserListForReq.Count >= 1 && !this.ExecuteUserListForReq.Exists(x => x.user_id == cache.Value.DirectUserId)) return false;
                     // A counterparty entry matches either an external counterparty by ctpy_no or
                     // an internal one by portfolio; an entry with neither set matches nothing.
-                    if (this.TradeRivalListForReq.Count >= 1 && !this.TradeRivalListForReq.Exists(x => x.ExtCP != null ? x.ExtCP?.ctpy_no == cache.Value.ctpyNo : false) && !this.TradeRivalListForReq.Exists(x => x.IntCP != null ? x.IntCP?.portfolio_id == cache.Value.innerPortfolioId : false)) return false;
-                    if (this.MarketNoListForReq.Count >= 1 && !this.MarketNoListForReq.Exists(x => x.Key == cache.Value.marketNo)) return false;
-                    if (this.OrderStatusListForReq.Count >= 1 && !this.OrderStatusListForReq.Exists(x => x.Key == cache.Value.orderStatus)) return false;
+                    if (this.TradeRivalListForReq.Count >= 1 && !this.TradeRivalListForReq.Exists(x => x.ExtCP != null ? x.ExtCP?.ctpy_no == cache.Value.CtpyNo : false) && !this.TradeRivalListForReq.Exists(x => x.IntCP != null ? x.IntCP?.portfolio_id == cache.Value.InnerPortfolioId : false)) return false;
+                    if (this.MarketNoListForReq.Count >= 1 && !this.MarketNoListForReq.Exists(x => x.Key == cache.Value.MarketNo)) return false;
+                    if (this.OrderStatusListForReq.Count >= 1 && !this.OrderStatusListForReq.Exists(x => x.Key == cache.Value.OrderStatus)) return false;
                     // The direction filter is skipped while quoteSide renders as an empty string,
                     // which is what a null nullable value gives.
-                    if (!string.IsNullOrEmpty(quoteSide.ToString()) && quoteSide != cache.Value.quoteSide) return false;
-                    if (this.BusinTypeListForReq.Count >= 1 && !this.BusinTypeListForReq.Exists(x => x.Key == cache.Value.businType)) return false;
-                    if (this.InbkQuoteMethodListForReq.Count >= 1 && !this.InbkQuoteMethodListForReq.Exists(x => x.Key == cache.Value.inbkQuoteMethod)) return false;
-                    if (this.SettleDateRuleListForReq.Count() >= 1 && !this.SettleDateRuleListForReq.Exists(x => x.Key == cache.Value.settleDateRule)) return false;
-                    if (this.EntrustDirectionForReq.Count() >= 1 && !this.EntrustDirectionForReq.Exists(x => x.Key == cache.Value.entrustDirection)) return false;
-                    if (SelectedBond != null && cache.Value.securityCode != SelectedBond?.security_code) return false;
+                    if (!string.IsNullOrEmpty(quoteSide.ToString()) && quoteSide != cache.Value.QuoteSide) return false;
+                    if (this.BusinTypeListForReq.Count >= 1 && !this.BusinTypeListForReq.Exists(x => x.Key == cache.Value.BusinType)) return false;
+                    if (this.InbkQuoteMethodListForReq.Count >= 1 && !this.InbkQuoteMethodListForReq.Exists(x => x.Key == cache.Value.InbkQuoteMethod)) return false;
+                    if (this.SettleDateRuleListForReq.Count() >= 1 && !this.SettleDateRuleListForReq.Exists(x => x.Key == cache.Value.SettleDateRule)) return false;
+                    if (this.EntrustDirectionForReq.Count() >= 1 && !this.EntrustDirectionForReq.Exists(x => x.Key == cache.Value.EntrustDirection)) return false;
+                    if (SelectedBond != null && cache.Value.SecurityCode != SelectedBond?.SecurityCode) return false;
                     // The trader id is compared in its string form against rivalTraderCode.
-                    if (this.CounterPartyTraderListForReq.Count() >= 1 && !this.CounterPartyTraderListForReq.Exists(x => x.ctpy_trader_id.ToString() == cache.Value.rivalTraderCode)) return false;
+                    if (this.CounterPartyTraderListForReq.Count() >= 1 && !this.CounterPartyTraderListForReq.Exists(x => x.ctpy_trader_id.ToString() == cache.Value.RivalTraderCode)) return false;
                     // A substring match on the trimmed order number, so a partial number still
                     // finds the order; the comparison is case-sensitive.
-                    if (!string.IsNullOrEmpty(this.OrderNo) && !cache.Value.orderNo.Contains(this.OrderNo.Trim())) return false;
-                    if (this.ClearTypeListForReq.Count >= 1 && !this.ClearTypeListForReq.Exists(x => x.Key == cache.Value.clearType)) return false;
+                    if (!string.IsNullOrEmpty(this.OrderNo) && !cache.Value.OrderNo.Contains(this.OrderNo.Trim())) return false;
+                    if (this.ClearTypeListForReq.Count >= 1 && !this.ClearTypeListForReq.Exists(x => x.Key == cache.Value.ClearType)) return false;
 
                     return true;
                 };

@@ -90,10 +90,10 @@ namespace ZALRIREN.Framework.Components
                     }
                     else
                     {
-                        info = newData.bondInfo.GetType().GetProperty(item.Name, item.PropertyType);
+                        info = newData.BondInfo.GetType().GetProperty(item.Name, item.PropertyType);
                         if (info != null)
                         {
-                            newV = info.GetValue(newData.bondInfo);
+                            newV = info.GetValue(newData.BondInfo);
                         }
                     }
                     // Null and empty string both become "--", so a change between them is not

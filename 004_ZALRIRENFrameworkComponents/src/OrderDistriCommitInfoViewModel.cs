@@ -32,13 +32,13 @@ namespace ZALRIREN.Framework.Components
         public void SetCopyString()
         {
             // Throws if entrustDirection is null or if the dictionary has no entry for its value.
-            string direction = BizDict.OrderDistriEntrustDirectionDict[OrderDistriInfo.entrustDirection.Value];
-            string code = OrderDistriInfo.securityCode;
-            string name = OrderDistriInfo.securityName;
+            string direction = BizDict.OrderDistriEntrustDirectionDict[OrderDistriInfo.EntrustDirection.Value];
+            string code = OrderDistriInfo.SecurityCode;
+            string name = OrderDistriInfo.SecurityName;
             string distributionPrice = OrderDistriInfo.OrderDistribution.distributionPrice.ToYuanWithUnit();
-            string maturityYield = OrderDistriInfo.OrderDistribution.maturityYield.ToPercentWithUnit();
-            string exerciseYield = OrderDistriInfo.OrderDistribution.exerciseYield.ToPercentWithUnit();
-            string parvalueTotal = OrderDistriInfo.OrderDistribution.parvalueTotal.ToTenThousandYuanWithUnit();
+            string maturityYield = OrderDistriInfo.OrderDistribution.MaturityYield.ToPercentWithUnit();
+            string exerciseYield = OrderDistriInfo.OrderDistribution.ExerciseYield.ToPercentWithUnit();
+            string parvalueTotal = OrderDistriInfo.OrderDistribution.ParvalueTotal.ToTenThousandYuanWithUnit();
 
             List<string> strList = new List<string>();
 

@@ -150,7 +150,7 @@ namespace ZALRIREN.Framework.Components
                 PledgedBondsList = new ObservableCollection<PledgeBond>(order.OrderMortagageInfoList);
                 foreach (var bond in PledgedBondsList)
                 {
-                    var key = string.Concat(bond.security_code, "_", bond.market_short);
+                    var key = string.Concat(bond.SecurityCode, "_", bond.MarketShort);
                     if (!_pledgedBondsDictionary.ContainsKey(key))
                     {
                         _pledgedBondsDictionary.TryAdd(key, bond);
@@ -184,12 +184,12 @@ namespace ZALRIREN.Framework.Components
         {
             foreach (var bond in bonds)
             {
-                var key = string.Concat(bond.security_code, "_", bond.market_short);
+                var key = string.Concat(bond.SecurityCode, "_", bond.MarketShort);
                 if (_pledgedBondsDictionary.ContainsKey(key))
                 {
                     // Looks up the existing row by code and market_no, while the key uses
                     // market_short; the dictionary entry is then replaced by the incoming bond.
-                    var existsBond = PledgedBondsList.FirstOrDefault(x => x.security_code == bond.security_code && x.market_no == bond.market_no);
+                    var existsBond = PledgedBondsList.FirstOrDefault(x => x.SecurityCode == bond.SecurityCode && x.MarketNo == bond.MarketNo);
                     existsBond.CopyFrom(bond);
                 }
                 else
@@ -210,7 +210,7 @@ namespace ZALRIREN.Framework.Components
         {
             if (SelectedBond == null) return;
 
-            var selectedBondKey = string.Concat(SelectedBond.security_code, "_", SelectedBond.market_short);
+            var selectedBondKey = string.Concat(SelectedBond.SecurityCode, "_", SelectedBond.MarketShort);
             // A bond already pledged is ignored, so selection and focus stay unchanged.
             if (!_pledgedBondsDictionary.ContainsKey(selectedBondKey))
             {
@@ -281,7 +281,7 @@ namespace ZALRIREN.Framework.Components
         private void DeletePledgedBondCommandHandle(BondSummary bond)
         {
             if (bond == null) { return; }
-            var key = string.Concat(bond.security_code, "_", bond.market_short);
+            var key = string.Concat(bond.SecurityCode, "_", bond.MarketShort);
             // Removal goes through the dictionary, so the list removes the same instance that was
             // stored under the key.
             if (_pledgedBondsDictionary.TryRemove(key, out var existsBond))
@@ -330,7 +330,7 @@ namespace ZALRIREN.Framework.Components
             var dialog = new ZalrirenDialog
             {
                 Title = "排券",
-                Buttons = Buttons.Yes | Buttons.No,
+                Buttons = Buttons.YesNo,
                 WindowStartupLocation = WindowStartupLocation.CenterScreen,
                 ShowMask = true
             };
@@ -368,8 +368,8 @@ namespace ZALRIREN.Framework.Components
                     var parvalueTotalStr = dataRow.Field<string>("券面总额(万元)");
                     var conversionRateStr = dataRow.Field<string>("折算比例(%)");
 
-                    data.security_code = security_code;
-                    data.security_name = security_name;
+                    data.SecurityCode = security_code;
+                    data.SecurityName = security_name;
 
                     // Codes must look like "code.market" with exactly one dot; e.g. "019547.SH"
                     // gives key "019547_SH".
@@ -383,9 +383,9 @@ namespace ZALRIREN.Framework.Components
                         {
                             var bond = new PledgeBond()
                             {
-                                security_code = bondCode,
-                                security_name = security_name,
-                                market_short = market_short,
+                                SecurityCode = bondCode,
+                                SecurityName = security_name,
+                                MarketShort = market_short,
                                 ParvalueTotal = decimal.TryParse(parvalueTotalStr, out var val) ? val * 10000 : decimal.Zero,
                                 ConversionRate = decimal.TryParse(conversionRateStr, out var val1) ? val1 : decimal.Zero
                             };

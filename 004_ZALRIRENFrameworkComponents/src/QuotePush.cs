@@ -44,8 +44,8 @@ namespace ZALRIREN.Framework.Components
 			// Matching fields are copied from the queried quote first. The two lines after it
 			// overwrite amount and quantity with the executed values.
 			orderAllocate.CopyFromDifferentTypeObjIgnore<OrderAllocate>(queryQuote);
-			orderAllocate.orderAmount = queryQuote.OrderExecuteAmount;
-			orderAllocate.orderQuantity = queryQuote.OrderExecuteQuantity;
+			orderAllocate.OrderAmount = queryQuote.OrderExecuteAmount;
+			orderAllocate.OrderQuantity = queryQuote.OrderExecuteQuantity;
 			Quote quote = new Quote() { OrderAllocate = orderAllocate };
 			// Quote fields are copied after OrderAllocate is attached, so the allocation built
 			// above travels with the quote.

@@ -14,23 +14,23 @@ namespace ZALRIREN.Framework.Components
         /// </summary>
         protected override string GetSearchText(BondSummary item)
         {
-            if (!String.IsNullOrEmpty(item.market_short))
+            if (!String.IsNullOrEmpty(item.MarketShort))
             {
-                return item.security_code + '.' + item.market_short;
+                return item.SecurityCode + '.' + item.MarketShort;
             }
-            return item.security_code;
+            return item.SecurityCode;
         }
 
         protected override string GetDisplayText(BondSummary item)
         {
-            return item.security_name;
+            return item.SecurityName;
         }
         /// <summary>
         /// The list row text is the code, three spaces, then the name.
         /// </summary>
         protected override string GetItemText(BondSummary item)
         {
-            return item.security_code + "   " + item.security_name;
+            return item.SecurityCode + "   " + item.SecurityName;
         }
              
     }

@@ -33,7 +33,7 @@ namespace ZALRIREN.Framework.Components
         /// field name.
         /// </summary>
         public static readonly DependencyProperty MyPropertyProperty = DependencyProperty.Register(
-            "MarketType", typeof(MarketTypeEnum), typeof(ZalrirenTitleTradeDate), new PropertyMetadata(MarketTypeEnum.Bond, OnMarkeyTypeChanged));
+            "MarketType", typeof(MarketTypeEnum), typeof(ZalrirenTitleTradeDate), new PropertyMetadata(MarketTypeEnum.CNBD, OnMarkeyTypeChanged));
 
         private static void OnMarkeyTypeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {

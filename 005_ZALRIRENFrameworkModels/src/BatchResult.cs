@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.ComponentModel.DataAnnotations;
-using Alnonex.Framework.Infrastructure.Validation;
 using ZALRIREN.Framework.Models;
 
 namespace ZALRIREN.Framework.Models

@@ -189,17 +189,16 @@ namespace ZALRIREN.Framework.Models
         /// positions and are not codes inside any dictionary: Currency is 5 and says nothing about
         /// a currency value. The Description text is a key separate from the member name
         /// (OrderStatus carries "OrderStatusDict"). Reflection returns that text exactly as
-        /// written, including the "Dic" ending used here and on PriceMode. None and
-        /// QuoteMethodWithoutUnDiffer have no Description, so a lookup of that attribute on either
-        /// finds nothing.
+        /// written. None and QuoteMethodWithoutUnDiffer have no Description, so a lookup of that
+        /// attribute on either finds nothing.
         /// </summary>
-        [System.ComponentModel.Description("TargetTypeDic")]
+        [System.ComponentModel.Description("TargetTypeDict")]
         TargetType,
 
         /// <summary>
         /// 价差方式
         /// </summary>
-        [System.ComponentModel.Description("PriceModeDic")]
+        [System.ComponentModel.Description("PriceModeDict")]
         PriceMode,
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace ZALRIREN.Framework.Models
                 }
                 // FilterDict is passed no include list and only an exclusion list, so every other
                 // quote method is kept.
-                return DictionaryExtensions.FilterDict(quoteMethodDict, null, new List<int>() { (int)QuoteMethodEnum.UnDiffer });
+                return DictionaryExtensions.FilterDict(quoteMethodDict, null, new List<int>() { (int)QuoteMethod.UnDiffer });
             }
 
             return CreateBizDictByReflect(bizDictType);

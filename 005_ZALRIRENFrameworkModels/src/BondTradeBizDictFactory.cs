@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Hundsun.Framework.Utility;
 
 namespace ZALRIREN.Framework.Models
 {

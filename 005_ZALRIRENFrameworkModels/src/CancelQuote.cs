@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.ComponentModel.DataAnnotations;
-using Alnonex.Framework.Infrastructure.Validation;
 
 namespace ZALRIREN.Framework.Models
 {

@@ -95,7 +95,7 @@ namespace ZALRIREN.Framework.Models
                 {
                     if (item.ErrorInfos.ContainsKey(p))
                     {
-                        item.RemoveError(p);
+                        item.RemoveError(p, null);
                     }
                 }
             }

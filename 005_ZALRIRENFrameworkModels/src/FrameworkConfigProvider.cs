@@ -279,6 +279,12 @@ namespace ZALRIREN.Framework.Models
         /// </summary>
         [EnumServiceFunction("删除订单附件", "removeOrderAttach", "fc-oms-order", "g", "v", ServiceTypes.Http)]
         RemoveOrderAttach = 20107,
+
+        /// <summary>
+        /// 8.查询组合交易订单
+        /// </summary>
+        [EnumServiceFunction("查询组合交易订单", "queryCombOrder", "proxy", "g", "v", ServiceTypes.Http)]
+        TQueryCombOrder = 20108,
         #endregion 订单服务
 
         #region 执行服务

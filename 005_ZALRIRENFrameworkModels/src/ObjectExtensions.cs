@@ -1,4 +1,4 @@
-using Hundsun.Framework.Utility.Extensions;
+using Alnonex.Framework.Utility.Extensions;
 
 namespace ZALRIREN.Framework.Models
 {

@@ -34,10 +34,9 @@ namespace ZALRIREN.Framework.Models
                     {
                         return null;
                     }
-                    // Only codes 3 and 4 are kept. EntrustDirectionDict itself contains only 1 and
-                    // 2, so these codes must be present in whatever table the lookup returns, or
-                    // the result is empty.
-                    return DictionaryExtensions.FilterDict(bizDictObj, new List<int>() { 3, 4 }, null);  // 只传入正回购和逆回购
+                    // Only codes 3 and 4 are kept; they are the repo directions, which
+                    // RepoDirectionDict holds.
+                    return DictionaryExtensions.FilterDict(BizDict.RepoDirectionDict, new List<int>() { 3, 4 }, null);  // 只传入正回购和逆回购
                 default:
                     return bizDictObj;
             }

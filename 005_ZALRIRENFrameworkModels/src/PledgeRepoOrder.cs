@@ -1,5 +1,5 @@
 using ZALRIREN.Framework.Models.Attibutes;
-using Hundsun.Framework.Utility;
+using Alnonex.Framework.Utility;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;

@@ -1,0 +1,33 @@
+using Alnonex.Framework.Communication;
+using ZALRIREN.Framework.Models;
+
+namespace ZALRIREN.Framework.DataCenter
+{
+    /// <summary>
+    /// Bonds and counterparties.
+    /// </summary>
+    public class MarketDataService : DataServiceBase
+    {
+        public MarketDataService(HttpServiceClient client) : base(client)
+        {
+        }
+
+        public ServerResponseSingleData<Bond> QueryBondBaseFtorInfo(QueryBondBaseFtorInfoReq request)
+        {
+            return Send<ServerResponseSingleData<Bond>>(ServiceFunctions.QueryBondBaseFtorInfo, request);
+        }
+
+        /// <summary>
+        /// Bonds whose code or name holds the request's match_str.
+        /// </summary>
+        public ServerResponseWithPage<BondSummary> GueryBondListByBlurCodeOrName(QueryBondListByBlurCodeOrNameReq request)
+        {
+            return Send<ServerResponseWithPage<BondSummary>>(ServiceFunctions.QueryBondListByBlurCodeOrName, request);
+        }
+
+        public ServerResponseWithPage<CounterParty> QueryCounterpartyPage(QueryCounterpartyPageReq request)
+        {
+            return Send<ServerResponseWithPage<CounterParty>>(ServiceFunctions.QueryCounterpartyPage, request);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace ZALRIREN.Framework.ThemeManagement
+{
+    /// <summary>
+    /// The application's themes.
+    /// </summary>
+    public enum ThemeTypes
+    {
+        Light,
+        Dark,
+        Blue
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for the Alnonex platform's logging context (Alnonex.Framework.Api), handed in by the host.
+using System;
+
+namespace Alnonex.Framework.Api
+{
+    /// <summary>
+    /// The loggers the host gives each plug-in and component.
+    /// </summary>
+    public interface ILoggerContext
+    {
+        ILogger Logger { get; }
+
+        ILogger DefaultLogger { get; }
+    }
+
+    /// <summary>
+    /// One log of the host.
+    /// </summary>
+    public interface ILogger
+    {
+        void Debug(object message);
+
+        void Error(object message);
+
+        void Error(object message, Exception exception);
+    }
+}

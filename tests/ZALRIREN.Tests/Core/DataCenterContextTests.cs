@@ -1,0 +1,145 @@
+using System;
+using System.IO;
+using System.Linq;
+using Alnonex.Framework.Communication;
+using TradingBackend;
+using Xunit;
+using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.Models;
+
+namespace ZALRIREN.Tests.Core
+{
+    /// <summary>
+    /// The DataCenter's jobs, sent through the Communication client to the back-end stand-in.
+    /// </summary>
+    [Collection("ProgramFolderFiles")]
+    public class DataCenterContextTests
+    {
+        private const string User = "datacenter-tests";
+
+        private readonly DataCenterContext _context = new DataCenterContext(new HttpServiceClient(new TradingServer().Handle), User);
+
+        private QueryOrder CreateBondOrder(string code)
+        {
+            var rsp = _context.OrderService.CreateBondOrder(new BondOrder { SecurityCode = code, MarketNo = 31, BusinType = 1, BondInfo = new BondInfo() });
+            Assert.Equal("0", rsp.error_code);
+            return rsp.result;
+        }
+
+        private ApprovalOrder FindApproval(QueryOrder order)
+        {
+            var list = _context.OrderService.QueryApprovalOrder(new QueryOrderCondition { SecurityCode = order.SecurityCode });
+            return list.result.rows.Single(x => x.OrderId == order.OrderId);
+        }
+
+        [Fact]
+        public void CreatedBondOrder_WaitsInApprovalList()
+        {
+            var order = CreateBondOrder("240001");
+            CreateBondOrder("240205");
+
+            var approval = FindApproval(order);
+
+            Assert.Equal("待审批", approval.wfActionValue);
+            Assert.Equal((int)OrderBusinessType.BondTrade, approval.BusinType);
+            Assert.Equal(OrderStatus.Requested, approval.OrderStatus);
+        }
+
+        [Fact]
+        public void ApproveAndReject_ChangeOrderStateAndLog()
+        {
+            var passed = FindApproval(CreateBondOrder("240001"));
+            var rejected = FindApproval(CreateBondOrder("240001"));
+
+            Assert.Equal("0", _context.OrderService.ApproveOrder(passed, "ok", "通过").error_code);
+            Assert.Equal("0", _context.OrderService.ApproveOrder(rejected, "no", "不通过").error_code);
+
+            Assert.Equal(OrderStatus.Approved, FindApproval(passed).OrderStatus);
+            Assert.Equal("审批通过", FindApproval(passed).wfActionValue);
+            Assert.Equal(OrderStatus.ApproveRefuse, FindApproval(rejected).OrderStatus);
+            Assert.Equal("审批拒绝", FindApproval(rejected).wfActionValue);
+            var log = _context.OrderService.QueryWorkflowOperationLogs(rejected.ProcessInstanceId).result;
+            Assert.Equal(new[] { "提交", "不通过" }, log.Select(x => x.wfActionName));
+            Assert.Equal("no", log[1].Remark);
+            // A task is decided once.
+            Assert.NotEqual("0", _context.OrderService.ApproveOrder(passed, "", "不通过").error_code);
+        }
+
+        [Fact]
+        public void QueryOrderDetail_GivesTheKeptBondOrder()
+        {
+            var deal = FindApproval(CreateBondOrder("240205"));
+
+            var rsp = _context.OrderService.QueryOrderDetail(new { deal.OrderId, deal.OrderModifyId, deal.BusinType });
+
+            Assert.Equal("0", rsp.error_code);
+            Assert.Equal("240205", rsp.result.SecurityCode);
+            Assert.Equal(deal.OrderNo, rsp.result.OrderNo);
+            Assert.NotNull(rsp.result.BondInfo);
+        }
+
+        [Fact]
+        public void QueryOrderDetail_UnknownOrderId_FailsWithServerInfo()
+        {
+            var rsp = _context.OrderService.QueryOrderDetail(new { OrderId = 987654L, OrderModifyId = 0L, BusinType = 1 });
+
+            Assert.Equal("-1", rsp.error_code);
+            Assert.Contains("987654", rsp.error_info);
+            Assert.Null(rsp.result);
+        }
+
+        [Fact]
+        public void SearchBonds_ByPartOfCode()
+        {
+            var rsp = _context.MarketDataService.GueryBondListByBlurCodeOrName(new QueryBondListByBlurCodeOrNameReq { match_str = "2400", page_no = 1, page_size = 20 });
+
+            Assert.Equal(new[] { "240001" }, rsp.result.rows.Select(x => x.SecurityCode));
+        }
+
+        [Fact]
+        public void FormulaService_TradeAndSettleAmount()
+        {
+            var formula = _context.FormulaService;
+
+            var trade = formula.CalTradeAmount(99.125, 1000000m);
+            Assert.Equal(991250.00m, trade);
+            // 0.5 accrued per hundred on 1000000 adds 5000.00.
+            Assert.Equal(996250.00m, formula.CalSettleAmount(trade, 0.5m, 1000000m));
+            Assert.Null(formula.CalSettleAmount(trade, null, 1000000m));
+        }
+
+        [Fact]
+        public void LocalTable_SavedRowIsReadBackFromFile()
+        {
+            var folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserData", User);
+            try
+            {
+                _context.AppUserLocalDataService.InsertTable(new ExpanderStatusTable { MenuId = 7, ParamName = "_extend", ParamValue = "True", UpdateTime = DateTime.Now });
+                var row = _context.AppUserLocalDataService.QueryTable<ExpanderStatusTable>(x => x.MenuId == 7 && x.ParamName == "_extend").Single();
+                row.ParamValue = "False";
+                Assert.Equal(1, _context.AppUserLocalDataService.UpdateTable(row));
+
+                var reread = new AppUserLocalDataService(User).QueryTable<ExpanderStatusTable>(x => x.MenuId == 7).Single();
+                Assert.Equal("False", reread.ParamValue);
+                Assert.Equal(0, _context.AppUserLocalDataService.UpdateTable(new ExpanderStatusTable()));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void FailureAnswer_ReachesAsyncCaller()
+        {
+            var rsp = _context.FormulaService.CalBondAccruedInterestAsync(new BondAccruedInterestQuery
+            {
+                securityKey = new SecurityKey { security_code = "999999", market_no = 31 },
+                settle_date = 20260105
+            }).Result;
+
+            Assert.Equal("-1", rsp.ErrorCode);
+            Assert.Contains("999999", rsp.ErrorInfo);
+        }
+    }
+}
