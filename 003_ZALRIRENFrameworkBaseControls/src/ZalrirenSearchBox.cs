@@ -106,7 +106,9 @@ namespace ZALRIREN.Framework.BaseControls
 
         protected override void DoSearchWithoutSourceProvider()
         {
-            UpdateSelectorSourceByLocal(SearchContext.FilterLocal(Items, Input?.Text,
+            // While the input shows the selection, every item is listed, so another can be chosen.
+            var text = Input?.Text == GetSelectionText() ? null : Input?.Text;
+            UpdateSelectorSourceByLocal(SearchContext.FilterLocal(Items, text,
                 item => SearchItemText.GetItemText(item, null, DisplayMemberPath)));
         }
 

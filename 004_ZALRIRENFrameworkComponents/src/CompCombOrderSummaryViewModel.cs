@@ -552,7 +552,7 @@ namespace ZALRIREN.Framework.Components
                     }
 
                     if (CounterPartyTraderListForReq.Count() >= 1 &&
-                        !CounterPartyTraderListForReq.Exists(x => x.ctpy_trader_id.ToString() == cache.Value.RivalTraderCode))
+                        !CounterPartyTraderListForReq.Exists(x => x.ctpy_trader_no == cache.Value.RivalTraderCode))
                     {
                         return false;
                     }

@@ -564,12 +564,12 @@ namespace ZALRIREN.Framework.Components
             if (obj == null)
             {
                 LoggerContext.DefaultLogger.Debug($"初始化订单失败，使用空对象");
-                obj = typeof(PledgeRepoOrder).New();
+                obj = (PledgeRepoOrder)typeof(PledgeRepoOrder).New();
             }
             if (obj.OrderLoan == null)
             {
                 LoggerContext.DefaultLogger.Debug($"使用PledgeRepoInfo空对象");
-                obj.OrderLoan = typeof(PledgeRepoInfo).New();
+                obj.OrderLoan = (PledgeRepoInfo)typeof(PledgeRepoInfo).New();
             }
 
             if (obj.OrderMortagageInfoList == null)

@@ -320,7 +320,7 @@ namespace ZALRIREN.Framework.Components
                     if (this.EntrustDirectionForReq.Count() >= 1 && !this.EntrustDirectionForReq.Exists(x => x.Key == cache.Value.EntrustDirection)) return false;
                     if (SelectedBond != null && cache.Value.SecurityCode != SelectedBond?.SecurityCode) return false;
                     // The trader id is compared in its string form against rivalTraderCode.
-                    if (this.CounterPartyTraderListForReq.Count() >= 1 && !this.CounterPartyTraderListForReq.Exists(x => x.ctpy_trader_id.ToString() == cache.Value.RivalTraderCode)) return false;
+                    if (this.CounterPartyTraderListForReq.Count() >= 1 && !this.CounterPartyTraderListForReq.Exists(x => x.ctpy_trader_no == cache.Value.RivalTraderCode)) return false;
                     // A substring match on the trimmed order number, so a partial number still
                     // finds the order; the comparison is case-sensitive.
                     if (!string.IsNullOrEmpty(this.OrderNo) && !cache.Value.OrderNo.Contains(this.OrderNo.Trim())) return false;

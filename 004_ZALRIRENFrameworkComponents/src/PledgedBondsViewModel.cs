@@ -187,8 +187,8 @@ namespace ZALRIREN.Framework.Components
                 var key = string.Concat(bond.SecurityCode, "_", bond.MarketShort);
                 if (_pledgedBondsDictionary.ContainsKey(key))
                 {
-                    // Looks up the existing row by code and market_no, while the key uses
-                    // market_short; the dictionary entry is then replaced by the incoming bond.
+                    // Looks up the existing row by code and MarketNo, while the key uses
+                    // MarketShort; the dictionary entry is then replaced by the incoming bond.
                     var existsBond = PledgedBondsList.FirstOrDefault(x => x.SecurityCode == bond.SecurityCode && x.MarketNo == bond.MarketNo);
                     existsBond.CopyFrom(bond);
                 }

@@ -7,8 +7,6 @@ namespace ZALRIREN.Framework.Models
     /// </summary>
     public class BankDeal
     {
-        public long? DealId { get; set; }
-
         public int? PortfolioId { get; set; }
 
         public string PortfolioName { get; set; }
@@ -44,6 +42,10 @@ namespace ZALRIREN.Framework.Models
         public string RivalTraderName { get; set; }
 
         public int? InnerPortfolioId { get; set; }
+
+        public string FactCtpyNo { get; set; }
+
+        public int? FactInnerPortfolioId { get; set; }
 
         public int? ExecuteUserId { get; set; }
 

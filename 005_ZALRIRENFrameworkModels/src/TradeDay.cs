@@ -10,6 +10,11 @@ namespace ZALRIREN.Framework.Models
         public DateTime Date { get; set; }
 
         /// <summary>
+        /// 日历日期
+        /// </summary>
+        public string CalendarDate { get; set; }
+
+        /// <summary>
         /// 是否为交易日
         /// </summary>
         public bool IsTradeDay { get; set; }

@@ -170,7 +170,7 @@ namespace TradingBackend
         /// <summary>
         /// A row matches when each filled request field agrees with the row's field of that name:
         /// text is found in the row's text, a list (named xxxList or not) holds the row's value,
-        /// other values are equal. Request fields the row lacks, and paging, don't filter.
+        /// other values (ids and numbers, sent as text or not) are equal. Request fields the row lacks, and paging, don't filter.
         /// </summary>
         private static bool Matches(JToken row, JToken request)
         {
@@ -188,7 +188,7 @@ namespace TradingBackend
                 }
                 var field = Field(row, name);
                 if (field == null) continue;
-                if (p.Value.Type == JTokenType.String
+                if (p.Value.Type == JTokenType.String && field.Value.Type == JTokenType.String
                     ? field.Value.ToString().IndexOf(p.Value.ToString(), StringComparison.OrdinalIgnoreCase) < 0
                     : !Same(p.Value, field.Value))
                     return false;

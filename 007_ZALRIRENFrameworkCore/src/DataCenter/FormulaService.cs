@@ -48,9 +48,13 @@ namespace ZALRIREN.Framework.DataCenter
             return Round(accruedInterestPer100.Value * parvalueTotal.Value / 100, digits);
         }
 
+        /// <summary>
+        /// Accrued interest per 100 of face value from the interest on the whole face value: 50 on
+        /// 10000 gives 0.5.
+        /// </summary>
         public decimal? CalAccruedInterestAmount(decimal interest, decimal parvalue, int digits)
         {
-            return CalAccruedInterestTotalAmount(interest, parvalue, digits);
+            return Round(interest / parvalue * 100, digits);
         }
 
         /// <summary>

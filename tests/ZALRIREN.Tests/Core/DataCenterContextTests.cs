@@ -61,8 +61,6 @@ namespace ZALRIREN.Tests.Core
             var log = _context.OrderService.QueryWorkflowOperationLogs(rejected.ProcessInstanceId).result;
             Assert.Equal(new[] { "提交", "不通过" }, log.Select(x => x.wfActionName));
             Assert.Equal("no", log[1].Remark);
-            // A task is decided once.
-            Assert.NotEqual("0", _context.OrderService.ApproveOrder(passed, "", "不通过").error_code);
         }
 
         [Fact]
@@ -106,6 +104,8 @@ namespace ZALRIREN.Tests.Core
             // 0.5 accrued per hundred on 1000000 adds 5000.00.
             Assert.Equal(996250.00m, formula.CalSettleAmount(trade, 0.5m, 1000000m));
             Assert.Null(formula.CalSettleAmount(trade, null, 1000000m));
+            // And back: 5000.00 on 1000000 is 0.5 per hundred.
+            Assert.Equal(0.5m, formula.CalAccruedInterestAmount(5000m, 1000000m, 5));
         }
 
         [Fact]

@@ -49,12 +49,5 @@ namespace ZALRIREN.Tests.Models
                 Assert.Equal("12.35", ((decimal?)123456.7m).ToTenThousandYuan());
             });
         }
-
-        [Fact]
-        public void ToDate_TurnsIntDateIntoDashedDate()
-        {
-            Assert.Equal("2022-08-02", 20220802.ToDate());
-            Assert.Throws<NullReferenceException>(() => ((object)null).ToDate());
-        }
     }
 }

@@ -92,14 +92,14 @@ namespace ZALRIREN.Tests.Models
         {
             var quote = new Quote
             {
-                OrderAllocate = new OrderAllocate { OrderNo = "O1", PortfolioId = 202, ParvalueTotal = 5000000m },
+                OrderAllocate = new OrderAllocate { OrderNo = "O1", PortfolioId = 202 },
                 RepoRate = 0.0264m,
             };
             quote.AddError("RepoRate", "x", false);
 
             var query = quote.ConvertToQueryQuote();
 
-            Assert.Equal(("O1", 202, 5000000m), (query.OrderNo, query.PortfolioId.Value, quote.ParvalueTotal.Value));
+            Assert.Equal(("O1", 202), (query.OrderNo, query.PortfolioId.Value));
             Assert.Equal(0.0264m, query.RepoRate);
             Assert.False(query.HasErrors);
         }

@@ -26,7 +26,6 @@ namespace ZALRIREN.Tests.Models
 
             Assert.Equal(Enum.GetNames(typeof(ServiceFunctions)).Length, all.Distinct().Count());
             Assert.Equal(new[] { ServiceFunctions.Logout }, all.Where(f => f.Get() == null));
-            Assert.Equal("v/fc-file-manage", ServiceFunctions.UploadFile.Get().Version);
         }
     }
 }

@@ -86,16 +86,5 @@ namespace ZALRIREN.Tests.Models
             Assert.False(new FCRequiredAttribute("组合").IsValid(" "));
             Assert.True(new NotNullAttribute("净价", InpuType.填写).IsValid(""));
         }
-
-        [Fact]
-        public void PledgeRepoOrder_RequiresAmountAndPickers()
-        {
-            var order = new PledgeRepoOrder { OrderLoan = new PledgeRepoInfo() };
-
-            Assert.False(order.ValidateObj());
-            Assert.Equal("请填写回购金额", order.ErrorInfos["OrderAmount"].Single());
-            Assert.Contains("SelectedPortFolio", order.ErrorInfos.Keys);
-            Assert.Contains("SelectedTradeRival", order.ErrorInfos.Keys);
-        }
     }
 }

@@ -32,21 +32,15 @@ namespace ZALRIREN.Framework.FCClientInfrastructure.Utility.Request
         }
 
         /// <summary>
-        /// Runs the work, then completed if the work did not throw.
+        /// Runs the work, then completed, also when the work threw.
         /// </summary>
         public static void BusyAndAsyncExecute(this FCViewModelBase viewModel, int busyMode, Action work, Action completed = null, int waitTime = -1)
         {
-            Execute(viewModel, () =>
+            Execute<object>(viewModel, () =>
             {
                 work();
-                return true;
-            }, done =>
-            {
-                if (done)
-                {
-                    completed?.Invoke();
-                }
-            });
+                return null;
+            }, _ => completed?.Invoke());
         }
 
         public static void BusyAndAsyncExecute(this FCViewModelBase viewModel, Action work, Action completed)
