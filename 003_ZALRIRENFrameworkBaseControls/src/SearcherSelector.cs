@@ -86,11 +86,6 @@ namespace ZALRIREN.Framework.BaseControls
                 .Any(selected => Equals(selected, item) || (provider != null && provider.AreEqual(selected, item)));
         }
 
-        protected override bool IsItemItsOwnContainerOverride(object item)
-        {
-            return item is SearcherSelectorItem;
-        }
-
         protected override DependencyObject GetContainerForItemOverride()
         {
             return _createItem();

@@ -24,13 +24,10 @@ namespace ZALRIREN.Framework.BaseControls
         public SearcherSelectorItem(Searcher searcher, SearcherSelector selector)
         {
             Searcher = searcher;
-            Selector = selector;
             Focusable = false;
         }
 
         public Searcher Searcher { get; }
-
-        public SearcherSelector Selector { get; }
 
         /// <summary>
         /// The formatter's text of the item, or null when a template or display member path shows it.

@@ -14,15 +14,13 @@ namespace ZALRIREN.Framework.BaseControls
     /// </summary>
     public class ZalrirenMultiSearchBox : Searcher, IMultiSelectionSource
     {
-        public static readonly DependencyProperty MaxDisplayedCountProperty =
-            DependencyProperty.Register(nameof(MaxDisplayedCount), typeof(int), typeof(ZalrirenMultiSearchBox),
-                new PropertyMetadata(2, (d, e) => ((ZalrirenMultiSearchBox)d).InvalidFoldedSelection()));
-
         public static readonly DependencyProperty FoldedCountProperty =
             DependencyProperty.Register(nameof(FoldedCount), typeof(int), typeof(ZalrirenMultiSearchBox), new PropertyMetadata(0));
 
         public static readonly DependencyProperty IsCounterVisibleProperty =
             DependencyProperty.Register(nameof(IsCounterVisible), typeof(bool), typeof(ZalrirenMultiSearchBox), new PropertyMetadata(false));
+
+        private const int MaxDisplayedCount = 2;
 
         private SearcherSelector _selector;
         private MultiSelectionCountIndicatorContainer _counter;
@@ -31,12 +29,6 @@ namespace ZALRIREN.Framework.BaseControls
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(ZalrirenMultiSearchBox), new FrameworkPropertyMetadata(typeof(ZalrirenMultiSearchBox)));
             SelectionModeProperty.OverrideMetadata(typeof(ZalrirenMultiSearchBox), new FrameworkPropertyMetadata(SelectionMode.Multiple));
-        }
-
-        public int MaxDisplayedCount
-        {
-            get { return (int)GetValue(MaxDisplayedCountProperty); }
-            set { SetValue(MaxDisplayedCountProperty, value); }
         }
 
         public int FoldedCount
@@ -204,7 +196,7 @@ namespace ZALRIREN.Framework.BaseControls
         /// </summary>
         public void InvalidFoldedSelection()
         {
-            var shown = SelectedItems.Cast<object>().Take(System.Math.Max(0, MaxDisplayedCount)).ToList();
+            var shown = SelectedItems.Cast<object>().Take(MaxDisplayedCount).ToList();
             DisplayedSelections.Clear();
             foreach (var item in shown)
             {

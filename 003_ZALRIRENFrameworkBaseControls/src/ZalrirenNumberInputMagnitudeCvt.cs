@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using System.Windows.Data;
+using ZALRIREN.Framework.BaseControls.Converters;
 
 namespace ZALRIREN.Framework.BaseControls
 {
@@ -8,7 +8,7 @@ namespace ZALRIREN.Framework.BaseControls
     /// Turns the displayed number into the name of its magnitude (万, 千万, 亿 ...), counted on the
     /// value in the base unit: 1234 shown in 万元 is 12340000, "千万".
     /// </summary>
-    public class ZalrirenNumberInputMagnitudeCvt : IValueConverter
+    public class ZalrirenNumberInputMagnitudeCvt : ValueCvt<ZalrirenNumberInputMagnitudeCvt>
     {
         private static readonly string[] Names =
         {
@@ -25,7 +25,7 @@ namespace ZALRIREN.Framework.BaseControls
         /// <summary>
         /// Gives null, which hides the hint, for no value and for values below one.
         /// </summary>
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             if (!(value is double display)) return null;
             var number = _unit == null ? display : System.Convert.ToDouble(_unit.ConvertBack(display, typeof(double), null, culture));
@@ -33,11 +33,6 @@ namespace ZALRIREN.Framework.BaseControls
             if (number < 1) return null;
             var digits = (int)Math.Floor(Math.Log10(number));
             return Names[Math.Min(digits, Names.Length - 1)];
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return Binding.DoNothing;
         }
     }
 }

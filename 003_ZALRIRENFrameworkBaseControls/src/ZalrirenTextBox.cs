@@ -28,16 +28,6 @@ namespace ZALRIREN.Framework.BaseControls
             CommandBindings.Add(new CommandBinding(ZalrirenCommands.Clear, (sender, args) => Clear()));
         }
 
-        public static bool GetIsClearButtonEnabled(DependencyObject obj)
-        {
-            return (bool)obj.GetValue(IsClearButtonEnabledProperty);
-        }
-
-        public static void SetIsClearButtonEnabled(DependencyObject obj, bool value)
-        {
-            obj.SetValue(IsClearButtonEnabledProperty, value);
-        }
-
         public bool IsClearButtonEnabled
         {
             get { return (bool)GetValue(IsClearButtonEnabledProperty); }

@@ -22,10 +22,6 @@ namespace ZALRIREN.Framework.BaseControls
         public static readonly DependencyProperty DetailProperty =
             DependencyProperty.Register(nameof(Detail), typeof(string), typeof(ZalrirenToast), new PropertyMetadata(null));
 
-        public static readonly DependencyProperty ImageProperty =
-            DependencyProperty.Register(nameof(Image), typeof(Images), typeof(ZalrirenToast),
-                new PropertyMetadata(Images.None, (d, e) => ((ZalrirenToast)d).OnImageChanged()));
-
         public static readonly DependencyProperty IconProperty =
             DependencyProperty.Register(nameof(Icon), typeof(ImageSource), typeof(ZalrirenToast), new PropertyMetadata(null));
 
@@ -51,12 +47,6 @@ namespace ZALRIREN.Framework.BaseControls
             set { SetValue(DetailProperty, value); }
         }
 
-        public Images Image
-        {
-            get { return (Images)GetValue(ImageProperty); }
-            set { SetValue(ImageProperty, value); }
-        }
-
         public ImageSource Icon
         {
             get { return (ImageSource)GetValue(IconProperty); }
@@ -69,13 +59,6 @@ namespace ZALRIREN.Framework.BaseControls
         {
             get { return TextOptions.GetTextHintingMode(this); }
             set { TextOptions.SetTextHintingMode(this, value); }
-        }
-
-        private void OnImageChanged()
-        {
-            Icon = Image == Images.None
-                ? null
-                : new BitmapImage(new Uri($"pack://application:,,,/ZALRIREN.Framework.BaseControls;component/Resources/{Image}.png", UriKind.RelativeOrAbsolute));
         }
 
         protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
@@ -128,7 +111,14 @@ namespace ZALRIREN.Framework.BaseControls
             // A clicked toast window can be the active one; its toasts belong to its owner.
             var host = GetHost(owner is FollowWindow ? owner.Owner : owner);
             if (host == null) return;
-            var toast = new ZalrirenToast { Title = title, Detail = detail, Image = image };
+            var toast = new ZalrirenToast
+            {
+                Title = title,
+                Detail = detail,
+                Icon = image == Images.None
+                    ? null
+                    : new BitmapImage(new Uri($"pack://application:,,,/ZALRIREN.Framework.BaseControls;component/Resources/{image}.png", UriKind.RelativeOrAbsolute))
+            };
             host.AddToast(toast);
             if (staysOpen) return;
 

@@ -5,20 +5,12 @@ namespace ZALRIREN.Framework.Models
     /// <summary>
     /// 报价查询记录：报价与其订单分配展平后的一行
     /// </summary>
-    public class QueryQuote : FCModelBase, IBaseCacheModel
+    public class QueryQuote : FCModelBase
     {
         /// <summary>
         /// 缓存键：报价ID
         /// </summary>
         public string Key => QuoteId?.ToString();
-
-        /// <summary>
-        /// Like AbstractBaseCacheModel, nothing is merged: a newer quote replaces this one by Key.
-        /// </summary>
-        public bool ThrowData(IBaseCacheModel newData, string topicName)
-        {
-            return false;
-        }
 
         public long? QuoteId { get => _quoteId; set { if (_quoteId != value) { _quoteId = value; OnPropertyChanged(nameof(QuoteId)); } } }
         public string QuoteConfirmNo { get => _quoteConfirmNo; set { if (_quoteConfirmNo != value) { _quoteConfirmNo = value; OnPropertyChanged(nameof(QuoteConfirmNo)); } } }

@@ -59,7 +59,6 @@ namespace TradingBackend
             {
                 days.Add(new JObject
                 {
-                    ["MarketNo"] = Get(request, "MarketNo"),
                     ["Date"] = day.ToString("yyyy-MM-dd"),
                     ["IsTradeDay"] = day.DayOfWeek != DayOfWeek.Saturday && day.DayOfWeek != DayOfWeek.Sunday
                         && !holidays.Contains(day.ToString("yyyyMMdd"))
@@ -85,13 +84,9 @@ namespace TradingBackend
                     ["fileId"] = id,
                     ["fileStoreName"] = id + "_" + name,
                     ["fileOriginName"] = name,
-                    ["filePath"] = "files/" + id + "_" + name,
                     ["fileSize"] = bytes.Length,
                     ["fileType"] = Get(request, "file_type"),
-                    ["fileStatus"] = 1,
-                    ["createUtime"] = Now(),
-                    ["downloadTimes"] = 0,
-                    ["modifyUtime"] = Now()
+                    ["createUtime"] = Now()
                 };
                 _files[id] = file;
                 _fileBytes[id] = bytes;
@@ -109,7 +104,6 @@ namespace TradingBackend
                 .Select(x => long.TryParse(x.Trim(), out var id) && _files.ContainsKey(id) ? id : throw new RefusedException("文件不存在：" + x))
                 .ToList();
             if (ids.Count == 0) throw new RefusedException("未指定文件");
-            foreach (var id in ids) _files[id]["downloadTimes"] = _files[id]["downloadTimes"].Value<int>() + 1;
             if (ids.Count == 1) return new JValue(_fileBytes[ids[0]]);
             using (var stream = new MemoryStream())
             {

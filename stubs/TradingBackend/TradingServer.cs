@@ -170,7 +170,8 @@ namespace TradingBackend
         /// <summary>
         /// A row matches when each filled request field agrees with the row's field of that name:
         /// text is found in the row's text, a list (named xxxList or not) holds the row's value,
-        /// other values (ids and numbers, sent as text or not) are equal. Request fields the row lacks, and paging, don't filter.
+        /// other values (ids and numbers, sent as text or not) are equal. Request fields the row
+        /// lacks, and paging, don't filter.
         /// </summary>
         private static bool Matches(JToken row, JToken request)
         {

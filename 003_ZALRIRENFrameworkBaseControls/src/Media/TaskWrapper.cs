@@ -75,9 +75,9 @@ namespace ZALRIREN.Framework.BaseControls.Media
                 {
                     _canceled = true;
                     _cts.Cancel();
+                    action?.Invoke();
                 }
             }
-            // The action runs once, after the cancelled job's continuation has finished.
             _continueTask.ContinueWith( t =>
             {
                 action?.Invoke();

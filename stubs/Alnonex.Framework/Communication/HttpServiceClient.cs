@@ -18,7 +18,7 @@ namespace Alnonex.Framework.Communication
         /// returns the JSON answer.</param>
         public HttpServiceClient(Func<string, string, string, string> server)
         {
-            _server = server ?? throw new ArgumentNullException(nameof(server));
+            _server = server;
         }
 
         public string Post(string service, string functionId, string body)

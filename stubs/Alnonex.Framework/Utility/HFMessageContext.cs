@@ -14,14 +14,14 @@ namespace Alnonex.Framework.Utility
         private readonly List<Registration> _registrations = new List<Registration>();
 
         /// <summary>
-        /// Registers the action of recipient for messages of type T sent with token. Registrations
-        /// are kept for the life of the process, whatever keepTargetAlive says.
+        /// Registers the action for messages of type T sent with token. Registrations are kept for
+        /// the life of the process, whatever recipient and keepTargetAlive say.
         /// </summary>
         public void Register<T>(object recipient, string token, Action<T> action, bool keepTargetAlive = false)
         {
             lock (_registrations)
             {
-                _registrations.Add(new Registration { Recipient = recipient, Token = token, MessageType = typeof(T), Action = action });
+                _registrations.Add(new Registration { Token = token, MessageType = typeof(T), Action = action });
             }
         }
 
@@ -43,7 +43,6 @@ namespace Alnonex.Framework.Utility
 
         private class Registration
         {
-            public object Recipient;
             public string Token;
             public Type MessageType;
             public Delegate Action;

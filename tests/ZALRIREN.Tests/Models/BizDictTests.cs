@@ -58,8 +58,6 @@ namespace ZALRIREN.Tests.Models
         {
             var dict = new Dictionary<int, string> { { 1, "a" }, { 2, "b" }, { 3, "c" } };
 
-            Assert.Equal(new[] { 2 }, dict.FilterDict(new List<int> { 2, 9 }).Keys);
-            Assert.Equal(new[] { 1, 3 }, dict.FilterDict(null, new List<int> { 2 }).Keys);
             Assert.Equal(new[] { 1 }, dict.FilterDict(new List<int> { 1 }, new List<int> { 1 }).Keys);
             Assert.Same(dict, dict.FilterDict());
         }

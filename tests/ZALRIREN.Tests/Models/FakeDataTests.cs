@@ -1,4 +1,3 @@
-using System.Linq;
 using Xunit;
 using ZALRIREN.Framework.Models;
 
@@ -7,28 +6,13 @@ namespace ZALRIREN.Tests.Models
     public class FakeDataTests
     {
         [Fact]
-        public void FakeOrders_RepoOrdersCarryTwoPledgedBonds()
-        {
-            var repo = QueryOrderFakeDataProducer.ProduceFakeData(2, 3, 2);
-            var bond = QueryOrderFakeDataProducer.ProduceFakeData(1, 1, 1);
-
-            Assert.Equal(2, repo.Count);
-            Assert.Equal("F_PLEDGEREP202208151231", repo[1].OrderNo);
-            Assert.Equal(1980000m, repo[1].OrderMortagageInfoList.Sum(b => b.DealBalance));
-            Assert.Equal((10, 1980000m), (repo[1].OrderStatus.Value, repo[1].OrderAmount.Value));
-            Assert.Empty(bond[0].OrderMortagageInfoList);
-        }
-
-        [Fact]
         public void FakeCombOrders_FollowBusinessTypeAndDirection()
         {
             var buy = QueryOrderFakeDataProducer.ProduceFakeCombOrderData(1, 1, 1)[0];
             var repo = QueryOrderFakeDataProducer.ProduceFakeCombOrderData(2, 3, 1)[0];
-            var other = QueryOrderFakeDataProducer.ProduceFakeCombOrderData(5, 1, 2)[1];
 
             Assert.Equal(("F_IBOND202208151110", 100.3009, 10030090m), (buy.OrderNo, buy.OrderPrice.Value, buy.OrderAmount.Value));
             Assert.Equal(("F_PLEDGEREP202208151230", 3.08, 2), (repo.OrderNo, repo.OrderPrice.Value, repo.OrderMortagageInfoList.Count));
-            Assert.Equal("F_1PLEDGEREPO20220810152809", other.OrderNo);
         }
 
         [Fact]

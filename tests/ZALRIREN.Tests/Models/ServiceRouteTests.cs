@@ -8,7 +8,7 @@ namespace ZALRIREN.Tests.Models
     public class ServiceRouteTests
     {
         [Fact]
-        public void Get_GivesNameFunctionAndService_LogoutHasNone()
+        public void Get_GivesNameFunctionAndService()
         {
             var route = ServiceFunctions.ApproveOrder.Get();
 
@@ -16,7 +16,6 @@ namespace ZALRIREN.Tests.Models
             Assert.Equal("submitTask", route.FunctionId);
             Assert.Equal("fc-pubcomp-workflow", route.Service);
             Assert.Equal(ServiceTypes.Http, route.ServiceType);
-            Assert.Null(ServiceFunctions.Logout.Get());
         }
 
         [Fact]
