@@ -1,4 +1,3 @@
-using ZALRIREN.Framework.ThemeManagement;
 using System;
 using System.Globalization;
 using System.Windows.Data;

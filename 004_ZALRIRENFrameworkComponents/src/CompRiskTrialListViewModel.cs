@@ -1,5 +1,6 @@
-using DevExpress.Mvvm.Native;
+using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 using ZALRIREN.Framework.BaseControls;
+using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;

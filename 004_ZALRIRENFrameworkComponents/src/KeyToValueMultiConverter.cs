@@ -1,4 +1,3 @@
-using ZALRIREN.Framework.ThemeManagement;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

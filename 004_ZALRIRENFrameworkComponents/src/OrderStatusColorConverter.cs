@@ -1,6 +1,7 @@
 using ZALRIREN.Framework.BaseControls.Windows;
 using System;
 using System.Globalization;
+using System.Windows;
 using System.Windows.Data;
 using System.Windows.Media;
 
@@ -24,17 +25,17 @@ namespace ZALRIREN.Framework.Components
                     case 7:
                         // Each status brush is looked up in the application resources on every
                         // call, so a theme swap takes effect on rebinding; a missing key throws.
-                        return (SolidColorBrush)App.Current.FindResource(ZalrirenColors.StatusError);
+                        return (SolidColorBrush)Application.Current.FindResource(ZalrirenColors.StatusError);
 
                     case 8:
                     case 10:
                     case 11:
                     case 12:
                     case 13:
-                        return (SolidColorBrush)App.Current.FindResource(ZalrirenColors.StatusSuccess);
+                        return (SolidColorBrush)Application.Current.FindResource(ZalrirenColors.StatusSuccess);
 
                     case 2:
-                        return (SolidColorBrush)App.Current.FindResource(ZalrirenColors.StatusWarning);
+                        return (SolidColorBrush)Application.Current.FindResource(ZalrirenColors.StatusWarning);
                 }
 
                 return color;

@@ -63,12 +63,12 @@ namespace ZALRIREN.Framework.Components
             set { SetValue(UnitTextForegroundProperty, value); }
         }
         /// <summary>
-        /// The default brush is looked up through App.Current once, when the type is first used, so
+        /// The default brush is looked up through Application.Current once, when the type is first used, so
         /// an application resource with this key must already exist then, or FindResource throws
         /// and type initialization fails.
         /// </summary>
         public static readonly DependencyProperty UnitTextForegroundProperty =
-                        DependencyProperty.Register("UnitTextForeground", typeof(Brush), typeof(ZalrirenLabelLabel), new PropertyMetadata((SolidColorBrush)App.Current.FindResource(ZalrirenColors.TextBoxFore)));
+                        DependencyProperty.Register("UnitTextForeground", typeof(Brush), typeof(ZalrirenLabelLabel), new PropertyMetadata((SolidColorBrush)Application.Current.FindResource(ZalrirenColors.TextBoxFore)));
 
         public string CodeText
         {
@@ -88,7 +88,7 @@ namespace ZALRIREN.Framework.Components
         /// the type loads, and a later theme change does not alter it.
         /// </summary>
         public static readonly DependencyProperty ContentForeGroundProperty =
-            DependencyProperty.Register("ContentForeGround", typeof(SolidColorBrush), typeof(ZalrirenLabelLabel), new PropertyMetadata((SolidColorBrush)App.Current.FindResource(ZalrirenColors.CtrlFore)));
+            DependencyProperty.Register("ContentForeGround", typeof(SolidColorBrush), typeof(ZalrirenLabelLabel), new PropertyMetadata((SolidColorBrush)Application.Current.FindResource(ZalrirenColors.CtrlFore)));
 
         public System.Windows.TextTrimming TextTrimming
         {

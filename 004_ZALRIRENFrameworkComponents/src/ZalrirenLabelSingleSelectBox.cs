@@ -1,6 +1,5 @@
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.Models;
-using Alnonex.Framework.Utility;
 using System.Windows;
 
 namespace ZALRIREN.Framework.Components

@@ -35,7 +35,7 @@ namespace ZALRIREN.Framework.Components
         /// must be present by then or type initialization fails.
         /// </summary>
         public static readonly DependencyProperty ContentForeGroundProperty =
-                DependencyProperty.Register("ContentForeGround", typeof(SolidColorBrush), typeof(ZalrirenLabelYTMAndStrikeRate), new PropertyMetadata((SolidColorBrush)App.Current.FindResource(ZalrirenColors.CtrlFore)));
+                DependencyProperty.Register("ContentForeGround", typeof(SolidColorBrush), typeof(ZalrirenLabelYTMAndStrikeRate), new PropertyMetadata((SolidColorBrush)Application.Current.FindResource(ZalrirenColors.CtrlFore)));
 
         public string CodeText
         {

@@ -9,12 +9,8 @@ namespace ZALRIREN.Framework.Components
     /// </summary>
     public class ZalrirenRivalTraderSearchBox:Control,ICtpyNoProvider
     {
-        /// <summary>
-        /// The owner type passed here is ZalrirenLabelSearchBox, not this class, so that type owns
-        /// the property name.
-        /// </summary>
         public static readonly DependencyProperty RivalSourceProviderProperty 
-            = DependencyProperty.Register("RivalSourceProvider",typeof(ISourceProvider),typeof(ZalrirenLabelSearchBox),new PropertyMetadata(null));
+            = DependencyProperty.Register("RivalSourceProvider",typeof(ISourceProvider),typeof(ZalrirenRivalTraderSearchBox),new PropertyMetadata(null));
         
         public event PropertyChangedCallback AfterMarketNoChangedEvent;
         static ZalrirenRivalTraderSearchBox()

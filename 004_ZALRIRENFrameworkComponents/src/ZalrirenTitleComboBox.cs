@@ -68,7 +68,7 @@ namespace ZALRIREN.Framework.Components
         public ZalrirenTitleComboBox() : base()
         {
             this.SetCurrentValue(Searcher.IsClearButtonEnabledProperty, false);
-            this.SetCurrentValue(Selector.SelectedValuePathProperty, "Key");
+            this.SetCurrentValue(System.Windows.Controls.Primitives.Selector.SelectedValuePathProperty, "Key");
             this.SetCurrentValue(ItemsControl.DisplayMemberPathProperty, "Value");
             this.SetCurrentValue(FrameworkElement.MarginProperty, new Thickness(109.5, 0, 0, 8));
             this.SetCurrentValue(FrameworkElement.MaxWidthProperty, 200d);

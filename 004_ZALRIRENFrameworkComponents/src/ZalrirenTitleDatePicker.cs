@@ -21,7 +21,7 @@ namespace ZALRIREN.Framework.Components
             SetCurrentValue(MarginProperty, new Thickness(109.5, 0, 0, 8));
             // Resource lookup runs in the constructor, so it only works if the resource already
             // exists in application resources when the control is created.
-            var validate = App.Current.TryFindResource("ToolTipErrorTemplate");
+            var validate = Application.Current.TryFindResource("ToolTipErrorTemplate");
             if (validate != null)
             {
                 var controlTemplate = validate as ControlTemplate;

@@ -149,7 +149,7 @@ namespace ZALRIREN.Framework.Components
             SetCurrentValue(MarginProperty, new Thickness(109.5, 0, 0, 8));
             SetCurrentValue(RequiredFlag.IsRequiredProperty, true);
 
-            var validate = App.Current.TryFindResource("ToolTipErrorTemplate");
+            var validate = Application.Current.TryFindResource("ToolTipErrorTemplate");
             if (validate != null)
             {
                 var controlTemploote = validate as ControlTemplate;

@@ -17,7 +17,7 @@ namespace ZALRIREN.Framework.Components
             SetCurrentValue(MaxWidthProperty, 200.0);
             SetCurrentValue(MarginProperty, new Thickness(109.5, 0, 0, 8));
             SetCurrentValue(RequiredFlag.IsRequiredProperty, false);
-            var validate = App.Current.TryFindResource("ToolTipErrorTemplate");
+            var validate = Application.Current.TryFindResource("ToolTipErrorTemplate");
             if (validate != null)
             {
                 var controlTemplate = validate as ControlTemplate;

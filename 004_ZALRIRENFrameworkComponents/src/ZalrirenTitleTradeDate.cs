@@ -24,15 +24,11 @@ namespace ZALRIREN.Framework.Components
 
         public MarketTypeEnum MarketType
         {
-            get => (MarketTypeEnum)GetValue(MyPropertyProperty);
-            set => SetValue(MyPropertyProperty, value);
+            get => (MarketTypeEnum)GetValue(MarketTypeProperty);
+            set => SetValue(MarketTypeProperty, value);
         }
 
-        /// <summary>
-        /// Registered under the name "MarketType", so XAML and bindings must use that name, not the
-        /// field name.
-        /// </summary>
-        public static readonly DependencyProperty MyPropertyProperty = DependencyProperty.Register(
+        public static readonly DependencyProperty MarketTypeProperty = DependencyProperty.Register(
             "MarketType", typeof(MarketTypeEnum), typeof(ZalrirenTitleTradeDate), new PropertyMetadata(MarketTypeEnum.CNBD, OnMarkeyTypeChanged));
 
         private static void OnMarkeyTypeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -78,9 +74,8 @@ namespace ZALRIREN.Framework.Components
                     }
                 }
 
-                // The error is logged whenever the day or the trading list is missing; a missing
-                // non-trading list alone leaves the calendar open without a log entry.
-                if (tradeDay == null || tradingDays == null || tradeDay.Date == null || tradingDays == null)
+                // The error is logged whenever the day or either list is missing.
+                if (tradeDay == null || tradingDays == null || tradeDay.Date == null || nonTradingDays == null)
                 {
                     context.LoggerContext.Logger.Error($"初始化交易日期,设置交易日历范围失败，MarketType:{marketType}，tradeDay:{tradeDay?.CalendarDate} nonTradingDays count:{nonTradingDays?.Count} tradingDays count:{tradingDays?.Count}");
                 }

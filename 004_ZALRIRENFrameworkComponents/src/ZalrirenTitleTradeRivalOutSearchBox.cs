@@ -13,7 +13,7 @@ namespace ZALRIREN.Framework.Components
 		public ZalrirenTitleTradeRivalOutSearchBox()
 		{
 			SetCurrentValue(TitlePartProperty,"交易对手");
-			SourceProvider = new TradeRivalOutSourceProvider();
+			SourceProvider = new OutTradeRivalSourceProvider();
 		}
 	}
 }

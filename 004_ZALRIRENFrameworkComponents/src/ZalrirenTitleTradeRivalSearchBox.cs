@@ -1,5 +1,6 @@
 using ZALRIREN.Framework.BaseControls;
 using System;
+using System.Windows;
 using System.Windows.Controls;
 
 namespace ZALRIREN.Framework.Components
@@ -24,7 +25,7 @@ namespace ZALRIREN.Framework.Components
 			SetCurrentValue(SearchOnFocusProperty,true);
 			// If the ToolTipErrorTemplate resource is missing or not a ControlTemplate, the base
 			// error template stays in use.
-			var validate = App.Current.TryFindResource("ToolTipErrorTemplate");
+			var validate = Application.Current.TryFindResource("ToolTipErrorTemplate");
 			if(validate!=null)
 			{
 				var controlTemplate = validate as ControlTemplate;

@@ -53,6 +53,8 @@ namespace TradingBackend
                 ["queryBankDealCommon"] = r => Page(_deals.Where(d => Matches(d, r)), r),
                 ["queryPortfolioCpty"] = r => new JArray(Reference("selves").Where(s => Matches(s, r))),
                 ["queryCurrentBankTraderset"] = r => Reference("traders"),
+                ["querySelfTraderPage"] = r => Page(Reference("selfTraders").Where(t => Matches(t, r)), r),
+                ["queryTraderPage"] = r => Page(Reference("ctpyTraders").Where(t => Matches(t, r)), r),
                 ["queryPortfolioCommon"] = r => Page(Reference("portfolios").Where(p => Matches(p, r)), r),
                 ["queryCounterpartyPage"] = r => Page(Reference("counterparties").Where(c => Matches(c, r)), r),
                 ["queryBondBaseFtorInfo"] = r => FindBond(r["security_code"], r["market_no"]),

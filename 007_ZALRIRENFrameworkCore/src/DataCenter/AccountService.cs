@@ -20,6 +20,14 @@ namespace ZALRIREN.Framework.DataCenter
             return Send<ServerResponse<Self>>(ServiceFunctions.QueryPortfolioCpty, new { portfolio_id = portfolioId });
         }
 
+        /// <summary>
+        /// One page of the own side's traders.
+        /// </summary>
+        public ServerResponseWithPage<SelfTrader> QuerySelfTraderPage(QuerySelfTraderPageReq request)
+        {
+            return Send<ServerResponseWithPage<SelfTrader>>(ServiceFunctions.QuerySelfTraderPage, request);
+        }
+
         public ServerResponse<OwnerTrader> QueryCurrentBankTraderset()
         {
             return Send<ServerResponse<OwnerTrader>>(ServiceFunctions.QueryCurrentBankTraderset, new { });

@@ -29,5 +29,13 @@ namespace ZALRIREN.Framework.DataCenter
         {
             return Send<ServerResponseWithPage<CounterParty>>(ServiceFunctions.QueryCounterpartyPage, request);
         }
+
+        /// <summary>
+        /// One page of the traders of the counterparty whose number the request gives.
+        /// </summary>
+        public ServerResponseWithPage<CounterPartyTrader> QueryTraderPage(QueryTraderPageReq request)
+        {
+            return Send<ServerResponseWithPage<CounterPartyTrader>>(ServiceFunctions.QueryTraderPage, request);
+        }
     }
 }
