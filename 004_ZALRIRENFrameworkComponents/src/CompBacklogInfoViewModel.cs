@@ -1,16 +1,3 @@
-using ZALRIREN.Framework.DataCenter;
-using Alnonex.Framework.Api;
-using Alnonex.Framework.Communication;
-using Alnonex.Framework.Utility;
-using ZALRIREN.Framework.BusinessModels;
-using ZALRIREN.Framework.Core.Logging;
-using LiveCharts;
-using LiveCharts.Wpf;
-using DevExpress.Mvvm;
-using ZALRIREN.Framework.Models;
-using DevExpress.Mvvm.Native;
-using ZALRIREN.Framework.DataCenter.Executor.DataCheck;
-
 namespace ZALRIREN.Framework.Components
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using ZALRIREN.Framework.Components.Controls.BusinessComponents.PortfolioTrade.ViewModels;
 using ZALRIREN.Framework.Core;
 using ZALRIREN.Framework.DataCenter;
 using System.Windows;

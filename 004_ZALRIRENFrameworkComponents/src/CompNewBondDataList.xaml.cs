@@ -221,7 +221,7 @@ namespace ZALRIREN.Framework.Components
                 new NewBond{issueDate=20220727,shortName="22四川债86",bondLimit="2Y",
                     issueAmount=30f,biddingTime="15：00-15：40",reminderDate=20220729,offeringDay=20220801,  previousIssu=70 },
                 new NewBond{issueDate=20220727,shortName="22农发清发02（增发21）",bondLimit="307Y",
-                    issueAmount=150f,biddingTime="15：00-15：40",reminderDate=2022079,offeringDay=20220805,  previousIssu=79 },
+                    issueAmount=150f,biddingTime="15：00-15：40",reminderDate=20220729,offeringDay=20220805,  previousIssu=79 },
                 new NewBond{issueDate=20220727,shortName="22农发清发03（增发5）",bondLimit="10Y",
                     issueAmount=1f,biddingTime="16：00-16：40",reminderDate=20220729,offeringDay=20220806,  previousIssu=65 },
                 new NewBond{issueDate=20220728,shortName="22农发04（增发8）",bondLimit="20Y",

@@ -156,7 +156,7 @@ namespace ZALRIREN.Framework.Components
             // Resolved against the application base directory, not the working directory, so the
             // file must ship under Resource\Config.
             string path = Path.Combine( AppDomain.CurrentDomain.SetupInformation.ApplicationBase , @"Resource\Config\");
-            var str =  ExcelUtil.ExcelOrCsvToDataTable(out table, Path.Combine( path ,"组合交易数据.xlsx"), "组合列表数据",false);
+            var str =  ExcelFileOperate.ExcelOrCsvToDataTable(out table, Path.Combine( path ,"组合交易数据.xlsx"), "组合列表数据",false);
             if (table == null  || str == false)
             {
                 return result;

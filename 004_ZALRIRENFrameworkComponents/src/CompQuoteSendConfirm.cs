@@ -35,18 +35,4 @@ namespace ZALRIREN.Framework.Components
             this.DataContext = _viewModel;
         }
     }
-
-    /// <summary>
-    /// Carries the order that became selected; the value is set once in the constructor and is
-    /// read-only afterwards.
-    /// </summary>
-    public class SelectedOrderChangedEventArgs : EventArgs
-    {
-        public SelectedOrderChangedEventArgs(QueryOrder selectedOrder)
-        {
-            this.SelectedOrder = selectedOrder;
-        }
-
-        public QueryOrder SelectedOrder { get; private set; }
-    }
 }

@@ -1,5 +1,4 @@
 using ZALRIREN.Framework.DataCenter;
-using ZALRIREN.Framework.Utils;
 using Alnonex.Framework.Api;
 using Alnonex.Framework.PluginBase;
 using System.Windows;
