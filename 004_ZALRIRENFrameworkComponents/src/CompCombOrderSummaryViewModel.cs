@@ -364,7 +364,9 @@ namespace ZALRIREN.Framework.Components
                     CtpyName = row.Field<string>("交易对手"),
                     RivalTraderName = row.Field<string>("对手方交易员"),
                 };
-                queryCombCloseInfo.SecurityCode = row.Field<string>("债券");
+                // This overwrites the order number taken from the order-number column above,
+                // leaving the bond column's value in orderNo.
+                queryCombCloseInfo.OrderNo = row.Field<string>("债券");
                 queryCombCloseInfo.MaturityYield = (decimal)row.Field<double>("到期/行权收益率");
                 // Both yields come from the same column, so they always hold the same value;
                 // Field<double> throws on a DBNull cell.
