@@ -1,5 +1,6 @@
+using System.Windows;
+using DevExpress.Data.Controls.ExpressionEditor;
 using DevExpress.DataAccess.Native.ExpressionEditor;
-using DevExpress.Xpf.Editors.ExpressionEditor.Native;
 using DevExpress.Xpf.ExpressionEditor;
 using DevExpress.Xpf.ExpressionEditor.Native;
 
@@ -10,6 +11,11 @@ namespace ZALRIREN.Framework.Components
     /// </summary>
     public class ZalriRenExpressionEditorControl : ExpressionEditorControl
     {
+        static ZalriRenExpressionEditorControl()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(ZalriRenExpressionEditorControl), new FrameworkPropertyMetadata(typeof(ZalriRenExpressionEditorControl)));
+        }
+
         /// <summary>
         /// 自定义Controller
         /// </summary>

@@ -8,7 +8,6 @@ using DevExpress.Xpf.Editors.ExpressionEditor;
 using DevExpress.Xpf.Editors.ExpressionEditor.Native;
 using DevExpress.Xpf.ExpressionEditor;
 using DevExpress.Xpf.Grid;
-using Interop = System.Windows.Forms;
 
 namespace ZALRIREN.Framework.Components
 {
@@ -29,7 +28,7 @@ namespace ZALRIREN.Framework.Components
 
             set { SetValue(ExtendedColumnsProperty, value); }
         }
-        public static readonly DependencyProperty ExtendedColumnsProperty = DependencyProperty.Register(nameof(ExtendedColumns), typeof(List<ColumnInfo>), typeof(TableView), new PropertyMetadata(null));
+        public static readonly DependencyProperty ExtendedColumnsProperty = DependencyProperty.Register(nameof(ExtendedColumns), typeof(List<ColumnInfo>), typeof(ZalriRenTableView), new PropertyMetadata(null));
 
         /// <summary>
         /// Replaces the grid's built-in unbound expression editor so that the dialog can offer the

@@ -8,7 +8,6 @@ using System.Windows.Media;
 using System.Windows.Input;
 using System.Windows.Documents;
 using System.Reflection;
-using Alnonex.AvalonDock.Layout;
 
 namespace ZALRIREN.Framework.Components.Controls.CustomComponents
 {
@@ -271,9 +270,9 @@ namespace ZALRIREN.Framework.Components.Controls.CustomComponents
             var pPoint = (e.Source as FrameworkElement).PointToScreen(p);
             // Converts the screen point from physical pixels so it matches WPF window coordinates.
             DpiDetector.SetPiont(ref pPoint);
-            if (move == null || !move.IsVisible)
+            if (!move.IsVisible)
             {
-                WindowStartupLocation = WindowStartupLocation.Manual;
+                move.WindowStartupLocation = WindowStartupLocation.Manual;
                 // Offsets of 30 and 26 are half of MoveImage's 60x52 size, which centers the icon
                 // on the cursor.
                 move.Left = pPoint.X - 30;
@@ -405,7 +404,7 @@ namespace ZALRIREN.Framework.Components.Controls.CustomComponents
                 // Any failure while loading or creating a component is logged and shown to the
                 // user instead of being thrown back to the drag handler.
                 Alnonex.Framework.Utility.LoggerHelper.Logger.Error(string.Format("组件库打开组件失败[InitComponent]\n{0}\n{1}", ex.StackTrace, ex.InnerException), ex);
-                Framework.BaseControls.ZalrirenMessageBox.Show(ex, "创建组件失败！" + ex.Message, "错误");
+                Framework.BaseControls.ZalrirenMessageBox.Show(ex, "错误", "创建组件失败！" + ex.Message);
             }
         }
 
@@ -418,7 +417,7 @@ namespace ZALRIREN.Framework.Components.Controls.CustomComponents
             {
                 content.Disposed = true;
             }
-            if (Content != null)
+            if (content != null)
             {
                 try
                 {
