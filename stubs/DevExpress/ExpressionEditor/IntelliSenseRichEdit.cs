@@ -8,8 +8,9 @@ namespace DevExpress.Xpf.ExpressionEditor.Native
     {
         public void InsertText(string text)
         {
+            var start = SelectionStart;
             SelectedText = text;
-            CaretIndex = SelectionStart + SelectionLength;
+            CaretIndex = start + text.Length;
             Focus();
         }
     }
