@@ -1,19 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using ZALRIREN.Framework.Core.Constant;
 using ZALRIREN.Framework.Models;
-using ZALRIREN.Framework.FCClientInfrastructure;
-using ZALRIREN.Framework.Core.Mapping;
-using ZALRIREN.Framework.Core.Enum;
-using ZALRIREN.Framework.Core.Log;
-using ZALRIREN.Framework.Core.Helper;
-using ZALRIREN.Framework.Core.Extensions.Databinding;
-using ZALRIREN.Framework.Core.Models;
-using ZALRIREN.Framework.Core.Extensions;
-using ZALRIREN.Framework.Api;
 using ZALRIREN.Framework.BaseControls;
-using static ZALRIREN.Framework.Api.GardeniaSDK;
 
 namespace ZALRIREN.Framework.Components
 {

@@ -1,12 +1,7 @@
 using ZALRIREN.Framework.BaseControls;
-using ZALRIREN.Framework.FCClientInfrastructure.Commands;
-using ZALRIREN.Framework.FCClientInfrastructure.ProgressBar;
 using System.Collections.Generic;
 using System.Linq;
 using ZALRIREN.Framework.Models;
-using ZALRIREN.Framework.FCClientInfrastructure.Interaction;
-using ZALRIREN.Framework.FCClientInfrastructure.Properties.Langs;
-using ZALRIREN.Framework.FCClientInfrastructure.Utility;
 
 namespace ZALRIREN.Framework.Components
 {

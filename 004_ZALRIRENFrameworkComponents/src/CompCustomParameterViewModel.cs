@@ -1,7 +1,4 @@
 using ZALRIREN.Framework.BaseControls;
-using ZALRIREN.Framework.FCClientInfrastructure.Commands;
-using ZALRIREN.Framework.FCClientInfrastructure.ProgressBar;
-using ZALRIREN.Framework.FCClientInfrastructure.Properties.Langs;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 using ZALRIREN.Framework.Models;
 using System.Collections.Generic;

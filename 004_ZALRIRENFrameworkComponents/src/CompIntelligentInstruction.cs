@@ -1,8 +1,3 @@
-using ZALRIREN.Framework.ComponentWorkflow.Models;
-using ZALRIREN.Framework.FCClientInfrastructure.CustomException;
-using ZALRIREN.Framework.FCClientInfrastructure.Tools;
-using ZALRIREN.Framework.FCClientInfrastructure.Utility;
-using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Utility;
 using System;

@@ -1,4 +1,3 @@
-using DevExpress.Xpf.Core;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
@@ -8,8 +7,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using Alnonex.Framework.Api;
 using System.Windows;
-using Alnonex.Framework.Utility.Extensions;
-using ZALRIREN.Framework.WebBrowser;
 
 namespace ZALRIREN.Framework.Components
 {

@@ -1,17 +1,9 @@
-using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Grid;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
-using ZALRIREN.Framework.FCClientInfrastructure.ConstantStatus;
-using ZALRIREN.Framework.FCClientInfrastructure.Core.Extensions;
-using ZALRIREN.Framework.FCClientInfrastructure.Core.Models;
-using ZALRIREN.Framework.FCClientInfrastructure.Utility;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
-using ZALRIREN.Framework.FCClientInfrastructure.Wpf.Commands;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
-using Alnonex.Framework.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -233,13 +225,13 @@ namespace ZALRIREN.Framework.Components
         /// A new list is built on every read. Only these elements are editable on the form.
         /// </summary>
         public override List<int> EnableElements { get => new List<int> {
-            (int)ElementHandleEnum.BondPrice,
-            (int)ElementHandleEnum.BondDirection,
-            (int) ElementHandleEnum.YieIiCt,
-            (int)  ElementHandleEnum.InterestRate,
-            (int) ElementHandleEnum.Tenor,
-            (int)ElementHandleEnum.StartDate,
-            (int) ElementHandleEnum.SettlementSpeed,
+            (int)ElementEnum.CleanPrice,
+            (int)ElementEnum.TradeDirection,
+            (int) ElementEnum.YTM,
+            (int)  ElementEnum.RepoRate,
+            (int) ElementEnum.RepoDays,
+            (int)ElementEnum.TradeDate,
+            (int) ElementEnum.ClearingSpeed,
 
                      }; }
         #endregion

@@ -1,12 +1,10 @@
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
-using ZALRIREN.Framework.DataCenter.BondData.Service;
 using ZALRIREN.Framework.Models;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using Alnonex.Framework.Api;
-using ZALRIREN.Framework.DataCenter.Service.BondData;
 using Alnonex.Framework.Utility.Extensions;
 
 namespace ZALRIREN.Framework.Components

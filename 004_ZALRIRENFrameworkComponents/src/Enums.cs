@@ -91,6 +91,7 @@ namespace ZALRIREN.Framework.Components
         public const int RepoAmount = 16;
         public const int RepoRate = 17;
         public const int RepoDays = 18;
+        public const int TradeDirection = 19;
     }
 
     public enum ExchangePledgAgreeRepoTradeDirectionEnum

@@ -1,8 +1,4 @@
 using ZALRIREN.Framework.BaseControls;
-using ZALRIREN.Framework.FCClientInfrastructure.Commands;
-using ZALRIREN.Framework.FCClientInfrastructure.Interaction;
-using ZALRIREN.Framework.FCClientInfrastructure.ProgressBar;
-using ZALRIREN.Framework.FCClientInfrastructure.Utility;
 using ZALRIREN.Framework.Models;
 using System;
 using System.Collections.Generic;

@@ -22,6 +22,7 @@ namespace ZALRIREN.Framework.Models
         /// <summary>
         /// 委托方向：1买入，2卖出，3正回购，4逆回购
         /// </summary>
+        [FieldDisplay("交易方向", ConvertDictName = "EntrustDirectionDict")]
         public virtual int? EntrustDirection { get => _entrustDirection; set { if (_entrustDirection != value) { _entrustDirection = value; OnPropertyChanged(nameof(EntrustDirection)); } } }
         public double? OrderPrice { get => _orderPrice; set { if (_orderPrice != value) { _orderPrice = value; OnPropertyChanged(nameof(OrderPrice)); } } }
         public decimal? OrderQuantity { get => _orderQuantity; set { if (_orderQuantity != value) { _orderQuantity = value; OnPropertyChanged(nameof(OrderQuantity)); } } }
@@ -42,6 +43,7 @@ namespace ZALRIREN.Framework.Models
         public int? EndDate { get => _endDate; set { if (_endDate != value) { _endDate = value; OnPropertyChanged(nameof(EndDate)); } } }
         public string TradeCurrency { get => _tradeCurrency; set { if (_tradeCurrency != value) { _tradeCurrency = value; OnPropertyChanged(nameof(TradeCurrency)); } } }
         public string SettleCurrency { get => _settleCurrency; set { if (_settleCurrency != value) { _settleCurrency = value; OnPropertyChanged(nameof(SettleCurrency)); } } }
+        [FieldDisplay("备注")]
         public string Remark { get => _remark; set { if (_remark != value) { _remark = value; OnPropertyChanged(nameof(Remark)); } } }
         /// <summary>
         /// 委托附件

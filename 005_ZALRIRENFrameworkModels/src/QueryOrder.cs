@@ -9,6 +9,7 @@ namespace ZALRIREN.Framework.Models
     {
         public int? OrderDisplayStatus { get => _orderDisplayStatus; set { if (_orderDisplayStatus != value) { _orderDisplayStatus = value; OnPropertyChanged(nameof(OrderDisplayStatus)); } } }
         public int? BusinessDate { get => _businessDate; set { if (_businessDate != value) { _businessDate = value; OnPropertyChanged(nameof(BusinessDate)); } } }
+        [FieldDisplay("交易日期")]
         public int? TradeDate { get => _tradeDate; set { if (_tradeDate != value) { _tradeDate = value; OnPropertyChanged(nameof(TradeDate)); } } }
         public string MarketShort { get => _marketShort; set { if (_marketShort != value) { _marketShort = value; OnPropertyChanged(nameof(MarketShort)); } } }
         public int? QuoteSide { get => _quoteSide; set { if (_quoteSide != value) { _quoteSide = value; OnPropertyChanged(nameof(QuoteSide)); } } }
@@ -17,10 +18,15 @@ namespace ZALRIREN.Framework.Models
         /// <summary>
         /// 券面总额
         /// </summary>
+        [FieldDisplay("券面总额", NumberConvertMethod = "ToTenThousandYuanWithUnit")]
         public virtual decimal? ParvalueTotal { get => _parvalueTotal; set { if (_parvalueTotal != value) { _parvalueTotal = value; OnPropertyChanged(nameof(ParvalueTotal)); } } }
+        [FieldDisplay("净价", NumberConvertMethod = "ToYuan")]
         public double? CleanPrice { get => _cleanPrice; set { if (_cleanPrice != value) { _cleanPrice = value; OnPropertyChanged(nameof(CleanPrice)); } } }
+        [FieldDisplay("全价", NumberConvertMethod = "ToYuan")]
         public double? DirtyPrice { get => _dirtyPrice; set { if (_dirtyPrice != value) { _dirtyPrice = value; OnPropertyChanged(nameof(DirtyPrice)); } } }
+        [FieldDisplay("到期收益率", NumberConvertMethod = "ToPercentWithUnit")]
         public decimal? MaturityYield { get => _maturityYield; set { if (_maturityYield != value) { _maturityYield = value; OnPropertyChanged(nameof(MaturityYield)); } } }
+        [FieldDisplay("行权收益率", NumberConvertMethod = "ToPercentWithUnit")]
         public decimal? ExerciseYield { get => _exerciseYield; set { if (_exerciseYield != value) { _exerciseYield = value; OnPropertyChanged(nameof(ExerciseYield)); } } }
         public decimal? UpdownBp { get => _updownBp; set { if (_updownBp != value) { _updownBp = value; OnPropertyChanged(nameof(UpdownBp)); } } }
         public int? RepoDays { get => _repoDays; set { if (_repoDays != value) { _repoDays = value; OnPropertyChanged(nameof(RepoDays)); } } }
@@ -33,6 +39,7 @@ namespace ZALRIREN.Framework.Models
         public decimal? ZZDDealAmount { get => _zZDDealAmount; set { if (_zZDDealAmount != value) { _zZDDealAmount = value; OnPropertyChanged(nameof(ZZDDealAmount)); } } }
         public int? AccountingClass { get => _accountingClass; set { if (_accountingClass != value) { _accountingClass = value; OnPropertyChanged(nameof(AccountingClass)); } } }
         public int? ClearType { get => _clearType; set { if (_clearType != value) { _clearType = value; OnPropertyChanged(nameof(ClearType)); } } }
+        [FieldDisplay("清算速度", ConvertDictName = "BondSettleDateRuleDict")]
         public int? SettleDateRule { get => _settleDateRule; set { if (_settleDateRule != value) { _settleDateRule = value; OnPropertyChanged(nameof(SettleDateRule)); } } }
         public int? FirstSettleType { get => _firstSettleType; set { if (_firstSettleType != value) { _firstSettleType = value; OnPropertyChanged(nameof(FirstSettleType)); } } }
         public int? FirstSettleDate { get => _firstSettleDate; set { if (_firstSettleDate != value) { _firstSettleDate = value; OnPropertyChanged(nameof(FirstSettleDate)); } } }
@@ -44,7 +51,9 @@ namespace ZALRIREN.Framework.Models
         public int? EndSettleDate { get => _endSettleDate; set { if (_endSettleDate != value) { _endSettleDate = value; OnPropertyChanged(nameof(EndSettleDate)); } } }
         public decimal? EndSettleAmount { get => _endSettleAmount; set { if (_endSettleAmount != value) { _endSettleAmount = value; OnPropertyChanged(nameof(EndSettleAmount)); } } }
         public string PortfolioCode { get => _portfolioCode; set { if (_portfolioCode != value) { _portfolioCode = value; OnPropertyChanged(nameof(PortfolioCode)); } } }
+        [FieldDisplay("交易对手")]
         public string CtpyNo { get => _ctpyNo; set { if (_ctpyNo != value) { _ctpyNo = value; OnPropertyChanged(nameof(CtpyNo)); } } }
+        [FieldDisplay("对手方交易员")]
         public string RivalTraderCode { get => _rivalTraderCode; set { if (_rivalTraderCode != value) { _rivalTraderCode = value; OnPropertyChanged(nameof(RivalTraderCode)); } } }
         public string FactCtpyNo { get => _factCtpyNo; set { if (_factCtpyNo != value) { _factCtpyNo = value; OnPropertyChanged(nameof(FactCtpyNo)); } } }
         public string IntermediaryInst { get => _intermediaryInst; set { if (_intermediaryInst != value) { _intermediaryInst = value; OnPropertyChanged(nameof(IntermediaryInst)); } } }

@@ -157,15 +157,16 @@ namespace TradingBackend
         }
 
         /// <summary>
-        /// Dirty price per 100 of face value at an annual yield in percent: the remaining coupons
-        /// and the face value, discounted per period.
+        /// Dirty price per 100 of face value at an annual yield given as a fraction (0.0312 is
+        /// 3.12%), as the client keeps yields: the remaining coupons and the face value, discounted
+        /// per period.
         /// </summary>
         private static double DirtyPrice(JObject bond, DateTime settle, double yield)
         {
             CouponPeriod(bond, settle, out var last, out var next, out var count);
             var frequency = bond["PayFrequency"].Value<int>();
             var coupon = bond["CouponRate"].Value<double>() / frequency;
-            var rate = 1 + yield / 100 / frequency;
+            var rate = 1 + yield / frequency;
             var w = (next - settle).TotalDays / (next - last).TotalDays;
             var price = 100 / Math.Pow(rate, w + count - 1);
             for (var k = 0; k < count; k++) price += coupon / Math.Pow(rate, w + k);
@@ -197,7 +198,7 @@ namespace TradingBackend
             if (Given("clean_price") != null || Given("dirty_price") != null)
             {
                 dirty = Given("clean_price") + interest ?? Given("dirty_price").Value;
-                double low = -20, high = 100;
+                double low = -0.2, high = 1;
                 for (var i = 0; i < 100; i++)
                 {
                     yield = (low + high) / 2;

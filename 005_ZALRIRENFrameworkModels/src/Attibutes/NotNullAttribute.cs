@@ -16,7 +16,7 @@ namespace ZALRIREN.Framework.Models.Attibutes
         /// 验证不为空
         /// </summary>
         /// <param name="name"></param> 
-        public NotNullAttribute(string name, InpuType inputType, FormatErrorMessageType formatErrorMessageType = FormatErrorMessageType.Edit)
+        public NotNullAttribute(string name, InpuType inputType = InpuType.填写, FormatErrorMessageType formatErrorMessageType = FormatErrorMessageType.Edit)
         {
             this.DescriptName = name;
             this._inputType = inputType;

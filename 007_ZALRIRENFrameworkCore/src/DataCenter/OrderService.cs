@@ -52,6 +52,14 @@ namespace ZALRIREN.Framework.DataCenter
             return Send<ServerResponseSingleData<QueryOrder>>(ServiceFunctions.CreateOrder, order);
         }
 
+        /// <summary>
+        /// Keeps the order as a draft, to be changed and sent later.
+        /// </summary>
+        public ServerResponseSingleData<QueryOrder> CreateBondOrderDraft(BondOrder order)
+        {
+            return Send<ServerResponseSingleData<QueryOrder>>(ServiceFunctions.CreateOrderDraft, order);
+        }
+
         public ServerResponseSingleData<QueryOrder> ModifyBondOrderDraft(BondOrder order)
         {
             return Send<ServerResponseSingleData<QueryOrder>>(ServiceFunctions.UpdateOrderDraft, order);
@@ -70,6 +78,14 @@ namespace ZALRIREN.Framework.DataCenter
         public ServerResponseWithPage<BankDeal> QueryBankDealCommon(long dealId)
         {
             return Send<ServerResponseWithPage<BankDeal>>(ServiceFunctions.QueryBankDealCommon, new { deal_id = dealId });
+        }
+
+        /// <summary>
+        /// The deals of one portfolio, from which its positions are counted.
+        /// </summary>
+        public ServerResponseWithPage<BankDeal> QueryPortfolioDeals(int portfolioId)
+        {
+            return Send<ServerResponseWithPage<BankDeal>>(ServiceFunctions.QueryBankDealCommon, new { portfolio_id = portfolioId });
         }
 
         public ServerResponseSingleData<QueryOrder> CreateOrderDistribution(OrderDistriOrder order)
