@@ -76,8 +76,8 @@ namespace ZALRIREN.Framework.Components
         }
 
         /// <summary>
-        /// After validation, the confirm dialog and the risk information, creates the order; it
-        /// then waits for approval, and the form starts a new one.
+        /// After validation, the confirm dialog and the risk information, creates the order, which
+        /// then waits for approval.
         /// </summary>
         protected override void OnCommitCommand()
         {
@@ -120,7 +120,16 @@ namespace ZALRIREN.Framework.Components
                             if (res.error_code == "0")
                             {
                                 ZalrirenToast.Show(null, "订单创建成功", Images.Success);
-                                OnRefresh();
+                                // A form in a dialog closes it; a form on a page starts a new order.
+                                if (_compCreateOrModifyOrderParameter?.Dialog != null)
+                                {
+                                    _compCreateOrModifyOrderParameter.Dialog.Result = Results.OK;
+                                    _compCreateOrModifyOrderParameter.Dialog.Close();
+                                }
+                                else
+                                {
+                                    OnRefresh();
+                                }
                             }
                             else
                             {

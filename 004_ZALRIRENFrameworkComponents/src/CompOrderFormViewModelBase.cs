@@ -382,10 +382,14 @@ namespace ZALRIREN.Framework.Components
             order.BondInfo.PropertyChanged -= NewObjPropertyChanged;
             switch (e.PropertyName)
             {
+                // A chosen bond is priced again; a loaded order, whose code is raised by hand,
+                // keeps its figures.
                 case nameof(BondOrder.SelectedBond):
-                case nameof(BondOrder.SecurityCode):
                     OnChooseBond?.Invoke(order.SecurityCode, order.MarketNo ?? 0);
                     _calculator.Calculate(order, nameof(BondOrder.SecurityCode));
+                    break;
+                case nameof(BondOrder.SecurityCode):
+                    OnChooseBond?.Invoke(order.SecurityCode, order.MarketNo ?? 0);
                     break;
                 case nameof(BondOrder.PortfolioId):
                     OnChoosePortfolio?.Invoke(order.PortfolioId);

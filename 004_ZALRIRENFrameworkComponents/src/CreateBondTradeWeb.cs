@@ -60,7 +60,9 @@ namespace ZALRIREN.Framework.Components
 			var window = Application.Current.MainWindow;
 			var zalrirenDialog = new ZalrirenDialog
 			{
-				Buttons = Buttons.SaveCancel,
+				// The form's own buttons commit or cancel and set the result; a dialog button would
+				// close the dialog without either.
+				Buttons = Buttons.None,
 				Title = "创建订单",
 				Owner = window,
 				SizeToContent = SizeToContent.WidthAndHeight,

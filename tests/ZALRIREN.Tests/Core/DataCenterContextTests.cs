@@ -64,6 +64,40 @@ namespace ZALRIREN.Tests.Core
         }
 
         [Fact]
+        public void SavedDraft_ChangedAndSent_WaitsForApprovalAsTheSameOrder()
+        {
+            var draft = _context.OrderService.CreateBondOrderDraft(new BondOrder { SecurityCode = "240001", MarketNo = 31, BusinType = 1, BondInfo = new BondInfo { CleanPrice = 99.5 } }).result;
+            Assert.Equal(OrderStatus.Draft, draft.OrderStatus);
+
+            var changed = _context.OrderService.QueryOrderDetail(new { draft.OrderId }).result;
+            changed.BondInfo.CleanPrice = 99.8;
+            Assert.Equal("0", _context.OrderService.ModifyBondOrderDraft(changed).error_code);
+            Assert.Equal(99.8, _context.OrderService.QueryOrderDetail(new { draft.OrderId }).result.BondInfo.CleanPrice);
+            Assert.DoesNotContain(_context.OrderService.QueryApprovalOrder(new QueryOrderCondition { SecurityCode = "240001" }).result.rows, x => x.OrderId == draft.OrderId);
+
+            var sent = _context.OrderService.CreateBondOrder(changed).result;
+
+            Assert.Equal(draft.OrderId, sent.OrderId);
+            Assert.Equal("待审批", FindApproval(sent).wfActionValue);
+        }
+
+        [Fact]
+        public void ModifiedOrder_WaitsForApprovalAgain_WithItsReason()
+        {
+            var created = CreateBondOrder("240205");
+            var order = _context.OrderService.QueryOrderDetail(new { created.OrderId }).result;
+            order.EntrustDirection = 2;
+
+            var rsp = _context.OrderService.ModifyBondOrder(order, "价格调整");
+
+            Assert.Equal("0", rsp.error_code);
+            Assert.Equal((1L, OrderStatus.Modified, 2), (rsp.result.OrderModifyId.Value, rsp.result.OrderStatus.Value, rsp.result.EntrustDirection.Value));
+            var log = _context.OrderService.QueryWorkflowOperationLogs(rsp.result.ProcessInstanceId).result;
+            Assert.Equal(new[] { "提交", "修改" }, log.Select(x => x.wfActionName));
+            Assert.Equal("价格调整", log[1].Remark);
+        }
+
+        [Fact]
         public void QueryOrderDetail_GivesTheKeptBondOrder()
         {
             var deal = FindApproval(CreateBondOrder("240205"));

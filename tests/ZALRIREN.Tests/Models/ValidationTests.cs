@@ -25,6 +25,19 @@ namespace ZALRIREN.Tests.Models
         }
 
         [Fact]
+        public void EmptyBondOrder_FailsValidation_NamingTheElementsToFill()
+        {
+            var order = new BondOrder { BondInfo = new BondInfo() };
+
+            Assert.False(order.ValidateObj());
+            Assert.Equal(new[] { "EntrustDirection", "SelectedBond", "SelectedOwnerTrade", "SelectedPortFolio", "SelectedTradeRival" }, order.ErrorInfos.Keys.OrderBy(k => k));
+            Assert.Equal("请选择交易方向", order.ErrorInfos["EntrustDirection"].Single());
+            Assert.False(order.BondInfo.ValidateObj());
+            Assert.Equal(new[] { "CleanPrice", "ParvalueTotal" }, order.BondInfo.ErrorInfos.Keys.OrderBy(k => k));
+            Assert.Equal("请填写券面总额", order.BondInfo.ErrorInfos["ParvalueTotal"].Single());
+        }
+
+        [Fact]
         public void Errors_StandBeforeWarnings_DuplicatesIgnored()
         {
             var info = new PledgeRepoInfo();
