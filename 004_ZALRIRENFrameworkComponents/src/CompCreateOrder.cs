@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -14,7 +12,7 @@ namespace ZALRIREN.Framework.Components
     public class CompCreateOrder : UserControl
     {
         private IDataCenterContext _dataCenterContext;
-        private int? _menuId;
+        private int _menuId;
         private static string _extend = "Extend";
         private static string _accessory = "Accessory";
         public ICompCreateOrderOutFunction ICompCreateOrderOutFunction { get; private set; }
@@ -72,37 +70,20 @@ namespace ZALRIREN.Framework.Components
         }
 
         /// <summary>
-        /// False when there is no menu id, no data center, or no saved row.
+        /// False when no state is saved for the menu.
         /// </summary>
         private bool GetLocalDataExpanderStatus(string paramName)
         {
-            if (_menuId == null || _dataCenterContext == null)
-                return false;
-            var data = _dataCenterContext.AppUserLocalDataService.QueryTable<ExpanderStatusTable>(x => x.MenuId == _menuId && x.ParamName == paramName).FirstOrDefault();
-            return data != null && Convert.ToBoolean(data.ParamValue);
+            return bool.TryParse(_dataCenterContext.AppUserLocalDataService.GetParamValue<ExpanderStatusTable>(_menuId, paramName), out var expanded) && expanded;
         }
 
         /// <summary>
-        /// Keeps one row per (MenuId, ParamName). Returns true when a row was inserted or updated.
+        /// Saves the state in the menu's one row of that name; nothing before the form is
+        /// initialised.
         /// </summary>
-        private bool InsertOrUpdateLocalDataExpanderStatus(bool expanderStatus, string paramName)
+        private void InsertOrUpdateLocalDataExpanderStatus(bool expanderStatus, string paramName)
         {
-            if (_menuId == null || _dataCenterContext == null)
-                return false;
-            var data = _dataCenterContext.AppUserLocalDataService.QueryTable<ExpanderStatusTable>(x => x.MenuId == _menuId && x.ParamName == paramName).FirstOrDefault();
-            if (data == null)
-            {
-                return _dataCenterContext.AppUserLocalDataService.InsertTable(new ExpanderStatusTable()
-                {
-                    MenuId = _menuId.Value,
-                    ParamName = paramName,
-                    ParamValue = expanderStatus.ToString(),
-                    UpdateTime = DateTime.Now,
-                    Remark = "",
-                }) > 0;
-            }
-            data.ParamValue = expanderStatus.ToString();
-            return _dataCenterContext.AppUserLocalDataService.UpdateTable(data) > 0;
+            _dataCenterContext?.AppUserLocalDataService.SetParamValue<ExpanderStatusTable>(_menuId, paramName, expanderStatus.ToString());
         }
 
         /// <summary>

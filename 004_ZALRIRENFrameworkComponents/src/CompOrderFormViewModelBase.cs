@@ -170,6 +170,8 @@ namespace ZALRIREN.Framework.Components
                 ShowMask = true
             };
             var viewModel = new CompCustomParameterViewModel(dialog);
+            // The dialog opens on the parameters in use and changes its own copy of them.
+            viewModel.CustomParameter.CopyFrom(CustomParameter);
             dialog.DataContext = viewModel;
             dialog.ShowDialog();
             if (dialog.Result == Results.OK)
