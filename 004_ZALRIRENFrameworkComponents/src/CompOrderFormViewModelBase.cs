@@ -149,7 +149,7 @@ namespace ZALRIREN.Framework.Components
         /// </summary>
         public ICommand RiskTrialCommand => _riskTrialCommand ?? (_riskTrialCommand = new RelayCommand(OnRiskTrialCommand));
 
-        protected virtual void OnRiskTrialCommand()
+        private void OnRiskTrialCommand()
         {
             ShowRiskDialog("风险试算", RiskViewBusinessType.风险试算);
         }
@@ -252,7 +252,7 @@ namespace ZALRIREN.Framework.Components
         }
 
         /// <summary>参数校验</summary>
-        protected virtual bool ValidateAll()
+        protected bool ValidateAll()
         {
             // Both are validated before combining, so the errors of the order and of its detail
             // show at once.
@@ -293,7 +293,7 @@ namespace ZALRIREN.Framework.Components
         /// <summary>
         /// Builds the order and makes it the form's order.
         /// </summary>
-        protected virtual BondOrder InitBondOrder()
+        protected BondOrder InitBondOrder()
         {
             NewCreateOrder = BuilderOrder();
             InitBondOrder(NewCreateOrder);
@@ -359,6 +359,9 @@ namespace ZALRIREN.Framework.Components
             return result > 0;
         }
 
+        /// <summary>
+        /// Each committed order adds a row; the newest is the next order's default portfolio.
+        /// </summary>
         protected bool InsertLocalDataPortfolioId(int portfolioId)
         {
             int result = _dataCenterContext.AppUserLocalDataService.InsertTable(new PortfolioCacheTable()
