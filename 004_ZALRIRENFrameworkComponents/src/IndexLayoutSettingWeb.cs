@@ -1,6 +1,4 @@
 using Alnonex.Framework.Api;
-using Alnonex.Framework.Communication.RequestClients;
-using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.WebBrowser;
 using System.Runtime.InteropServices;
 

@@ -1,6 +1,4 @@
 using Alnonex.Framework.Api;
-using Alnonex.Framework.Utility;
-using Alnonex.Framework.Utility.Helpers;
 using ZALRIREN.Framework.Utility;
 using System;
 using System.Collections.Generic;
