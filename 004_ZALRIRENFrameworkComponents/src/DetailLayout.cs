@@ -1,7 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using ZALRIREN.Framework.DataCenter;
 
 namespace ZALRIREN.Framework.Components
 {
