@@ -36,6 +36,7 @@ namespace ZALRIREN.Framework.Components
         private ICommand _cancelCommand;
 
         private ICommand _saveDraftCommand;
+        private ICommand _openFileUploaderDlgCommand;
 
         private ICommand _resetCommand;
 
@@ -191,6 +192,63 @@ namespace ZALRIREN.Framework.Components
         protected virtual void OnCancelCommand()
         {
             _view.CancelCommand?.Execute(null);
+        }
+
+        /// <summary>
+        /// 上传附件: the uploader in a dialog; the files it uploaded join the order's attachments,
+        /// and an order saved already has them linked on the server first.
+        /// </summary>
+        public ICommand OpenFileUploaderDlgCommand => _openFileUploaderDlgCommand ?? (_openFileUploaderDlgCommand = new RelayCommand(OnOpenFileUploaderDlgCommand));
+
+        private void OnOpenFileUploaderDlgCommand()
+        {
+            var uploadDialog = new ZalrirenDialog
+            {
+                Title = "上传附件",
+                Owner = Window.GetWindow(_view),
+                Width = 480,
+                Height = 400,
+                WindowStartupLocation = WindowStartupLocation.CenterScreen,
+                ShowMask = true,
+                Buttons = Buttons.None,
+            };
+            var uploader = new ZalrirenMultiFileUploader();
+            uploader.Cancel += (sender, e) => uploadDialog.Close();
+            uploader.Upload += (sender, e) => uploadDialog.Close();
+            uploadDialog.Content = uploader;
+            uploadDialog.ShowDialog();
+            var uploaded = uploader.Result?.error_code == "0" ? uploader.Result.result : null;
+            if (uploaded == null || uploaded.Count == 0)
+            {
+                if (uploader.Result != null)
+                {
+                    ZalrirenMessageBox.Show("上传文件失败：" + uploader.Result.error_info, "文件上传失败", Buttons.OK, Images.Error);
+                }
+                return;
+            }
+            if (NewCreateOrder.OrderId != null)
+            {
+                var rsp = _dataCenterContext.OrderService.CreateOrderAttach(new CreateOrderAttachReq
+                {
+                    OrderId = NewCreateOrder.OrderId,
+                    AttachInfoCommandList = uploaded.ConvertAll(x => new AttachInfoCommandListItem { FileId = x.fileId, FileClassifyNo = x.fileType, FileOriginName = x.fileOriginName, FileSize = x.fileSize })
+                });
+                if (rsp?.error_code != "0")
+                {
+                    ZalrirenMessageBox.Show("关联附件失败：" + rsp?.error_info, "文件上传失败", Buttons.OK, Images.Error);
+                    return;
+                }
+            }
+            var userName = ComponentsContextFactory.Inst.GetContext()?.AppContext?.UserName;
+            NewCreateOrder.AttachInfoList = uploaded.ConvertAll(x => new AttachmentRspItem
+            {
+                FileId = x.fileId,
+                FileStoreName = x.fileStoreName,
+                FileClassifyNo = x.fileType,
+                FileOriginName = x.fileOriginName,
+                CreateUserName = userName,
+                CreateUtime = x.createUtime.ToString("yyyy-MM-dd HH:mm:ss")
+            }).Concat(Attachments).ToList();
         }
 
         /// <summary>
@@ -398,6 +456,10 @@ namespace ZALRIREN.Framework.Components
                     break;
                 case nameof(BondOrder.PortfolioId):
                     OnChoosePortfolio?.Invoke(order.PortfolioId);
+                    break;
+                // The attachment list shows what the order holds, after an upload or a removal.
+                case nameof(BondOrder.AttachInfoList):
+                    Attachments = new ObservableCollection<AttachmentRspItem>(order.AttachInfoList ?? new List<AttachmentRspItem>());
                     break;
                 default:
                     _calculator.Calculate(order, e.PropertyName);
