@@ -5,16 +5,10 @@ using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
-using ZALRIREN.Framework.Models.Enums;
 using Alnonex.Framework.Api;
 using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.BaseControls;
-using ZALRIREN.Framework.BaseControls.Permission;
 using ZALRIREN.Framework.Core.Cache;
-using ZALRIREN.Framework.Core.DeferredExecution;
-using ZALRIREN.Framework.DataCenter.Map;
-using ZALRIREN.Framework.FCCommon;
-using ZALRIREN.Framework.FCCommon.I18n;
 using Alnonex.Framework.Utility.Extensions;
 using static System.Net.WebRequestMethods;
 

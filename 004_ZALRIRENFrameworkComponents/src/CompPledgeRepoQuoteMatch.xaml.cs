@@ -5,7 +5,6 @@ using ZALRIREN.Framework.Core;
 using Alnonex.Framework.Api;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.Models;
-using DevExpress.Xpf.Core;
 using System.Windows.Threading;
 
 namespace ZALRIREN.Framework.Components

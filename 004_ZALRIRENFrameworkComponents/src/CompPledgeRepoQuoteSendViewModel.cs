@@ -9,7 +9,6 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Forms;
 using System.Windows.Threading;
 
 namespace ZALRIREN.Framework.Components
@@ -64,16 +63,16 @@ namespace ZALRIREN.Framework.Components
             base.OnCommitCommand();
             // Sending is allowed only when the validation for the chosen quote method passes. Any
             // other method, or a failed check, only logs the errors.
-            if ((NewCreateOrder.InbkQuoteMethod == (int?)InbkQuoteMethod.协商报价 && ValidateNegotiation()) || (NewCreateOrder.InbkQuoteMethod == (int?)InbkQuoteMethod.请求报价 && ValidateRequest()))
+            if ((NewCreateOrder.InbkQuoteMethod == (int?)QuoteMethod.Negotiation && ValidateNegotiation()) || (NewCreateOrder.InbkQuoteMethod == (int?)QuoteMethod.Request && ValidateRequest()))
             {
                 // A request quote goes to a single counterparty, so the list is built from CtpyNo
                 // alone.
-                if (NewCreateOrder.InbkQuoteMethod == (int?)InbkQuoteMethod.请求报价)
+                if (NewCreateOrder.InbkQuoteMethod == (int?)QuoteMethod.Request)
                     NewCreateOrder.CtpyNoList = new List<CtpyNoDTO>() { new CtpyNoDTO() { CtpyNo = NewCreateOrder.CtpyNo } };
 
-                // An unset or zero side defaults to repo before sending.
+                // An unset or zero side defaults to our own side before sending.
                 if (NewCreateOrder.QuoteSide == null || NewCreateOrder.QuoteSide == 0)
-                    NewCreateOrder.QuoteSide = (int)QuoteSide.正回购;
+                    NewCreateOrder.QuoteSide = QuoteSideEnum.SelfQuote;
 
                 this.BusyAndServiceExecute(this._dataCenterContext, -1, p => p.QuoteService.SendExecute(new List<Quote>() { NewCreateOrder }), (res) =>
                 {

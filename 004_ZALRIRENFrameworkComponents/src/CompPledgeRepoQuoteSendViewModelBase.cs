@@ -1,14 +1,10 @@
-using DevExpress.Xpf.Grid;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
-using Hundsun.Framework.Api;
-using Hundsun.Framework.Communication;
-using Hundsun.Framework.DataViewer.Utility;
-using Hundsun.Framework.Utility;
-using PopupDialogControls;
+using Alnonex.Framework.Api;
+using Alnonex.Framework.Utility;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -517,9 +513,9 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
                     {
                         if (item.ErrorInfos.ContainsKey("TradeAccount"))
                         {
-                            item.RemoveError("TradeAccount");
+                            item.RemoveError("TradeAccount", null);
                         }
-                        item.AddError("TradeAccount", "根据组合获取的交易账户为空，请维护");
+                        item.AddError("TradeAccount", "根据组合获取的交易账户为空，请维护", false);
                     }
                 }
                 if (propNames.Contains("OwnerTraderCode"))
@@ -528,16 +524,15 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
                     {
                         if (item.ErrorInfos.ContainsKey("OwnerTraderCode"))
                         {
-                            item.RemoveError("OwnerTraderCode");
+                            item.RemoveError("OwnerTraderCode", null);
                         }
-                        item.AddError("OwnerTraderCode", "对应的本币交易员记录不存在，请维护");
+                        item.AddError("OwnerTraderCode", "对应的本币交易员记录不存在，请维护", false);
                     }
                 }
 
                 #region 净价、到期收益率限价验证
                 // Limit rules: a buy may not be priced above the order's clean price, and a sell
-                // may not be priced below it. For yield it is the other way round. Maturity yield
-                // errors are recorded under the CleanPrice key.
+                // may not be priced below it. For yield it is the other way round.
                 if (this.NewCreateOrder?.OrderAllocate != null)
                 {
                     //clean_price（净价）与execute_price（订单净价）的比较
@@ -545,22 +540,22 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
                     {
                         if (item.EntrustDirection == 1 && item.CleanPrice > NewCreateOrder.OrderAllocate.CleanPrice)
                         {
-                            item.AddError("CleanPrice", $"买入净价不得高于订单净价");
+                            item.AddError("CleanPrice", $"买入净价不得高于订单净价", false);
                         }
                         else if (item.EntrustDirection == 2 && item.CleanPrice < NewCreateOrder.OrderAllocate.CleanPrice)
                         {
-                            item.AddError("CleanPrice", $"卖出净价不得低于订单净价");
+                            item.AddError("CleanPrice", $"卖出净价不得低于订单净价", false);
                         }                        
                     }
                     if (propNames.Contains(nameof(Quote.MaturityYield)))
                     {
                         if (item.EntrustDirection == 1 && item.MaturityYield < NewCreateOrder.OrderAllocate.MaturityYield)
                         {
-                            item.AddError("CleanPrice", $"买入到期收益率不得低于订单到期收益率");
+                            item.AddError("MaturityYield", $"买入到期收益率不得低于订单到期收益率", false);
                         }
                         else if (item.EntrustDirection == 2 && item.MaturityYield > NewCreateOrder.OrderAllocate.MaturityYield)
                         {
-                            item.AddError("CleanPrice", $"卖出到期收益率不得高于订单到期收益率");
+                            item.AddError("MaturityYield", $"卖出到期收益率不得高于订单到期收益率", false);
                         }                       
                     }
                 }
@@ -591,7 +586,7 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
             }
             if (!needExerciseYield && item.ErrorInfos.ContainsKey("ExerciseYield"))
             {
-                item.RemoveError("ExerciseYield");
+                item.RemoveError("ExerciseYield", null);
             }
         }
     }

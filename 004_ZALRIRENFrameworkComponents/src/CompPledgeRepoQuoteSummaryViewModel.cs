@@ -12,13 +12,8 @@ using Alnonex.Framework.Api;
 using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.Core.Cache;
-using ZALRIREN.Framework.Core.DeferredExecution;
-using ZALRIREN.Framework.DataCenter.Map;
 using ZALRIREN.Framework.FCClientInfrastructure;
-using ZALRIREN.Framework.Models.Enums;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
-using ZALRIREN.Framework.FCCommon;
-using ZALRIREN.Framework.FCCommon.I18n;
 using Alnonex.Framework.Utility.Extensions;
 using System.Windows;
 using static System.Net.WebRequestMethods;
@@ -103,9 +98,7 @@ namespace ZALRIREN.Framework.Components
                 if (TradeRivalListForReq.Count >= 1 && !TradeRivalListForReq.Exists(x => x.ExtCP != null &&  x.ExtCP?.ctpy_no == cache.Value.CtpyNo)) return false;
                 if (EntrustDirectionForReq.Count() >= 1 && !EntrustDirectionForReq.Exists(x => x.Key == cache.Value.EntrustDirection)) return false;
                 if (MarketNoListForReq.Count >= 1 && !MarketNoListForReq.Exists(x => x.Key == cache.Value.MarketNo)) return false;
-                // This line and the next both test OrderExecuteStatus, so a quote has to satisfy
-                // both lists.
-                if (OrderStatusListForReq.Count >= 1 && !OrderStatusListForReq.Exists(x => x.Key == cache.Value.OrderExecuteStatus)) return false;
+                if (OrderStatusListForReq.Count >= 1 && !OrderStatusListForReq.Exists(x => x.Key == cache.Value.OrderStatus)) return false;
                 if (OrderExecuteStatusForReq.Count >= 1 && !OrderExecuteStatusForReq.Exists(x => x.Key == cache.Value.OrderExecuteStatus)) return false;
                 if (InbkQuoteMethodListForReq.Count >= 1 && !InbkQuoteMethodListForReq.Exists(x => x.Key == cache.Value.InbkQuoteMethod)) return false;
                 if (!string.IsNullOrEmpty(quoteSide.ToString()) && !cache.Value.QuoteSide.Equals(quoteSide)) return false;

@@ -1,7 +1,6 @@
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
 using Alnonex.Framework.Api;
-using Alnonex.Framework.Core.Message;
 using Alnonex.Framework.Utility.Wpf;
 using System.Windows;
 using System.Windows.Controls;

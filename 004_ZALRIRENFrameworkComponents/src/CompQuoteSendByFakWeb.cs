@@ -1,5 +1,8 @@
+using ZALRIREN.Framework.Core.Cache;
 using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
@@ -40,7 +43,9 @@ namespace ZALRIREN.Framework.Components
             // centres on screen.
             var window = Application.Current.MainWindow;
 
+            // The quote is not tied to an order: the form starts from an empty quote.
             var content = new CompQuoteSend();
+            content.InitDataContext(_dataCenterContext, _loggerContext, new CompQuoteParameter(0, QuoteBusinessType.Create, new List<CacheItem<QueryOrder>>()));
             var dialog = new ZALRIREN.Framework.BaseControls.ZalrirenDialog
             {
                 Buttons = ZALRIREN.Framework.BaseControls.Buttons.OKCancel,

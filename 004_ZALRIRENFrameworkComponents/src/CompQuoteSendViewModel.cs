@@ -31,11 +31,15 @@ namespace ZALRIREN.Framework.Components
 
         protected override Quote BuildQuote()
         {
-            // Only the first selected order is quoted; with no order, queryOrder is null and
-            // reading orderAmount throws.
+            // Only the first selected order is quoted; with no order there is nothing to build,
+            // and InitQuote starts from an empty quote.
             CacheOrder = _compQuoteParameter.QueryOrders.FirstOrDefault();
 
             var queryOrder = CacheOrder?.Value;
+            if (queryOrder == null)
+            {
+                return null;
+            }
             var orderAllocate = new OrderAllocate();
             orderAllocate.CopyFromDifferentTypeObjIgnore(queryOrder);
             // The full order amount and quantity become the executed values, so the new quote
@@ -119,8 +123,11 @@ namespace ZALRIREN.Framework.Components
                         {
                             ZalrirenToast.Show(null, $"报价发送成功", Images.Ok, false, 3000);
                             //刷新汇总报价订单状态
-                            CacheOrder.Value.OrderStatus = 11;
-                            Singleton<HFMessageContext>.Instance.Send(CacheOrder, "CompQuoteOrderSummaryViewModelRefreshOrder");
+                            if (CacheOrder != null)
+                            {
+                                CacheOrder.Value.OrderStatus = 11;
+                                Singleton<HFMessageContext>.Instance.Send(CacheOrder, "CompQuoteOrderSummaryViewModelRefreshOrder");
+                            }
                             // The quote summary is also told to refresh so the new quote appears
                             // there.
                             Singleton<HFMessageContext>.Instance.Send(true, "CompQuoteSummaryViewModelRefresh");

@@ -420,9 +420,9 @@ namespace ZALRIREN.Framework.Components
                         {
                             if (item.ErrorInfos.ContainsKey("TradeAccount"))
                             {
-                                item.RemoveError("TradeAccount");
+                                item.RemoveError("TradeAccount", null);
                             }
-                            item.AddError("TradeAccount", "根据组合获取的交易账户为空，请维护");
+                            item.AddError("TradeAccount", "根据组合获取的交易账户为空，请维护", false);
                         }
                     }
                     if (propNames.Contains("OwnerTraderCode"))
@@ -433,9 +433,9 @@ namespace ZALRIREN.Framework.Components
                         {
                             if (item.ErrorInfos.ContainsKey("OwnerTraderCode"))
                             {
-                                item.RemoveError("OwnerTraderCode");
+                                item.RemoveError("OwnerTraderCode", null);
                             }
-                            item.AddError("OwnerTraderCode", "对应的本币交易员记录不存在，请维护");
+                            item.AddError("OwnerTraderCode", "对应的本币交易员记录不存在，请维护", false);
                         }
                     }
                     // Price and yield limits are checked only when the order allocation exists,
@@ -452,13 +452,13 @@ namespace ZALRIREN.Framework.Components
                                     // the lifted comparison is false and no error is added.
                                     if (item.CleanPrice > NewCreateOrder.OrderAllocate.CleanPrice)
                                     {
-                                        item.AddError("CleanPrice", "买入净价不得高于订单净价");
+                                        item.AddError("CleanPrice", "买入净价不得高于订单净价", false);
                                     }
                                     break;
                                 case 2://卖出 < 订单净价
                                     if (item.CleanPrice < NewCreateOrder.OrderAllocate.CleanPrice)
                                     {
-                                        item.AddError("CleanPrice", "卖出净价不得低于订单净价");
+                                        item.AddError("CleanPrice", "卖出净价不得低于订单净价", false);
                                     }
                                     break;
                             }
@@ -474,13 +474,13 @@ namespace ZALRIREN.Framework.Components
                                 case 1://买入 < 订单到期收益率(反向的)
                                     if (item.MaturityYield < NewCreateOrder.OrderAllocate.MaturityYield)
                                     {
-                                        item.AddError("MaturityYield", "买入到期收益率不得低于订单到期收益率");
+                                        item.AddError("MaturityYield", "买入到期收益率不得低于订单到期收益率", false);
                                     }
                                     break;
                                 case 2://卖出 > 订单到期收益率(反向的)
                                     if (item.MaturityYield > NewCreateOrder.OrderAllocate.MaturityYield)
                                     {
-                                        item.AddError("MaturityYield", "卖出到期收益率不得高于订单到期收益率");
+                                        item.AddError("MaturityYield", "卖出到期收益率不得高于订单到期收益率", false);
                                     }
                                     break;
                             }
@@ -511,7 +511,7 @@ namespace ZALRIREN.Framework.Components
                 // is removed.
                 if (!isManualInput && item.ErrorInfos.ContainsKey("ExerciseYield"))
                 {
-                    item.RemoveError("ExerciseYield");
+                    item.RemoveError("ExerciseYield", null);
                 }
             }
         }
@@ -557,8 +557,8 @@ namespace ZALRIREN.Framework.Components
             {
                 case "SelectedBond":
                     // A new bond refreshes its base info, recalculates prices and fetches accrued
-                    // interest; the settle amount is then rebuilt from the trade amount and that
-                    // interest.
+                    // interest per 100 of face value; the settle amount is then rebuilt from the
+                    // trade amount and that interest.
                     InitBondInfo(sender as Quote);
 
                     //重新计算前清空
@@ -567,7 +567,7 @@ namespace ZALRIREN.Framework.Components
                     CalBondAccruedInterest((value) =>
                     {
                         var star = value;
-                        model.FirstAccruedInterest = _dataCenterContext.FormulaService.CalAccruedInterestTotalAmount(star, model.ParvalueTotal);
+                        model.FirstAccruedInterest = star;
                         model.FirstSettleAmount = _dataCenterContext.FormulaService.CalSettleAmount(NewCreateOrder.OrderAllocate.OrderExecuteAmount, star, model.ParvalueTotal);
                     });
                     break;
@@ -601,7 +601,7 @@ namespace ZALRIREN.Framework.Components
                     break;
 
                 // A change to par value recomputes the trade amount and quantity, then fetches
-                // accrued interest for the new total.
+                // accrued interest to rebuild the settle amount for the new total.
                 case "ParvalueTotal":
                     NewCreateOrder.OrderAllocate.OrderExecuteAmount = _dataCenterContext.FormulaService.CalTradeAmount(model.CleanPrice, model.OrderAllocate.ParvalueTotal);
                     NewCreateOrder.OrderAllocate.OrderExecuteQuantity = _dataCenterContext.FormulaService.CalTradeQuantity(model.OrderAllocate.ParvalueTotal);
@@ -610,7 +610,7 @@ namespace ZALRIREN.Framework.Components
                     CalBondAccruedInterest((value) =>
                     {
                         var star = value;
-                        model.FirstAccruedInterest = _dataCenterContext.FormulaService.CalAccruedInterestTotalAmount(star, model.OrderAllocate.ParvalueTotal);
+                        model.FirstAccruedInterest = star;
                         model.FirstSettleAmount = _dataCenterContext.FormulaService.CalSettleAmount(NewCreateOrder.OrderAllocate.OrderExecuteAmount, star, model.ParvalueTotal);
                     });
                     break;

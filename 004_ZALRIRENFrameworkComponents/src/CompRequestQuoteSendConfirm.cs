@@ -1,11 +1,8 @@
 using ZALRIREN.Framework.DataCenter;
-using ZALRIREN.Framework.FCClientInfrastructure.Collections;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
-using Alnonex.Framework.Base.Collections;
 using Alnonex.Framework.Utility;
-using Alnonex.Framework.Utility.Exceptions;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -62,8 +62,7 @@ namespace ZALRIREN.Framework.Components
             InitBondPriceReq();
             
             //判断要素填写是否完整
-            if (elementType == null
-                || BondPriceReq.settle_date == 0
+            if (BondPriceReq.settle_date == 0
                 || BondPriceReq.security_key == null
                 || BondPriceReq.bond_price == null) {
                 return;

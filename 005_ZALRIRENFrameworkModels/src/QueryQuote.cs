@@ -23,6 +23,10 @@ namespace ZALRIREN.Framework.Models
         public int? BusinessDate { get => _businessDate; set { if (_businessDate != value) { _businessDate = value; OnPropertyChanged(nameof(BusinessDate)); } } }
         public int? CreateTime { get => _createTime; set { if (_createTime != value) { _createTime = value; OnPropertyChanged(nameof(CreateTime)); } } }
         public int? OrderExecuteStatus { get => _orderExecuteStatus; set { if (_orderExecuteStatus != value) { _orderExecuteStatus = value; OnPropertyChanged(nameof(OrderExecuteStatus)); } } }
+        /// <summary>
+        /// 订单状态（OrderStatus）
+        /// </summary>
+        public int? OrderStatus { get => _orderStatus; set { if (_orderStatus != value) { _orderStatus = value; OnPropertyChanged(nameof(OrderStatus)); } } }
         public int? IsMatched { get => _isMatched; set { if (_isMatched != value) { _isMatched = value; OnPropertyChanged(nameof(IsMatched)); } } }
         public string SecurityCode { get => _securityCode; set { if (_securityCode != value) { _securityCode = value; OnPropertyChanged(nameof(SecurityCode)); } } }
         public int? MarketNo { get => _marketNo; set { if (_marketNo != value) { _marketNo = value; OnPropertyChanged(nameof(MarketNo)); } } }
@@ -64,6 +68,7 @@ namespace ZALRIREN.Framework.Models
         private int? _businessDate { get; set; }
         private int? _createTime { get; set; }
         private int? _orderExecuteStatus { get; set; }
+        private int? _orderStatus { get; set; }
         private int? _isMatched { get; set; }
         private string _securityCode { get; set; }
         private int? _marketNo { get; set; }

@@ -185,8 +185,8 @@ namespace TradingBackend
         }
 
         /// <summary>
-        /// Keeps a sent quote (status 2) under a new quote id, and a new execution id unless it
-        /// has one.
+        /// Keeps a sent quote (status 2) of today under a new quote id, and a new execution id
+        /// unless it has one; its kept order is being executed (11).
         /// </summary>
         private void SendQuote(JObject quote)
         {
@@ -194,9 +194,26 @@ namespace TradingBackend
             Set(kept, "QuoteId", NextId());
             if (Get(kept, "OrderExecuteId")?.Type != JTokenType.Integer) Set(kept, "OrderExecuteId", NextId());
             Set(kept, "OrderExecuteStatus", 2);
+            Set(kept, "BusinessDate", int.Parse(DateTime.Today.ToString("yyyyMMdd")));
+            var order = _orders.FirstOrDefault(o => Same(Get(o, "OrderId"), Get(kept, "OrderId")));
+            if (order != null) Set(order, "OrderStatus", 11);
             _quotes.Add(kept);
             Set(quote, "QuoteId", Get(kept, "QuoteId"));
             Set(quote, "OrderExecuteId", Get(kept, "OrderExecuteId"));
+        }
+
+        /// <summary>
+        /// A quote as the quote queries answer it: one row with its order allocation's fields
+        /// beside its own.
+        /// </summary>
+        private static JObject Flat(JObject quote)
+        {
+            var row = (JObject)quote.DeepClone();
+            foreach (var field in (Get(row, "OrderAllocate") as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
+            {
+                if (Field(row, field.Name) == null) row[field.Name] = field.Value;
+            }
+            return row;
         }
 
         /// <summary>

@@ -42,6 +42,11 @@ namespace ZALRIREN.Framework.DataCenter
             return Send<ServerResponse<QueryQuote>>(ServiceFunctions.QueryReqQuoteResponse, new { orderExecuteId });
         }
 
+        public ServerResponseWithPage<QueryQuote> QueryQuoteInfo(object request)
+        {
+            return Send<ServerResponseWithPage<QueryQuote>>(ServiceFunctions.QueryQuoteInfo, request);
+        }
+
         public ServerResponseWithPage<QueryQuote> QueryPledgeRepoQuoteInfo(object request)
         {
             return Send<ServerResponseWithPage<QueryQuote>>(ServiceFunctions.QueryPledgeRepoQuoteInfo, request);

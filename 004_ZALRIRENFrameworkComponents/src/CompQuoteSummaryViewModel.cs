@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using Alnonex.Framework.Api;
+using Alnonex.Framework.Utility;
+using Alnonex.Framework.Utility.Extensions;
+using ZALRIREN.Framework.Core;
+using ZALRIREN.Framework.Core.Cache;
+using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
+using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
+using ZALRIREN.Framework.Models;
+using ZALRIREN.Framework.Models.CommonModel;
+
+namespace ZALRIREN.Framework.Components
+{
+    /// <summary>
+    /// View model of the quote list: the quotes the back end holds, loaded through the "TQueryQuote"
+    /// cache and narrowed by the search bar's conditions. The quote send, modify and confirm view
+    /// models refresh it through the messages "CompQuoteSummaryViewModelRefresh" and
+    /// "CompQuoteSummaryViewModelRefreshQuote".
+    /// </summary>
+    public class CompQuoteSummaryViewModel : FCQueryViewModel
+    {
+        protected ICacheManager<QueryQuote> _cacheQueryQuoteManager;
+        protected ICompQuoteList _view;
+        protected IDataCenterContext _dataCenterContext;
+        protected readonly ICoreContext _coreContext;
+        private ObservableCollection<BoolComposite<CacheItem<QueryQuote>>> _queryQuotes;
+
+        public CompQuoteSummaryViewModel(ICompQuoteList view, IDataCenterContext dataCenterContext, ICoreContext coreContext, ILoggerContext loggerContext) : base(loggerContext)
+        {
+            _view = view;
+            _dataCenterContext = dataCenterContext;
+            _coreContext = coreContext;
+            _cacheQueryQuoteManager = _coreContext?.CacheContext?.Get<QueryQuote>("TQueryQuote");
+            Singleton<HFMessageContext>.Instance.Register<bool>(this, nameof(CompQuoteSummaryViewModel) + "Refresh", Refresh);
+            Singleton<HFMessageContext>.Instance.Register<CacheItem<QueryQuote>>(this, nameof(CompQuoteSummaryViewModel) + "RefreshQuote", RefreshQuote);
+        }
+
+        /// <summary>
+        /// 报价列表
+        /// </summary>
+        public ObservableCollection<BoolComposite<CacheItem<QueryQuote>>> QueryQuotes
+        {
+            get => _queryQuotes;
+            set
+            {
+                if (_queryQuotes != value)
+                {
+                    _queryQuotes = value;
+                    OnPropertyChanged(nameof(QueryQuotes));
+                }
+            }
+        }
+
+        #region 查询条件
+
+        /// <summary>
+        /// 执行状态（OrderExecuteStatus）
+        /// </summary>
+        public List<KeyValuePair<int, string>> OrderExecuteStatusForReq { get; set; } = new List<KeyValuePair<int, string>>();
+
+        /// <summary>
+        /// 成交编号
+        /// </summary>
+        public string DealNo { get; set; }
+
+        /// <summary>
+        /// 报价确认编号
+        /// </summary>
+        public string QuoteConfirmNo { get; set; }
+
+        /// <summary>
+        /// 报价编号，在本币报价编号（LocalCurrencyQuoteNo）中查找
+        /// </summary>
+        public string QuoteId { get; set; }
+
+        #endregion
+
+        /// <summary>
+        /// The list loads the first time its view is loaded.
+        /// </summary>
+        protected override void OnLoaded()
+        {
+            base.OnLoaded();
+            if (!IsLoaded)
+            {
+                IsLoaded = true;
+                RefreshQueryQuoteOrders(GetRequestParams());
+            }
+        }
+
+        /// <summary>
+        /// The search bar's query looks through the quotes of every day.
+        /// </summary>
+        protected override void OnQueryCommand()
+        {
+            RefreshQueryQuoteOrders(GetRequestParams(), true);
+        }
+
+        private void Refresh(bool obj)
+        {
+            // A false message is ignored, so senders pass true to reload.
+            if (obj)
+            {
+                RefreshQueryQuoteOrders(GetRequestParams());
+            }
+        }
+
+        /// <summary>
+        /// Stores the changed quote in the cache; the row shows the change through the quote's own
+        /// notifications.
+        /// </summary>
+        private void RefreshQuote(CacheItem<QueryQuote> obj)
+        {
+            _cacheQueryQuoteManager?.AddOrUpdate(new List<CacheItem<QueryQuote>> { new CacheItem<QueryQuote>(obj.Key, obj.Value) });
+        }
+
+        /// <summary>
+        /// Reloads the quotes from the back end into the cache and shows those the selector keeps:
+        /// an interactive query (the search bar's) uses InteractQuerySelector, a refresh
+        /// QuerySelector.
+        /// </summary>
+        protected virtual void RefreshQueryQuoteOrders(object request, bool interactQuery = false)
+        {
+            var cacheQueryQuoteList = new List<CacheItem<QueryQuote>>();
+            var querySelector = interactQuery ? InteractQuerySelector : QuerySelector;
+            this.BusyAndAsyncExecute(0, () =>
+            {
+                cacheQueryQuoteList = _cacheQueryQuoteManager?.Query(ServiceFunctions.QueryQuoteInfo, request, () =>
+                {
+                    var rows = _dataCenterContext.QuoteService.QueryQuoteInfo(request)?.result?.rows;
+                    return rows?.Select(item => new CacheItem<QueryQuote>(item.Key, item)).ToList() ?? new List<CacheItem<QueryQuote>>();
+                }, querySelector, true).ToList() ?? cacheQueryQuoteList;
+            }, () =>
+            {
+                QueryQuotes = new ObservableCollection<BoolComposite<CacheItem<QueryQuote>>>(BoolCompositeEx.Create(cacheQueryQuoteList));
+            }, -1);
+        }
+
+        private object GetRequestParams()
+        {
+            // Everything in one page; the selectors filter locally.
+            return new
+            {
+                maxRow = (int)100000,
+                maxPage = (int)1
+            };
+        }
+
+        /// <summary>
+        /// Today's quotes that meet the search bar's conditions.
+        /// </summary>
+        protected virtual Func<CacheItem<QueryQuote>, bool> QuerySelector =>
+            cache => cache.Value.BusinessDate == null || cache.Value.BusinessDate == DateTimeUtil.ToStringIntTime(DateTime.Now) ? InteractQuerySelector(cache) : false;
+
+        /// <summary>
+        /// The quotes of any day that meet the search bar's conditions; an empty list or text puts
+        /// no restriction on its field.
+        /// </summary>
+        protected Func<CacheItem<QueryQuote>, bool> InteractQuerySelector =>
+            cache =>
+            {
+                var quote = cache.Value;
+                if (PortfolioIdListForReq.Count >= 1 && !PortfolioIdListForReq.Exists(x => x.portfolio_id == quote.PortfolioId)) return false;
+                if (TradeRivalListForReq.Count >= 1 && !TradeRivalListForReq.Exists(x => x.ExtCP != null && x.ExtCP.ctpy_no == quote.CtpyNo)) return false;
+                if (MarketNoListForReq.Count >= 1 && !MarketNoListForReq.Exists(x => x.Key == quote.MarketNo)) return false;
+                if (BusinTypeListForReq.Count >= 1 && !BusinTypeListForReq.Exists(x => x.Key == quote.BusinType)) return false;
+                if (OrderExecuteStatusForReq.Count >= 1 && !OrderExecuteStatusForReq.Exists(x => x.Key == quote.OrderExecuteStatus)) return false;
+                if (EntrustDirectionForReq.Count >= 1 && !EntrustDirectionForReq.Exists(x => x.Key == quote.EntrustDirection)) return false;
+                if (InbkQuoteMethodListForReq.Count >= 1 && !InbkQuoteMethodListForReq.Exists(x => x.Key == quote.InbkQuoteMethod)) return false;
+                if (SettleDateRuleListForReq.Count >= 1 && !SettleDateRuleListForReq.Exists(x => x.Key == quote.SettleDateRule)) return false;
+                if (ClearTypeListForReq.Count >= 1 && !ClearTypeListForReq.Exists(x => x.Key == quote.ClearType)) return false;
+                if (quoteSide != null && quote.QuoteSide != quoteSide) return false;
+                if (SelectedBond != null && quote.SecurityCode != SelectedBond.SecurityCode) return false;
+                return Contains(quote.OrderNo, OrderNo) && Contains(quote.DealNo, DealNo) && Contains(quote.QuoteConfirmNo, QuoteConfirmNo)
+                    && Contains(quote.LocalCurrencyQuoteNo, QuoteId);
+            };
+
+        /// <summary>
+        /// True when no text is entered, or the value holds the trimmed text.
+        /// </summary>
+        private static bool Contains(string value, string text)
+        {
+            return string.IsNullOrWhiteSpace(text) || (value != null && value.Contains(text.Trim()));
+        }
+    }
+}
