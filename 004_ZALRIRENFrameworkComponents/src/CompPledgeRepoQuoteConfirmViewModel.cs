@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows.Input;
-using ZALRIREN.Framework.Core;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
@@ -9,7 +8,6 @@ using Alnonex.Framework.Api;
 using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.Core.Cache;
-using Alnonex.Framework.Utility.Extensions;
 using static System.Net.WebRequestMethods;
 
 namespace ZALRIREN.Framework.Components

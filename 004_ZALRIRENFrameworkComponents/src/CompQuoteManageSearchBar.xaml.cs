@@ -1,9 +1,5 @@
 namespace ZALRIREN.Framework.Components
 {
-    using ZALRIREN.Framework.BaseControls;
-    using ZALRIREN.Framework.Core;
-    using Alnonex.Framework.Api;
-    using Alnonex.Framework.Utility;
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Controls;
 

@@ -1,7 +1,3 @@
-using ZALRIREN.Framework.BaseControls;
-using ZALRIREN.Framework.Core;
-using Alnonex.Framework.Api;
-using Alnonex.Framework.Utility;
 using System.Windows.Controls;
 
 namespace ZALRIREN.Framework.Components

@@ -93,11 +93,12 @@ namespace ZALRIREN.Framework.Components
         }
 
         /// <summary>
-        /// The search bar's query looks through the quotes of every day.
+        /// With a number typed in the search bar the query looks that quote up among all quotes;
+        /// otherwise the list's conditions apply.
         /// </summary>
         protected override void OnQueryCommand()
         {
-            RefreshQueryQuoteOrders(GetRequestParams(), true);
+            RefreshQueryQuoteOrders(GetRequestParams(), new[] { OrderNo, DealNo, QuoteConfirmNo, QuoteId }.Any(x => !string.IsNullOrWhiteSpace(x)));
         }
 
         private void Refresh(bool obj)
@@ -120,7 +121,7 @@ namespace ZALRIREN.Framework.Components
 
         /// <summary>
         /// Reloads the quotes from the back end into the cache and shows those the selector keeps:
-        /// an interactive query (the search bar's) uses InteractQuerySelector, a refresh
+        /// an interactive query (a number looked up) uses InteractQuerySelector, any other
         /// QuerySelector.
         /// </summary>
         protected virtual void RefreshQueryQuoteOrders(object request, bool interactQuery = false)
@@ -151,19 +152,14 @@ namespace ZALRIREN.Framework.Components
         }
 
         /// <summary>
-        /// Today's quotes that meet the search bar's conditions.
+        /// Today's quotes that meet the search bar's conditions; an empty list or text puts no
+        /// restriction on its field.
         /// </summary>
         protected virtual Func<CacheItem<QueryQuote>, bool> QuerySelector =>
-            cache => cache.Value.BusinessDate == null || cache.Value.BusinessDate == DateTimeUtil.ToStringIntTime(DateTime.Now) ? InteractQuerySelector(cache) : false;
-
-        /// <summary>
-        /// The quotes of any day that meet the search bar's conditions; an empty list or text puts
-        /// no restriction on its field.
-        /// </summary>
-        protected Func<CacheItem<QueryQuote>, bool> InteractQuerySelector =>
             cache =>
             {
                 var quote = cache.Value;
+                if (quote.BusinessDate != null && quote.BusinessDate != DateTimeUtil.ToStringIntTime(DateTime.Now)) return false;
                 if (PortfolioIdListForReq.Count >= 1 && !PortfolioIdListForReq.Exists(x => x.portfolio_id == quote.PortfolioId)) return false;
                 if (TradeRivalListForReq.Count >= 1 && !TradeRivalListForReq.Exists(x => x.ExtCP != null && x.ExtCP.ctpy_no == quote.CtpyNo)) return false;
                 if (MarketNoListForReq.Count >= 1 && !MarketNoListForReq.Exists(x => x.Key == quote.MarketNo)) return false;
@@ -175,9 +171,15 @@ namespace ZALRIREN.Framework.Components
                 if (ClearTypeListForReq.Count >= 1 && !ClearTypeListForReq.Exists(x => x.Key == quote.ClearType)) return false;
                 if (quoteSide != null && quote.QuoteSide != quoteSide) return false;
                 if (SelectedBond != null && quote.SecurityCode != SelectedBond.SecurityCode) return false;
-                return Contains(quote.OrderNo, OrderNo) && Contains(quote.DealNo, DealNo) && Contains(quote.QuoteConfirmNo, QuoteConfirmNo)
-                    && Contains(quote.LocalCurrencyQuoteNo, QuoteId);
+                return InteractQuerySelector(cache);
             };
+
+        /// <summary>
+        /// The quotes, of any day and kind, whose numbers hold those typed in the search bar.
+        /// </summary>
+        protected Func<CacheItem<QueryQuote>, bool> InteractQuerySelector =>
+            cache => Contains(cache.Value.OrderNo, OrderNo) && Contains(cache.Value.DealNo, DealNo)
+                && Contains(cache.Value.QuoteConfirmNo, QuoteConfirmNo) && Contains(cache.Value.LocalCurrencyQuoteNo, QuoteId);
 
         /// <summary>
         /// True when no text is entered, or the value holds the trimmed text.

@@ -203,13 +203,13 @@ namespace TradingBackend
         }
 
         /// <summary>
-        /// A quote as the quote queries answer it: one row with its order allocation's fields
-        /// beside its own.
+        /// A quote as the quote queries answer it: one row with its (first) order allocation's
+        /// fields beside its own.
         /// </summary>
         private static JObject Flat(JObject quote)
         {
             var row = (JObject)quote.DeepClone();
-            foreach (var field in (Get(row, "OrderAllocate") as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
+            foreach (var field in ((Get(row, "OrderAllocateList") as JArray)?.FirstOrDefault() as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
             {
                 if (Field(row, field.Name) == null) row[field.Name] = field.Value;
             }

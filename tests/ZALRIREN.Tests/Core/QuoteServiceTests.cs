@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Alnonex.Framework.Communication;
+using Alnonex.Framework.Utility;
+using TradingBackend;
+using Xunit;
+using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.Models;
+
+namespace ZALRIREN.Tests.Core
+{
+    /// <summary>
+    /// The quote forms' calls through the DataCenter to the back-end stand-in: a quote sent for an
+    /// order, modified, confirmed or refused, and the amounts the send forms compute.
+    /// </summary>
+    public class QuoteServiceTests
+    {
+        private readonly DataCenterContext _context = new DataCenterContext(new HttpServiceClient(new TradingServer().Handle), "quote-tests");
+
+        /// <summary>
+        /// A quote as CompQuoteSendViewModel builds it for an order: the allocation and the quote
+        /// copied from the order.
+        /// </summary>
+        private Quote QuoteFor(QueryOrder order)
+        {
+            var allocate = new OrderAllocate();
+            allocate.CopyFromDifferentTypeObjIgnore(order);
+            allocate.ParvalueTotal = 1000000m;
+            var quote = new Quote { OrderAllocate = allocate };
+            quote.CopyFromDifferentTypeObjIgnore(order);
+            quote.CtpyNo = "C1001";
+            quote.InbkQuoteMethod = QuoteMethod.Negotiation;
+            return quote;
+        }
+
+        private QueryOrder CreateOrder()
+        {
+            return _context.OrderService.CreateBondOrder(new BondOrder { SecurityCode = "240001", MarketNo = 31, BusinType = 1, BondInfo = new BondInfo() }).result;
+        }
+
+        private QueryQuote Find(long? quoteId)
+        {
+            return _context.QuoteService.QueryQuoteInfo(new { }).result.rows.Single(x => x.QuoteId == quoteId);
+        }
+
+        private QueryQuote Send(Quote quote)
+        {
+            var result = _context.QuoteService.SendExecute(new List<Quote> { quote }).result.Single();
+            Assert.Equal("0", result.ErrorCode);
+            return Find(result.QuoteId);
+        }
+
+        [Fact]
+        public void SentQuote_ListedForTodayWithItsOrder_AndTheOrderIsExecuting()
+        {
+            var order = CreateOrder();
+
+            var quote = Send(QuoteFor(order));
+
+            Assert.Equal(OrderExecuteStatus.Sended, quote.OrderExecuteStatus);
+            Assert.Equal(int.Parse(DateTime.Today.ToString("yyyyMMdd")), quote.BusinessDate);
+            Assert.Equal(order.OrderNo, quote.OrderNo);
+            Assert.Equal(OrderStatus.Requested, quote.OrderStatus);
+            var detail = _context.OrderService.QueryOrderDetail(new { order.OrderId, order.OrderModifyId, order.BusinType }).result;
+            Assert.Equal(OrderStatus.Executing, detail.OrderStatus);
+        }
+
+        [Fact]
+        public void ConfirmDealsAndRefuseRefuses_ModifyKeepsTheNewTerms()
+        {
+            var order = CreateOrder();
+            var dealt = Send(QuoteFor(order));
+            var refused = Send(QuoteFor(order));
+            var modified = Send(QuoteFor(order));
+
+            Assert.Equal("0", _context.QuoteService.ConfirmDeal(new List<QueryQuote> { dealt }).result.Single().ErrorCode);
+            Assert.Equal("0", _context.QuoteService.RefuseDeal(new List<QueryQuote> { refused }).result.Single().ErrorCode);
+            // As CompQuoteModifyViewModel sends it: a quote copied from the listed one.
+            var change = new Quote { OrderAllocate = new OrderAllocate() };
+            change.CopyFromDifferentTypeObj(modified);
+            change.RepoRate = 2.1m;
+            Assert.Equal("0", _context.QuoteService.UpdateExecute(new List<Quote> { change }).result.Single().ErrorCode);
+
+            Assert.Equal(OrderExecuteStatus.Dealed, Find(dealt.QuoteId).OrderExecuteStatus);
+            Assert.NotNull(Find(dealt.QuoteId).DealNo);
+            Assert.Equal(OrderExecuteStatus.Refused, Find(refused.QuoteId).OrderExecuteStatus);
+            Assert.Null(Find(refused.QuoteId).DealNo);
+            Assert.Equal(OrderExecuteStatus.Modified, Find(modified.QuoteId).OrderExecuteStatus);
+            Assert.Equal(2.1m, Find(modified.QuoteId).RepoRate);
+        }
+
+        [Fact]
+        public void RequestQuoteResponses_AreTheQuotesOfItsExecution()
+        {
+            var order = CreateOrder();
+            var request = Send(QuoteFor(order));
+            var response = QuoteFor(order);
+            response.OrderExecuteId = request.OrderExecuteId;
+            var answered = Send(response);
+            Send(QuoteFor(order));
+
+            var responses = _context.QuoteService.QueryReqQuoteResponse(Convert.ToString(request.OrderExecuteId)).result;
+
+            Assert.Equal(new[] { request.QuoteId, answered.QuoteId }, responses.Select(x => x.QuoteId));
+        }
+
+        [Fact]
+        public void ConfirmingAQuoteTheServerLacks_FailsForThatQuoteOnly()
+        {
+            var kept = Send(QuoteFor(CreateOrder()));
+
+            var rsp = _context.QuoteService.ConfirmDeal(new List<QueryQuote> { new QueryQuote { QuoteId = 987654 }, kept });
+
+            Assert.Equal("0", rsp.error_code);
+            Assert.Equal(new[] { "-1", "0" }, rsp.result.Select(x => x.ErrorCode));
+            Assert.Equal("报价不存在", rsp.result[0].ErrorInfo);
+        }
+
+        [Fact]
+        public void SendFormAmounts_SettleAddsTheAccruedInterestPer100OnTheFaceValue()
+        {
+            var formula = _context.FormulaService;
+            var key = new SecurityKey { security_code = "240001", market_no = 31 };
+            // Price and yield follow each other through the pricing call.
+            var byPrice = ((HttpServiceRsp<ServerResponseSingleData<BondPrice>>)formula.CalBondPriceAsync(
+                new BondPriceQuery { security_key = key, settle_date = 20260105, bond_price = new BondPrice { clean_price = 99.5 } }).Result).Data.result;
+            var byYield = ((HttpServiceRsp<ServerResponseSingleData<BondPrice>>)formula.CalBondPriceAsync(
+                new BondPriceQuery { security_key = key, settle_date = 20260105, bond_price = new BondPrice { maturity_yield = byPrice.maturity_yield } }).Result).Data.result;
+            Assert.Equal(99.5, Math.Round(byYield.clean_price.Value, 4));
+            // The form keeps the accrued interest per 100 of face value, rounded to 4 places.
+            var per100 = Math.Round(formula.CalBondAccruedInterestAsync(new BondAccruedInterestQuery { securityKey = key, settle_date = 20260105 }).Result.Data.result.accrued_interest, 4);
+            Assert.Equal(Math.Round(byPrice.dirty_price.Value - 99.5, 4), (double)per100);
+
+            var trade = formula.CalTradeAmount(99.5, 1000000m);
+            var settle = formula.CalSettleAmount(trade, per100, 1000000m);
+
+            Assert.Equal(995000.00m, trade);
+            Assert.Equal(trade + Math.Round(per100 * 10000m, 2), settle);
+        }
+    }
+}
