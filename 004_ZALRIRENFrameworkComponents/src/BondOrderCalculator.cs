@@ -1,7 +1,5 @@
 using System;
-using System.Linq;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Utility.Extensions;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.Models;
 
@@ -14,17 +12,15 @@ namespace ZALRIREN.Framework.Components
     public class BondOrderCalculator : IBusinessCalculator<BondOrder>
     {
         private readonly FormulaService _formulaService;
-        private readonly GlobalData _globalData;
 
         /// <summary>
         /// The price or yield the trader entered last; the other three are priced from it.
         /// </summary>
         private CalculateElements? _inputElement;
 
-        public BondOrderCalculator(FormulaService formulaService, GlobalData globalData)
+        public BondOrderCalculator(FormulaService formulaService)
         {
             _formulaService = formulaService;
-            _globalData = globalData;
         }
 
         public void Calculate(Order order, string changedProperty = null)
@@ -78,18 +74,11 @@ namespace ZALRIREN.Framework.Components
         /// </summary>
         private int? GetSettleDate(BondOrder order)
         {
-            var tradeDate = order.BondInfo.TradeDate;
-            if (tradeDate == null || order.MarketNo == null)
+            if (order.MarketNo == null)
             {
                 return null;
             }
-            var settleDate = _globalData.GetTradingDays(order.MarketNo.Value)?
-                .Select(x => x.Date.ToStringIntTime())
-                .Where(x => x >= tradeDate)
-                .OrderBy(x => x)
-                .Skip(order.BondInfo.SettleDateRule ?? 0)
-                .FirstOrDefault();
-            return settleDate > 0 ? settleDate : null;
+            return _formulaService.CalTradingDay(order.BondInfo.TradeDate, order.BondInfo.SettleDateRule ?? 0, order.MarketNo.Value);
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.Models;
-using Alnonex.Framework.Utility.EnumeratingC;
 
 namespace ZALRIREN.Framework.Components
 {

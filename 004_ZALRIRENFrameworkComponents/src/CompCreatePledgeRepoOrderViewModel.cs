@@ -2,17 +2,14 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Alnonex.Framework.Api;
-using Alnonex.Framework.Utility.ObjectEx;
 using Alnonex.Framework.Utility.Extensions;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
-using ZALRIREN.Framework.FCClientInfrastructure.Utility.ViewModelEx;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using Newtonsoft.Json;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
-using Alnonex.Framework.Utility.EnumeratingC;
 
 namespace ZALRIREN.Framework.Components
 {

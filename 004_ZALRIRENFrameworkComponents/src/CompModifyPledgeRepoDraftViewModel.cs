@@ -7,7 +7,6 @@ using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
-using Alnonex.Framework.Utility.ObjectEx;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 
 namespace ZALRIREN.Framework.Components

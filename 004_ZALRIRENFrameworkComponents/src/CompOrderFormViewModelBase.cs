@@ -52,7 +52,7 @@ namespace ZALRIREN.Framework.Components
             _view = view;
             _compCreateOrModifyOrderParameter = para;
             _dataCenterContext = dataCenterContext;
-            _calculator = new BondOrderCalculator(_dataCenterContext.FormulaService, _dataCenterContext.GlobalData);
+            _calculator = new BondOrderCalculator(_dataCenterContext.FormulaService);
             CustomParameter = (CompCustomParameterModel)typeof(CompCustomParameterModel).New();
         }
 

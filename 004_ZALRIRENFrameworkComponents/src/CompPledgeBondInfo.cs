@@ -1,4 +1,3 @@
-using ZALRIREN.Framework.L10N;
 using System.Collections;
 using System.Windows;
 using System.Windows.Controls;

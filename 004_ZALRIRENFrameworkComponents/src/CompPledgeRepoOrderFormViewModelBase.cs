@@ -1,14 +1,10 @@
-using DevExpress.Xpf.Core.ConditionalFormatting;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
-using ZALRIREN.Framework.FCClientInfrastructure.Utility.MVVM;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
-using Alnonex.Framework.Communication.Api;
-using Alnonex.Framework.PluginBase.Wpf;
 using Alnonex.Framework.Utility;
 using System;
 using System.Collections.Generic;

@@ -6,9 +6,7 @@ using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
-using Alnonex.Framework.Utility.EnumeratingC;
 using Alnonex.Framework.Utility.Extensions;
-using Alnonex.Framework.Utility.ObjectEx;
 
 namespace ZALRIREN.Framework.Components
 {

@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Alnonex.Framework.Communication;
+using Alnonex.Framework.Utility.Extensions;
 using ZALRIREN.Framework.Models;
 
 namespace ZALRIREN.Framework.DataCenter
@@ -8,12 +10,15 @@ namespace ZALRIREN.Framework.DataCenter
     /// <summary>
     /// Trade amounts, computed here from face values in yuan and prices per 100 of face value,
     /// rounded half away from zero to the digits given; bond prices and accrued interest come
-    /// from the server. A missing input gives null.
+    /// from the server, settle dates from its trading calendar. A missing input gives null.
     /// </summary>
     public class FormulaService : DataServiceBase
     {
-        public FormulaService(HttpServiceClient client) : base(client)
+        private readonly GlobalData _globalData;
+
+        public FormulaService(HttpServiceClient client, GlobalData globalData) : base(client)
         {
+            _globalData = globalData;
         }
 
         private static decimal Round(decimal value, int digits)
@@ -65,6 +70,33 @@ namespace ZALRIREN.Framework.DataCenter
             var interest = CalAccruedInterestTotalAmount(accruedInterest, parvalueTotal, digits);
             if (tradeAmount == null || interest == null) return null;
             return Round(tradeAmount.Value + interest.Value, digits);
+        }
+
+        /// <summary>
+        /// Repo interest on the repo amount at the yearly rate (a fraction) for the days held, on
+        /// a 365-day year: 10000000 at 0.02 for 7 days gives 3835.62.
+        /// </summary>
+        public decimal? CalRepoInterest(decimal? repoAmount, decimal? repoRate, int? days, int digits = 2)
+        {
+            if (repoAmount == null || repoRate == null || days == null) return null;
+            return Round(repoAmount.Value * repoRate.Value * days.Value / 365, digits);
+        }
+
+        /// <summary>
+        /// The trading day of the market on or after the date (yyyyMMdd), moved on by the number
+        /// of trading days: T+1 of a Friday is the Monday after. Null while the date or the
+        /// calendar is unknown.
+        /// </summary>
+        public int? CalTradingDay(int? date, int tradingDays, int marketNo)
+        {
+            if (date == null) return null;
+            var day = _globalData.GetTradingDays(marketNo)?
+                .Select(x => x.Date.ToStringIntTime())
+                .Where(x => x >= date)
+                .OrderBy(x => x)
+                .Skip(tradingDays)
+                .FirstOrDefault();
+            return day > 0 ? day : null;
         }
 
         /// <summary>

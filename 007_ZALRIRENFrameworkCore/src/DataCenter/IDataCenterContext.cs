@@ -40,8 +40,8 @@ namespace ZALRIREN.Framework.DataCenter
             AccountService = new AccountService(client);
             MarketDataService = new MarketDataService(client);
             CommonService = new CommonService(client);
-            FormulaService = new FormulaService(client);
             GlobalData = new GlobalData(client);
+            FormulaService = new FormulaService(client, GlobalData);
             AppUserLocalDataService = new AppUserLocalDataService(user);
         }
 

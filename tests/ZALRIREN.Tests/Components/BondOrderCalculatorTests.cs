@@ -20,7 +20,7 @@ namespace ZALRIREN.Tests.Components
 
         private BondOrderCalculator NewCalculator()
         {
-            return new BondOrderCalculator(_context.FormulaService, _context.GlobalData);
+            return new BondOrderCalculator(_context.FormulaService);
         }
 
         /// <summary>
