@@ -52,6 +52,7 @@ namespace TradingBackend
             }
             Set(order, "OrderStatus", draft ? 1 : 2);
             if (!draft) StartTask(order, "提交", null);
+            Flatten(order);
             return order;
         }
 
@@ -71,7 +72,22 @@ namespace TradingBackend
                 Set(order, "OrderStatus", 4);
                 StartTask(order, "修改", Get(request, "ModifyReason"));
             }
+            Flatten(order);
             return order;
+        }
+
+        /// <summary>
+        /// A pledge repo order's loan (order_loan) also stands as fields of the order row, as the
+        /// rows of the order queries carry it, its repo rate as the row's OrderRate.
+        /// </summary>
+        private static void Flatten(JObject order)
+        {
+            if (!(Get(order, "order_loan") is JObject loan)) return;
+            foreach (var field in loan.Properties())
+            {
+                Set(order, field.Name, field.Value.DeepClone());
+            }
+            Set(order, "OrderRate", Get(loan, "RepoRate"));
         }
 
         private void StartTask(JObject order, string action, JToken remark)
