@@ -1,4 +1,3 @@
-using ZALRIREN.Framework.BaseControls;
 using System.Windows;
 using System.Windows.Controls;
 

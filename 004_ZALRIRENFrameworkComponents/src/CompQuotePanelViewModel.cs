@@ -1,4 +1,3 @@
-using ZALRIREN.Framework.BaseControls;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;

@@ -1,4 +1,3 @@
-using ZALRIREN.Framework.Configuration.Management;
 using ZALRIREN.Framework.DataCenter;
 using System.Windows;
 using System.Windows.Controls;

@@ -10,14 +10,10 @@ using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.Configuration;
 using ZALRIREN.Framework.DataCenter;
-using ZALRIREN.Framework.FCClientInfrastructure;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using System.Windows.Input;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
 using System.Data;
-using ZALRIREN.Framework.Components;
 
 namespace ZALRIREN.Framework.Components
 {
@@ -187,17 +183,16 @@ namespace ZALRIREN.Framework.Components
                 var key = string.Concat(bond.SecurityCode, "_", bond.MarketShort);
                 if (_pledgedBondsDictionary.ContainsKey(key))
                 {
-                    // Looks up the existing row by code and MarketNo, while the key uses
-                    // MarketShort; the dictionary entry is then replaced by the incoming bond.
-                    var existsBond = PledgedBondsList.FirstOrDefault(x => x.SecurityCode == bond.SecurityCode && x.MarketNo == bond.MarketNo);
+                    // The existing row, found by the key's code and MarketShort, takes the incoming
+                    // bond's values and stays the dictionary's entry.
+                    var existsBond = PledgedBondsList.FirstOrDefault(x => x.SecurityCode == bond.SecurityCode && x.MarketShort == bond.MarketShort);
                     existsBond.CopyFrom(bond);
                 }
                 else
                 {
                     PledgedBondsList.Add(bond);
+                    _pledgedBondsDictionary[key] = bond;
                 }
-
-                _pledgedBondsDictionary[key] = bond;
             }
             // Totals are recomputed once after the whole batch, not per bond.
             CalculateDataCommandHandle();
