@@ -84,8 +84,8 @@ namespace ZALRIREN.Framework.Components
             var originalOrderValue = _compPledgeRepoOrderParameter.QueryOrder;
             var currentOrderValue = NewCreateOrder;
             // Only properties marked with FieldDisplayAttribute are compared. A property is looked
-            // up on the order first and then on OrderLoan, and it is skipped when neither has it
-            // with the same type.
+            // up on the order first and then on OrderLoan (the row's OrderRate is the loan's
+            // RepoRate), and it is skipped when neither has it with the same type.
             var properties = originalOrderValue.GetType().GetProperties();
             foreach (PropertyInfo pro in properties)
             {
@@ -102,7 +102,7 @@ namespace ZALRIREN.Framework.Components
                 }
                 else
                 {
-                    var oldPro = currentOrderValue.OrderLoan.GetType().GetProperty(pro.Name, pro.PropertyType);
+                    var oldPro = currentOrderValue.OrderLoan.GetType().GetProperty(pro.Name == nameof(QueryOrder.OrderRate) ? nameof(PledgeRepoInfo.RepoRate) : pro.Name, pro.PropertyType);
                     if (oldPro != null)
                     {
                         currentProValue = oldPro.GetValue(currentOrderValue.OrderLoan);

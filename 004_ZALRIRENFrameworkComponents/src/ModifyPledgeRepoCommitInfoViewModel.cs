@@ -50,8 +50,8 @@ namespace ZALRIREN.Framework.Components
 
         /// <summary>
         /// Lists only attributed properties whose displayed values differ. Each is looked up on the
-        /// edited order first, then on its OrderLoan; a property found on neither, or whose type
-        /// differs, is skipped.
+        /// edited order first, then on its OrderLoan (the row's OrderRate is the loan's RepoRate);
+        /// a property found on neither, or whose type differs, is skipped.
         /// </summary>
         private void GenerateModifyContentTable(QueryOrder oldData, PledgeRepoOrder newData)
         {
@@ -79,7 +79,7 @@ namespace ZALRIREN.Framework.Components
                     }
                     else
                     {
-                        pInfo = newData.OrderLoan.GetType().GetProperty(pItem.Name, pItem.PropertyType);
+                        pInfo = newData.OrderLoan.GetType().GetProperty(pItem.Name == nameof(QueryOrder.OrderRate) ? nameof(PledgeRepoInfo.RepoRate) : pItem.Name, pItem.PropertyType);
                         if (pInfo != null)
                         {
                             newValue = pInfo.GetValue(newData.OrderLoan);

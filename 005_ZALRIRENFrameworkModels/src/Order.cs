@@ -26,6 +26,7 @@ namespace ZALRIREN.Framework.Models
         public virtual int? EntrustDirection { get => _entrustDirection; set { if (_entrustDirection != value) { _entrustDirection = value; OnPropertyChanged(nameof(EntrustDirection)); } } }
         public double? OrderPrice { get => _orderPrice; set { if (_orderPrice != value) { _orderPrice = value; OnPropertyChanged(nameof(OrderPrice)); } } }
         public decimal? OrderQuantity { get => _orderQuantity; set { if (_orderQuantity != value) { _orderQuantity = value; OnPropertyChanged(nameof(OrderQuantity)); } } }
+        [FieldDisplay("金额", NumberConvertMethod = "ToYuanWithUnit")]
         public virtual decimal? OrderAmount { get => _orderAmount; set { if (_orderAmount != value) { _orderAmount = value; OnPropertyChanged(nameof(OrderAmount)); } } }
         public int? PortfolioId { get => _portfolioId; set { if (_portfolioId != value) { _portfolioId = value; OnPropertyChanged(nameof(PortfolioId)); } } }
         public string PortfolioName { get => _portfolioName; set { if (_portfolioName != value) { _portfolioName = value; OnPropertyChanged(nameof(PortfolioName)); } } }

@@ -14,6 +14,7 @@ namespace ZALRIREN.Framework.Models
         public string MarketShort { get => _marketShort; set { if (_marketShort != value) { _marketShort = value; OnPropertyChanged(nameof(MarketShort)); } } }
         public int? QuoteSide { get => _quoteSide; set { if (_quoteSide != value) { _quoteSide = value; OnPropertyChanged(nameof(QuoteSide)); } } }
         public int? InbkQuoteMethod { get => _inbkQuoteMethod; set { if (_inbkQuoteMethod != value) { _inbkQuoteMethod = value; OnPropertyChanged(nameof(InbkQuoteMethod)); } } }
+        [FieldDisplay("回购利率", NumberConvertMethod = "ToPercentWithUnit")]
         public decimal? OrderRate { get => _orderRate; set { if (_orderRate != value) { _orderRate = value; OnPropertyChanged(nameof(OrderRate)); } } }
         /// <summary>
         /// 券面总额
@@ -29,6 +30,7 @@ namespace ZALRIREN.Framework.Models
         [FieldDisplay("行权收益率", NumberConvertMethod = "ToPercentWithUnit")]
         public decimal? ExerciseYield { get => _exerciseYield; set { if (_exerciseYield != value) { _exerciseYield = value; OnPropertyChanged(nameof(ExerciseYield)); } } }
         public decimal? UpdownBp { get => _updownBp; set { if (_updownBp != value) { _updownBp = value; OnPropertyChanged(nameof(UpdownBp)); } } }
+        [FieldDisplay("回购天数")]
         public int? RepoDays { get => _repoDays; set { if (_repoDays != value) { _repoDays = value; OnPropertyChanged(nameof(RepoDays)); } } }
         /// <summary>
         /// 实际占款天数
