@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Alnonex.Framework.Communication;
@@ -95,6 +96,29 @@ namespace ZALRIREN.Tests.Core
             var log = _context.OrderService.QueryWorkflowOperationLogs(rsp.result.ProcessInstanceId).result;
             Assert.Equal(new[] { "提交", "修改" }, log.Select(x => x.wfActionName));
             Assert.Equal("价格调整", log[1].Remark);
+        }
+
+        [Fact]
+        public void PledgeOrder_WaitsForApprovalWithItsLoanInTheRow_AndIsModifiedThere()
+        {
+            var order = new PledgeRepoOrder
+            {
+                EntrustDirection = 3,
+                OrderAmount = 10000000m,
+                OrderLoan = new PledgeRepoInfo { TradeDate = 20260302, RepoDays = 7, RepoRate = 0.02m, CtpyNo = "C1001" },
+                OrderMortagageInfoList = new List<PledgeBond> { new PledgeBond { SecurityCode = "240001", MarketShort = "银行间", ParvalueTotal = 12000000m, ConversionRate = 0.99m } }
+            };
+            var row = FindApproval(_context.OrderService.CreatePledgeRepoOrder(order).result);
+
+            Assert.Equal(("待审批", (int)OrderBusinessType.BondPromise), (row.wfActionValue, row.BusinType));
+            Assert.Equal((20260302, 7, 0.02m, "C1001"), (row.TradeDate.Value, row.RepoDays.Value, row.OrderRate.Value, row.CtpyNo));
+            Assert.Equal("240001", row.OrderMortagageInfoList.Single().SecurityCode);
+
+            order.OrderId = row.OrderId;
+            order.OrderLoan.RepoRate = 0.025m;
+            Assert.Equal("0", _context.OrderService.ModifyPledgeRepoOrder(order, "利率调整").error_code);
+            var modified = FindApproval(row);
+            Assert.Equal((OrderStatus.Modified, 0.025m, 7), (modified.OrderStatus, modified.OrderRate.Value, modified.RepoDays.Value));
         }
 
         [Fact]

@@ -38,6 +38,18 @@ namespace ZALRIREN.Tests.Models
         }
 
         [Fact]
+        public void EmptyPledgeOrderAndBond_FailValidation_NamingTheElementsToFill()
+        {
+            var order = new PledgeRepoOrder { OrderLoan = new PledgeRepoInfo() };
+            var bond = new PledgeBond();
+
+            Assert.False(order.ValidateObj());
+            Assert.Equal(new[] { "OrderAmount", "SelectedOwnerTrade", "SelectedPortFolio", "SelectedTradeRival" }, order.ErrorInfos.Keys.OrderBy(k => k));
+            Assert.False(bond.ValidateObj());
+            Assert.Equal(new[] { "ConversionRate", "ParvalueTotal" }, bond.ErrorInfos.Keys.OrderBy(k => k));
+        }
+
+        [Fact]
         public void Errors_StandBeforeWarnings_DuplicatesIgnored()
         {
             var info = new PledgeRepoInfo();
