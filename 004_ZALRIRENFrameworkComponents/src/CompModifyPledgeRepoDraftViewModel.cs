@@ -4,10 +4,8 @@ using System.Windows;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
-using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
-using Alnonex.Framework.Utility.ObjectEx;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 
 namespace ZALRIREN.Framework.Components
