@@ -1,6 +1,5 @@
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.Components;
-using ZALRIREN.Framework.Core;
 using ZALRIREN.Framework.Core.Cache;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
@@ -137,9 +136,9 @@ namespace ZALRIREN.Plugins.Approve
             };
 
             var riskView = new CompRiskTrialList();
-            // The risk list is always set up for the bond trade business type, whatever type the
-            // selected order has.
-            riskView.InitDataContext(_plugin._loggerContext, RiskViewBusinessType.BondTrade);
+            // The risk list is always set up as risk info, whose confirm answers Results.OK, whatever
+            // type the selected order has.
+            riskView.InitDataContext(_plugin._loggerContext, RiskViewBusinessType.风控信息);
             dialog.Content = riskView;
             dialog.ShowDialog();
             return dialog.Result;
@@ -280,7 +279,7 @@ namespace ZALRIREN.Plugins.Approve
                                 var queryOrder = (QueryOrder)FCObjectEx.New(typeof(QueryOrder));
                                 queryOrder.CopyFromDifferentTypeObj(bond);
                                 queryOrder.CopyFromDifferentTypeObj(bond.BondInfo);
-                                CompCreateOrModifyOrderParameter parameter = new CompCreateOrModifyOrderParameter(0, BusinessCase.MgrAcctOrderDetail, queryOrder);
+                                CompCreateOrModifyOrderParameter parameter = new CompCreateOrModifyOrderParameter(0, Framework.Components.BusinessType.Approve, queryOrder);
                                 var bondFView = new BondTradeFixedFormatView();
                                 bondFView.IsAllControlsEnable = false;
                                 bondFView.IsAllControlsReadOnly = true;
@@ -296,7 +295,7 @@ namespace ZALRIREN.Plugins.Approve
                 case (int)OrderBusinessType.BondPromise:
                     // Pledge repo orders are shown from the list row itself, with no service
                     // query, unlike bond trades.
-                    var pparameter = new CompPledgeRepoOrderParameter(0, BusinessCase.MgrAcctOrderDetail, deal);
+                    var pparameter = new CompPledgeRepoOrderParameter(0, Framework.Components.BusinessType.Approve, deal);
                     var promiseBondFView = new PledgeRepoFixedFormatView();
                     promiseBondFView.IsAllControlsEnable = false;
                     promiseBondFView.IsAllControlsReadOnly = true;

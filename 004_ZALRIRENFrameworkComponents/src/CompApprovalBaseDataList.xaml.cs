@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using ZALRIREN.Framework.Core.Extensions.Databinding;
-using static ZALRIREN.Framework.Components.CompApprovalOrderViewModel;
 using System.Windows.Input;
-using static ZALRIREN.Framework.Core.Models.Approval;
 
 namespace ZALRIREN.Framework.Components
 {

@@ -1,4 +1,3 @@
-using ZALRIREN.Framework.Core.Models;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

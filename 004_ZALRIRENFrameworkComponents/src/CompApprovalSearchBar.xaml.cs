@@ -1,16 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using ZALRIREN.Framework.Core.Extensions.Databinding;
-using Alnonex.AvalonDock.Core.Command;
-using ZALRIREN.Framework.DataCenter;
-using ZALRIREN.Framework.FCClientInfrastructure;
-using ZALRIREN.Framework.BaseControls;
-using ZALRIREN.Framework.Communication;
-using ZALRIREN.Framework.Core.Models;
-using ZALRIREN.Framework.Core.Enum;
-using ZALRIREN.Framework.Core.Constant;
 using System.Windows.Media.Animation;
-using static ZALRIREN.Framework.Configuration.ConfigurationManager;
 
 namespace ZALRIREN.Framework.Components
 {

@@ -1,8 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using ZALRIREN.Framework.Core.Extensions.Databinding;
-using static ZALRIREN.Framework.Components.CompApprovalOrderViewModel;
-using static ZALRIREN.Framework.Core.Models.Approval;
 
 namespace ZALRIREN.Framework.Components
 {

@@ -1,5 +1,3 @@
-using ZALRIREN.Framework.BaseControls;
-using ZALRIREN.Framework.Core.Extensions.Databinding;
 using System.Windows;
 using System.Windows.Controls;
 

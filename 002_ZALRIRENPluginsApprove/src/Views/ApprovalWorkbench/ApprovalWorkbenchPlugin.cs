@@ -2,16 +2,9 @@ using System;
 using System.Windows.Controls;
 using Alnonex.Framework.Api;
 using Alnonex.Framework.PluginBase;
-using Alnonex.Framework.PluginBase.Foundation;
-using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.ThemeManagement;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.Components;
-using ZALRIREN.Framework.BaseControls;
-using ZALRIREN.Framework.Constant;
-using Alnonex.Framework.PluginBase.Service;
-using ZALRIREN.Framework.DataCenter.Enums;
-using System.Collections.Concurrent;
 using ZALRIREN.Framework.Core;
 
 namespace ZALRIREN.Plugins.Approve.Views.ApprovalWorkbench
@@ -41,6 +34,8 @@ namespace ZALRIREN.Plugins.Approve.Views.ApprovalWorkbench
             this._loggerContext = loggerContext;
             this._dataCenterContext = dataCenterContext;
             this._coreContext = coreContext;
+            // The components' search sources and converters reach the same contexts.
+            ComponentsContextFactory.Inst.SetContext(context, dataCenterContext, loggerContext, coreContext);
         }
 
         protected override Control ProvideView()

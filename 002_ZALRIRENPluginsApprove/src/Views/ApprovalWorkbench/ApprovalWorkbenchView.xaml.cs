@@ -1,6 +1,4 @@
 using ZALRIREN.Framework.Components;
-using Alnonex.Framework.Api;
-using Alnonex.Framework.PluginBase.Foundation;
 using System.Windows;
 using System.Windows.Controls;
 
