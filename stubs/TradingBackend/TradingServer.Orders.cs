@@ -77,17 +77,23 @@ namespace TradingBackend
         }
 
         /// <summary>
-        /// A pledge repo order's loan (order_loan) also stands as fields of the order row, as the
-        /// rows of the order queries carry it, its repo rate as the row's OrderRate.
+        /// A bond order's BondInfo and a pledge repo order's loan (order_loan) also stand as fields
+        /// of the order row, where they have a value, as the rows of the order queries carry them;
+        /// the loan's repo rate is the row's OrderRate.
         /// </summary>
         private static void Flatten(JObject order)
         {
-            if (!(Get(order, "order_loan") is JObject loan)) return;
-            foreach (var field in loan.Properties())
+            foreach (var part in new[] { Get(order, "BondInfo"), Get(order, "order_loan") }.OfType<JObject>())
             {
-                Set(order, field.Name, field.Value.DeepClone());
+                foreach (var field in part.Properties().Where(p => p.Value.Type != JTokenType.Null))
+                {
+                    Set(order, field.Name, field.Value.DeepClone());
+                }
             }
-            Set(order, "OrderRate", Get(loan, "RepoRate"));
+            if (Get(order, "order_loan") is JObject loan)
+            {
+                Set(order, "OrderRate", Get(loan, "RepoRate"));
+            }
         }
 
         private void StartTask(JObject order, string action, JToken remark)

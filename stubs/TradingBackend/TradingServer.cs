@@ -66,6 +66,12 @@ namespace TradingBackend
                 ["getBondPrice"] = BondPrice,
                 ["getBondAccruedInterest"] = BondAccruedInterest,
             };
+            // The orders of the reference data wait for approval from the start, sent as the
+            // order forms send theirs.
+            foreach (var order in Reference("orders"))
+            {
+                CreateOrder(order, false);
+            }
         }
 
         /// <summary>

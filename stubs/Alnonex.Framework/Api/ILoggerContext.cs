@@ -1,5 +1,6 @@
 // Stand-in for the Alnonex platform's logging context (Alnonex.Framework.Api), handed in by the host.
 using System;
+using Alnonex.Framework.Utility;
 
 namespace Alnonex.Framework.Api
 {
@@ -23,5 +24,15 @@ namespace Alnonex.Framework.Api
         void Error(object message);
 
         void Error(object message, Exception exception);
+    }
+
+    /// <summary>
+    /// The host's logging context: both logs write to the platform's trace log.
+    /// </summary>
+    public class LoggerContext : ILoggerContext
+    {
+        public ILogger Logger => LoggerHelper.Logger;
+
+        public ILogger DefaultLogger => LoggerHelper.Logger;
     }
 }
