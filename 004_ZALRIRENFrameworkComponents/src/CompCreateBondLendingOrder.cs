@@ -1,7 +1,5 @@
 using ZALRIREN.Framework.DataCenter;
-using ZALRIREN.Framework.Models.OMS;
 using Alnonex.Framework.Api;
-using Alnonex.Framework.Utility;
 using System;
 using System.Linq;
 using System.Windows;
@@ -91,7 +89,7 @@ namespace ZALRIREN.Framework.Components
             // decides which menu the expander state is saved under.
             _menuId = compCreateOrModifyOrderParameter.MenuId;
 
-            if (compCreateOrModifyOrderParameter.BusinessType== EnumOmsBusiness2.融资融券.融券)
+            if (compCreateOrModifyOrderParameter.BusinessType == BusinessType.Create)
             {
                 ICompCreateOrderOutFunction = new CompCreateBondLendingViewModel(this, dataCenterContext, loggerContext, compCreateOrModifyOrderParameter);
             }

@@ -126,9 +126,9 @@ namespace ZALRIREN.Framework.Components
             _dataCenterContext = dataCenterContext;
             _loggerContext = loggerContext;
             _menuId = compCreateOrModifyOrderParameter.MenuId;
-            // Only this business type creates a view model. For any other type, DataContext gets
+            // Only a new order creates a view model. For any other type, DataContext gets
             // whatever ICompCreateOrderOutFunction already held, which is null on first use.
-            if (compCreateOrModifyOrderParameter.BusinessType == BusinessTypeEnum.信用融资下单)
+            if (compCreateOrModifyOrderParameter.BusinessType == BusinessType.Create)
             {
                 ICompCreateOrderOutFunction = new CompCreateCreaditLendingOrderViewModel(this, dataCenterContext, loggerContext, compCreateOrModifyOrderParameter);
             }

@@ -113,8 +113,8 @@ namespace ZALRIREN.Framework.Components
             }
 
             //本地化展开收起状态 Start
-            SetValue(CompCreateOrder.IsExtendExpandedProperty, GetLocalDataExpanderStatus(_extend));
-            SetValue(CompCreateOrder.IsAccessoryExpandedProperty, GetLocalDataExpanderStatus(_accessory));
+            SetValue(IsExtendExpandedProperty, GetLocalDataExpanderStatus(_extend));
+            SetValue(IsAccessoryExpandedProperty, GetLocalDataExpanderStatus(_accessory));
             //本地化展开收起状态 End
         }
 
@@ -173,6 +173,43 @@ namespace ZALRIREN.Framework.Components
                 effectedNumber = _dataCenterContext.AppUserLocalDataService.UpdateTable(table);
                 return effectedNumber > 0;
             }
+        }
+
+        /// <summary>
+        ///  拓展信息是否展开
+        /// </summary>
+        public static readonly DependencyProperty IsExtendExpandedProperty =
+            DependencyProperty.Register("IsExtendExpanded", typeof(bool), typeof(CompCreateExchangeAgreeRepo), new PropertyMetadata(false, IsExtendExpandedChanged));
+
+        /// <summary>
+        ///  附件是否展开
+        /// </summary>
+        public static readonly DependencyProperty IsAccessoryExpandedProperty =
+            DependencyProperty.Register("IsAccessoryExpanded", typeof(bool), typeof(CompCreateExchangeAgreeRepo), new PropertyMetadata(false, IsAccessoryExpandedChanged));
+
+        public bool IsExtendExpanded
+        {
+            get { return (bool)GetValue(IsExtendExpandedProperty); }
+            set { SetValue(IsExtendExpandedProperty, value); }
+        }
+
+        public bool IsAccessoryExpanded
+        {
+            get { return (bool)GetValue(IsAccessoryExpandedProperty); }
+            set { SetValue(IsAccessoryExpandedProperty, value); }
+        }
+
+        /// <summary>
+        /// Every change of a section is saved under the menu id of the last form initialised.
+        /// </summary>
+        private static void IsExtendExpandedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            InsertOrUpdateLocalDataExpanderStatus((bool)e.NewValue, _extend);
+        }
+
+        private static void IsAccessoryExpandedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            InsertOrUpdateLocalDataExpanderStatus((bool)e.NewValue, _accessory);
         }
     }
 

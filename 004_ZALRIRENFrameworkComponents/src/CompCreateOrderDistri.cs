@@ -1,11 +1,8 @@
-using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
-using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
 using System;
 using System.Linq;
 using System.Windows;
-using System.Windows.Input;
 
 namespace ZALRIREN.Framework.Components
 {
@@ -45,9 +42,9 @@ namespace ZALRIREN.Framework.Components
             _dataCenterContext = dataCenterContext;
             _loggerContext = loggerContext;
             _menuId = compCreateOrModifyOrderParameter.MenuId;
-            // Only OrderDistri gets a view model; for other types ICompCreateOrderOutFunction
+            // Only a new distribution gets a view model; for other types ICompCreateOrderOutFunction
             // keeps its earlier value, null on first use.
-            if (compCreateOrModifyOrderParameter.BusinessType == OrderBusinessType.OrderDistri)
+            if (compCreateOrModifyOrderParameter.BusinessType == BusinessType.Create)
             {
                 this.ICompCreateOrderOutFunction = new CompCreateOrderDistriViewModel(this, dataCenterContext, loggerContext, compCreateOrModifyOrderParameter);
             }

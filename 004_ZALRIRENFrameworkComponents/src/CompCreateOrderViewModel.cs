@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 using Alnonex.Framework.Api;
 using Alnonex.Framework.Utility.Extensions;
 using ZALRIREN.Framework.BaseControls;
@@ -15,7 +16,7 @@ namespace ZALRIREN.Framework.Components
     /// </summary>
     public class CompCreateOrderViewModel : CompOrderFormViewModelBase
     {
-        public CompCreateOrderViewModel(CompCreateOrder view, IDataCenterContext dataCenterContext, ILoggerContext loggerContext, CompCreateOrModifyOrderParameter compCreateOrModifyOrderParameter)
+        public CompCreateOrderViewModel(Control view, IDataCenterContext dataCenterContext, ILoggerContext loggerContext, CompCreateOrModifyOrderParameter compCreateOrModifyOrderParameter)
             : base(view, dataCenterContext, loggerContext, compCreateOrModifyOrderParameter)
         {
         }
@@ -89,7 +90,7 @@ namespace ZALRIREN.Framework.Components
                     Title = "确认提示",
                     WindowStartupLocation = WindowStartupLocation.CenterScreen,
                     Buttons = Buttons.OKCancel,
-                    Owner = Window.GetWindow(_view),
+                    Owner = Window.GetWindow(_form),
                     Content = commitView,
                     ResizeMode = ResizeMode.NoResize
                 };

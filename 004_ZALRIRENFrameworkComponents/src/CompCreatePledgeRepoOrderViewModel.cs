@@ -13,7 +13,7 @@ namespace ZALRIREN.Framework.Components
 {
     public class CompCreatePledgeRepoOrderViewModel : CompPledgeRepoOrderFormViewModelBase
     {
-        public CompCreatePledgeRepoOrderViewModel(CompCreatePledgeRepoOrder view, PledgedBondsPanel panel,
+        public CompCreatePledgeRepoOrderViewModel(Control view, PledgedBondsPanel panel,
             IDataCenterContext dataCenterContext, ILoggerContext loggerContext, CompPledgeRepoOrderParameter para)
             : base(view, panel, dataCenterContext, loggerContext, para)
         {
@@ -89,7 +89,7 @@ namespace ZALRIREN.Framework.Components
         {
             if (ValidateAll())
             {
-                var owner = Window.GetWindow(_view);
+                var owner = Window.GetWindow(_form);
                 CommitCreatePledgeRepoInfoView commitCreateIbRepoInfoView = new CommitCreatePledgeRepoInfoView();
                 var commitInfoView = new ZalrirenDialog
                 {

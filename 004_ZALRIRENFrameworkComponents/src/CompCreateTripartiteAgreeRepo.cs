@@ -1,8 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using ZALRIREN.Framework.DataCenter;
-using Alnonex.Framework.Api;
-using Alnonex.Framework.Communication;
 
 namespace ZALRIREN.Framework.Components
 {

@@ -1,4 +1,3 @@
-using ZALRIREN.Framework.Models;
 using System.Windows;
 using System.Windows.Controls;
 

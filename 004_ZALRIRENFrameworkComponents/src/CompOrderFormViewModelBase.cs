@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Input;
 using Alnonex.Framework.Api;
 using Alnonex.Framework.Utility;
@@ -22,6 +23,12 @@ namespace ZALRIREN.Framework.Components
     public abstract class CompOrderFormViewModelBase : FCViewModelBase, ICompCreateOrderOutFunction
     {
         protected CompCreateOrder _view;
+
+        /// <summary>
+        /// The form control: the bond order form, or that of another kind built on this one; the
+        /// dialogs are owned by its window.
+        /// </summary>
+        protected readonly Control _form;
         protected CompCreateOrModifyOrderParameter _compCreateOrModifyOrderParameter;
         protected readonly IDataCenterContext _dataCenterContext;
 
@@ -47,10 +54,11 @@ namespace ZALRIREN.Framework.Components
         /// <summary>
         /// 初始化
         /// </summary>
-        public CompOrderFormViewModelBase(CompCreateOrder view, IDataCenterContext dataCenterContext, ILoggerContext loggerContext, CompCreateOrModifyOrderParameter para)
+        public CompOrderFormViewModelBase(Control view, IDataCenterContext dataCenterContext, ILoggerContext loggerContext, CompCreateOrModifyOrderParameter para)
             : base(loggerContext)
         {
-            _view = view;
+            _form = view;
+            _view = view as CompCreateOrder;
             _compCreateOrModifyOrderParameter = para;
             _dataCenterContext = dataCenterContext;
             _calculator = new BondOrderCalculator(_dataCenterContext.FormulaService);
@@ -164,7 +172,7 @@ namespace ZALRIREN.Framework.Components
         {
             var dialog = new CompCustomParameter
             {
-                Owner = Window.GetWindow(_view),
+                Owner = Window.GetWindow(_form),
                 Title = "自定义参数",
                 Buttons = Buttons.OKCancel,
                 WindowStartupLocation = WindowStartupLocation.CenterScreen,
@@ -205,7 +213,7 @@ namespace ZALRIREN.Framework.Components
             var uploadDialog = new ZalrirenDialog
             {
                 Title = "上传附件",
-                Owner = Window.GetWindow(_view),
+                Owner = Window.GetWindow(_form),
                 Width = 480,
                 Height = 400,
                 WindowStartupLocation = WindowStartupLocation.CenterScreen,
@@ -333,7 +341,7 @@ namespace ZALRIREN.Framework.Components
         {
             ZalrirenDialog dlg = new ZalrirenDialog
             {
-                Owner = Window.GetWindow(_view),
+                Owner = Window.GetWindow(_form),
                 Title = title,
                 Buttons = Buttons.OpenCancel,
                 MaxWidth = 960,

@@ -14,6 +14,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Input;
 
 namespace ZALRIREN.Framework.Components
@@ -24,6 +25,12 @@ namespace ZALRIREN.Framework.Components
     public abstract class CompPledgeRepoOrderFormViewModelBase : FCViewModelBase, ICompCreatePledgeRepoOrderOutFunction
     {
         protected CompCreatePledgeRepoOrder _view;
+
+        /// <summary>
+        /// The form control: the pledge repo form, or that of another repo kind built on this one;
+        /// the dialogs are owned by its window.
+        /// </summary>
+        protected readonly Control _form;
         protected PledgedBondsPanel _pledgeBondsPanel;
         protected CompPledgeRepoOrderParameter _compPledgeRepoOrderParameter;
         internal readonly IDataCenterContext _dataCenterContext;
@@ -57,10 +64,11 @@ namespace ZALRIREN.Framework.Components
         /// <summary>
         /// 初始化
         /// </summary>
-        public CompPledgeRepoOrderFormViewModelBase(CompCreatePledgeRepoOrder view, PledgedBondsPanel panel, IDataCenterContext dataCenterContext, ILoggerContext loggerContext, CompPledgeRepoOrderParameter para)
+        public CompPledgeRepoOrderFormViewModelBase(Control view, PledgedBondsPanel panel, IDataCenterContext dataCenterContext, ILoggerContext loggerContext, CompPledgeRepoOrderParameter para)
             : base(loggerContext)
         {
-            _view = view;
+            _form = view;
+            _view = view as CompCreatePledgeRepoOrder;
             _pledgeBondsPanel = panel;
             _compPledgeRepoOrderParameter = para;
             _dataCenterContext = dataCenterContext;
@@ -70,6 +78,11 @@ namespace ZALRIREN.Framework.Components
         }
 
         public event Action<int?> OnChoosePortfolio;
+
+        /// <summary>
+        /// The bond of the order: the first of its pledged bonds.
+        /// </summary>
+        public event Action<string, int> OnChooseBond;
 
         protected abstract PledgeRepoOrder BuilderOrder();
 
@@ -118,7 +131,7 @@ namespace ZALRIREN.Framework.Components
 
         protected virtual void OnRiskTrialCommand()
         {
-            Window window = Window.GetWindow(_view);
+            Window window = Window.GetWindow(_form);
             ZalrirenDialog dlg = new ZalrirenDialog
             {
                 Owner = window,
@@ -144,7 +157,7 @@ namespace ZALRIREN.Framework.Components
             ZalrirenDialog uploadDialog = new ZalrirenDialog
             {
                 Title = "上传附件",
-                Owner = Window.GetWindow(_view),
+                Owner = Window.GetWindow(_form),
                 Width = 480,
                 Height = 400,
                 WindowStartupLocation = WindowStartupLocation.CenterScreen,
@@ -492,7 +505,7 @@ namespace ZALRIREN.Framework.Components
         protected Results ShowRiskInfo()
         {
             //提交前弹出风险试算
-            Window window = Window.GetWindow(_view);
+            Window window = Window.GetWindow(_form);
             ZalrirenDialog dlg = new ZalrirenDialog
             {
                 Owner = window,//主界面为弹出框的父窗口，相对于父界面始终固定
@@ -666,6 +679,17 @@ namespace ZALRIREN.Framework.Components
             // order or its OrderLoan.
             NewCreateOrder.PropertyChanged -= NewObjPropertyChanged;
             NewCreateOrder.OrderLoan.PropertyChanged -= NewObjPropertyChanged;
+            // The host is told the portfolio and the bond chosen, as the bond order form does.
+            switch (e.PropertyName)
+            {
+                case nameof(PledgeRepoOrder.PortfolioId):
+                    OnChoosePortfolio?.Invoke(NewCreateOrder.PortfolioId);
+                    break;
+                case nameof(PledgeRepoOrder.OrderMortagageInfoList):
+                    var bond = NewCreateOrder.OrderMortagageInfoList?.FirstOrDefault();
+                    OnChooseBond?.Invoke(bond?.SecurityCode, bond?.MarketNo ?? 0);
+                    break;
+            }
             _calculator.Calculate(NewCreateOrder, e.PropertyName);
             NewCreateOrder.PropertyChanged += NewObjPropertyChanged;
             NewCreateOrder.OrderLoan.PropertyChanged += NewObjPropertyChanged;

@@ -12,7 +12,7 @@ namespace ZALRIREN.Framework.Components
 {
     /// <summary>
     /// View model for the distribution order confirm dialog; it copies a one-line summary and sets
-    /// the dialog result to Yes or No.
+    /// the dialog result to OK or Cancel, as the dialog's own buttons do.
     /// </summary>
     public class OrderDistriCommitInfoViewModel : ViewModelBase
     {
@@ -120,8 +120,8 @@ namespace ZALRIREN.Framework.Components
 
         private void OnConfirmCommand()
         {
-            // The result is set before Close so that the caller reads Yes after the dialog closes.
-            _zalrirenDialog.Result = Results.Yes;
+            // The result is set before Close so that the caller reads OK after the dialog closes.
+            _zalrirenDialog.Result = Results.OK;
             _zalrirenDialog.Close();
         }
 
@@ -136,7 +136,7 @@ namespace ZALRIREN.Framework.Components
 
         private void OnCancelCommand()
         {
-            _zalrirenDialog.Result = Results.No;
+            _zalrirenDialog.Result = Results.Cancel;
             _zalrirenDialog.Close();
         }
 

@@ -93,15 +93,19 @@ namespace ZALRIREN.Framework.DataCenter
             return Send<ServerResponseSingleData<QueryOrder>>(ServiceFunctions.CreateOrder, order);
         }
 
+        /// <summary>
+        /// A pledge repo order unless the order names its repo kind (a buyout repo order is sent
+        /// through the pledge repo form too).
+        /// </summary>
         public ServerResponseSingleData<QueryOrder> CreatePledgeRepoOrder(PledgeRepoOrder order)
         {
-            order.BusinType = BusinessType.PledgeRepo;
+            order.BusinType = order.BusinType ?? BusinessType.PledgeRepo;
             return Send<ServerResponseSingleData<QueryOrder>>(ServiceFunctions.CreateOrder, order);
         }
 
         public ServerResponseSingleData<QueryOrder> CreatePledgeRepoOrderDraft(PledgeRepoOrder order)
         {
-            order.BusinType = BusinessType.PledgeRepo;
+            order.BusinType = order.BusinType ?? BusinessType.PledgeRepo;
             return Send<ServerResponseSingleData<QueryOrder>>(ServiceFunctions.CreateOrderDraft, order);
         }
 
