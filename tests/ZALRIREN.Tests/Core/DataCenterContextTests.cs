@@ -122,6 +122,38 @@ namespace ZALRIREN.Tests.Core
         }
 
         [Fact]
+        public void BuyoutRepoOrder_SentThroughThePledgeForm_KeepsItsKindAsDraftAndOrder()
+        {
+            var order = new PledgeRepoOrder
+            {
+                BusinType = BusinessType.OutrightRepo,
+                EntrustDirection = 3,
+                OrderAmount = 5000000m,
+                OrderLoan = new PledgeRepoInfo { TradeDate = 20260302, RepoDays = 14, RepoRate = 0.021m },
+                OrderMortagageInfoList = new List<PledgeBond> { new PledgeBond { SecurityCode = "240205", MarketShort = "银行间", ParvalueTotal = 5000000m, ConversionRate = 1m } }
+            };
+            var draft = _context.OrderService.CreatePledgeRepoOrderDraft(order).result;
+            Assert.Equal((OrderStatus.Draft, BusinessType.OutrightRepo), (draft.OrderStatus, draft.BusinType));
+
+            order.OrderId = draft.OrderId;
+            var row = FindApproval(_context.OrderService.CreatePledgeRepoOrder(order).result);
+
+            Assert.Equal((draft.OrderId, "待审批", BusinessType.OutrightRepo), (row.OrderId, row.wfActionValue, row.BusinType));
+        }
+
+        [Fact]
+        public void OrderDistribution_WaitsForApproval()
+        {
+            var order = new OrderDistriOrder { SecurityCode = "240001", MarketNo = 31, OrderDistribution = new OrderDistribution { distributionPrice = 99.8, ParvalueTotal = 10000000m, TradeDate = 20260302 } };
+
+            var rsp = _context.OrderService.CreateOrderDistribution(order);
+
+            Assert.Equal("0", rsp.error_code);
+            var row = FindApproval(rsp.result);
+            Assert.Equal(("待审批", OrderStatus.Requested), (row.wfActionValue, row.OrderStatus));
+        }
+
+        [Fact]
         public void QueryOrderDetail_GivesTheKeptBondOrder()
         {
             var deal = FindApproval(CreateBondOrder("240205"));

@@ -50,6 +50,18 @@ namespace ZALRIREN.Tests.Models
         }
 
         [Fact]
+        public void EmptyDistributionOrder_FailsValidation_NamingTheElementsToFill()
+        {
+            var order = new OrderDistriOrder { OrderDistribution = new OrderDistribution() };
+
+            Assert.False(order.ValidateObj());
+            Assert.Equal(new[] { "EntrustDirection", "SelectedBond", "SelectedPortFolio", "SelectedTradeRival" }, order.ErrorInfos.Keys.OrderBy(k => k, System.StringComparer.Ordinal));
+            Assert.False(order.OrderDistribution.ValidateObj());
+            Assert.Equal(new[] { "ExerciseYield", "MaturityYield", "ParvalueTotal", "TradeDate", "distributionPrice", "paymentDate", "rebatefee", "rebatefeePayDate", "rebatefeeRate", "rebatefeeType", "tenderIntr" },
+                order.OrderDistribution.ErrorInfos.Keys.OrderBy(k => k, System.StringComparer.Ordinal));
+        }
+
+        [Fact]
         public void Errors_StandBeforeWarnings_DuplicatesIgnored()
         {
             var info = new PledgeRepoInfo();
