@@ -139,8 +139,9 @@ namespace ZALRIREN.Framework.Components
         #endregion Command
 
         /// <summary>
-        /// Builds the order and makes it the form's order: the distribution of the parameter's
-        /// bond order is of that order's bond; recalculated on its changes, with its defaults.
+        /// Builds the order with its defaults and makes it the form's order: the distribution of
+        /// the parameter's bond order is of that order's bond; the host is told its portfolio and
+        /// bond, then and on each change.
         /// </summary>
         protected OrderDistriOrder InitBondOrder()
         {
