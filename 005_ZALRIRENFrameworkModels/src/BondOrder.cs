@@ -298,22 +298,6 @@ namespace ZALRIREN.Framework.Models
         }
 
         /// <summary>
-        /// 委托方向：现券下单必选
-        /// </summary>
-        [FCRequired("交易方向", InpuType.选择, FormatErrorMessageType.Edit)]
-        public override int? EntrustDirection
-        {
-            get
-            {
-                return base.EntrustDirection;
-            }
-            set
-            {
-                base.EntrustDirection = value;
-            }
-        }
-
-        /// <summary>
         /// DefaultValue only describes the default to tools and serializers; the field itself still
         /// starts at 0 until set.
         /// </summary>

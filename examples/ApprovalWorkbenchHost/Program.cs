@@ -31,16 +31,7 @@ namespace ApprovalWorkbenchHost
             themeManager.Apply(app.Resources, ThemeTypes.Blue);
 
             var plugin = new ApprovalWorkbenchPlugin(user, themeManager, loggerContext, dataCenterContext, coreContext);
-            try
-            {
-                plugin.Create();
-            }
-            catch (InvalidOperationException ex)
-            {
-                // The plug-in refuses to be created before a sign-in.
-                MessageBox.Show(ex.Message, "审批工作台");
-                return;
-            }
+            plugin.Create();
             var window = new Window { Title = "审批工作台", Width = 1280, Height = 800, Content = plugin.GetView() };
             window.SetResourceReference(Control.BackgroundProperty, ZalrirenColors.WindowBack);
             app.Run(window);

@@ -99,7 +99,7 @@ namespace LiveCharts.Wpf
         private static void DrawText(DrawingContext dc, string text, double centerX, double top, double pixelsPerDip)
         {
             var formatted = new FormattedText(text ?? string.Empty, CultureInfo.CurrentCulture, FlowDirection.LeftToRight,
-                new Typeface("Microsoft YaHei"), 10, Brushes.Black, pixelsPerDip);
+                new Typeface(SystemFonts.MessageFontFamily, FontStyles.Normal, FontWeights.Normal, FontStretches.Normal), 10, Brushes.Black, pixelsPerDip);
             dc.DrawText(formatted, new Point(centerX - formatted.Width / 2, top));
         }
     }

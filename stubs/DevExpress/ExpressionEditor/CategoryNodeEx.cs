@@ -10,8 +10,6 @@ namespace DevExpress.Xpf.ExpressionEditor.Native
     {
         public int ID { get; set; }
 
-        public string Name { get; set; }
-
         public IEnumerable Items { get; set; }
     }
 }

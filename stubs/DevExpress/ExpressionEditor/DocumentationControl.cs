@@ -66,7 +66,7 @@ namespace DevExpress.Xpf.ExpressionEditor.Native
 
         public void ShowFields(IList<ColumnInfo> columns, Action<ItemInfoBase> insertItem)
         {
-            Categories = new[] { new CategoryNodeEx { ID = 0, Name = "Fields", Items = columns } };
+            Categories = new[] { new CategoryNodeEx { ID = 0, Items = columns } };
             _insertItem = insertItem;
         }
     }

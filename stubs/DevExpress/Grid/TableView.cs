@@ -1,11 +1,6 @@
 // Stand-in for DevExpress' table view (DevExpress.Xpf.Grid). Drawing rows and cells is not rebuilt.
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using DevExpress.Data.Controls.ExpressionEditor;
-using DevExpress.Xpf.Editors.ExpressionEditor;
-using DevExpress.Xpf.Editors.ExpressionEditor.Native;
-using DevExpress.Xpf.ExpressionEditor;
 
 namespace DevExpress.Xpf.Grid
 {
@@ -22,19 +17,11 @@ namespace DevExpress.Xpf.Grid
         public GridControl DataControl { get; internal set; }
 
         /// <summary>
-        /// Opens the expression editor for the column, with the grid's other columns as fields,
-        /// and gives the column the expression confirmed in it.
+        /// Opens the view's unbound-expression editor for the column; the project's view
+        /// overrides it with its own editor.
         /// </summary>
         public virtual void ShowUnboundExpressionEditor(ColumnBase column)
         {
-            var context = ExpressionEditorContextHelper.GetContext(false);
-            context.Columns.AddRange(DataControl.Columns.Where(c => c != column).Select(c => new ColumnInfo { Name = (c.HeaderCaption ?? "").ToString(), Type = c.FieldType }));
-            var p = new ExpressionEditorParams(new UnboundExpressionEditorEventArgs(UnboundExpressionEditorCreatedEvent, column), null) { RootElement = this };
-            var window = new ExpressionEditorWindow(p, context) { Owner = Window.GetWindow(this) };
-            if (window.ShowDialog() == true)
-            {
-                column.UnboundExpression = window.EditValue;
-            }
         }
     }
 }

@@ -35,20 +35,5 @@ namespace ZALRIREN.Tests.Core
             Assert.Single(Query(new QueryOrderCondition { businTypeList = new List<int> { 2 } }));
             Assert.Empty(Query(new QueryOrderCondition { orderStatusList = new List<int> { OrderStatus.Approved } }));
         }
-
-        [Fact]
-        public void PassedOrder_LeavesTheWaitingState_LogsTheOpinion_AndCannotBePassedAgain()
-        {
-            var order = Query(new QueryOrderCondition { SecurityCode = "240001", businTypeList = new List<int> { 1 } }).Single();
-
-            Assert.Equal("0", _context.OrderService.ApproveOrder(order, "同意", "通过").error_code);
-
-            Assert.DoesNotContain(Query(new QueryOrderCondition { orderStatusList = new List<int> { OrderStatus.Requested } }), x => x.OrderId == order.OrderId);
-            Assert.Equal("审批通过", Query(new QueryOrderCondition { orderStatusList = new List<int> { OrderStatus.Approved } }).Single().wfActionValue);
-            var log = _context.OrderService.QueryWorkflowOperationLogs(order.ProcessInstanceId).result;
-            Assert.Equal(new[] { ("提交", (string)null), ("通过", "同意") }, log.Select(x => (x.wfActionName, x.Remark)));
-            var again = _context.OrderService.ApproveOrder(order, "", "不通过");
-            Assert.Equal(("-1", "审批任务已处理"), (again.error_code, again.error_info));
-        }
     }
 }

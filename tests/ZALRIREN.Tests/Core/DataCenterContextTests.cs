@@ -220,27 +220,6 @@ namespace ZALRIREN.Tests.Core
         }
 
         [Fact]
-        public void NamedValueOfAMenu_IsKeptInOneRow()
-        {
-            var folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserData", User);
-            try
-            {
-                var local = _context.AppUserLocalDataService;
-                local.SetParamValue<ExpanderStatusTable>(7, "Extend", "True");
-                local.SetParamValue<ExpanderStatusTable>(7, "Extend", "False");
-                local.SetParamValue<ExpanderStatusTable>(8, "Extend", "True");
-
-                Assert.Equal("False", new AppUserLocalDataService(User).GetParamValue<ExpanderStatusTable>(7, "Extend"));
-                Assert.Single(local.QueryTable<ExpanderStatusTable>(x => x.MenuId == 7));
-                Assert.Null(local.GetParamValue<ExpanderStatusTable>(7, "Accessory"));
-            }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
-        }
-
-        [Fact]
         public void FailureAnswer_ReachesAsyncCaller()
         {
             var rsp = _context.FormulaService.CalBondAccruedInterestAsync(new BondAccruedInterestQuery

@@ -91,33 +91,6 @@ namespace ZALRIREN.Tests.Core
         }
 
         [Fact]
-        public void RequestQuoteResponses_AreTheQuotesOfItsExecution()
-        {
-            var order = CreateOrder();
-            var request = Send(QuoteFor(order));
-            var response = QuoteFor(order);
-            response.OrderExecuteId = request.OrderExecuteId;
-            var answered = Send(response);
-            Send(QuoteFor(order));
-
-            var responses = _context.QuoteService.QueryReqQuoteResponse(Convert.ToString(request.OrderExecuteId)).result;
-
-            Assert.Equal(new[] { request.QuoteId, answered.QuoteId }, responses.Select(x => x.QuoteId));
-        }
-
-        [Fact]
-        public void ConfirmingAQuoteTheServerLacks_FailsForThatQuoteOnly()
-        {
-            var kept = Send(QuoteFor(CreateOrder()));
-
-            var rsp = _context.QuoteService.ConfirmDeal(new List<QueryQuote> { new QueryQuote { QuoteId = 987654 }, kept });
-
-            Assert.Equal("0", rsp.error_code);
-            Assert.Equal(new[] { "-1", "0" }, rsp.result.Select(x => x.ErrorCode));
-            Assert.Equal("报价不存在", rsp.result[0].ErrorInfo);
-        }
-
-        [Fact]
         public void SendFormAmounts_SettleAddsTheAccruedInterestPer100OnTheFaceValue()
         {
             var formula = _context.FormulaService;

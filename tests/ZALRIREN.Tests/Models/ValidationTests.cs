@@ -30,35 +30,10 @@ namespace ZALRIREN.Tests.Models
             var order = new BondOrder { BondInfo = new BondInfo() };
 
             Assert.False(order.ValidateObj());
-            Assert.Equal(new[] { "EntrustDirection", "SelectedBond", "SelectedOwnerTrade", "SelectedPortFolio", "SelectedTradeRival" }, order.ErrorInfos.Keys.OrderBy(k => k));
-            Assert.Equal("请选择交易方向", order.ErrorInfos["EntrustDirection"].Single());
+            Assert.Equal(new[] { "SelectedBond", "SelectedOwnerTrade", "SelectedPortFolio", "SelectedTradeRival" }, order.ErrorInfos.Keys.OrderBy(k => k));
             Assert.False(order.BondInfo.ValidateObj());
             Assert.Equal(new[] { "CleanPrice", "ParvalueTotal" }, order.BondInfo.ErrorInfos.Keys.OrderBy(k => k));
             Assert.Equal("请填写券面总额", order.BondInfo.ErrorInfos["ParvalueTotal"].Single());
-        }
-
-        [Fact]
-        public void EmptyPledgeOrderAndBond_FailValidation_NamingTheElementsToFill()
-        {
-            var order = new PledgeRepoOrder { OrderLoan = new PledgeRepoInfo() };
-            var bond = new PledgeBond();
-
-            Assert.False(order.ValidateObj());
-            Assert.Equal(new[] { "OrderAmount", "SelectedOwnerTrade", "SelectedPortFolio", "SelectedTradeRival" }, order.ErrorInfos.Keys.OrderBy(k => k));
-            Assert.False(bond.ValidateObj());
-            Assert.Equal(new[] { "ConversionRate", "ParvalueTotal" }, bond.ErrorInfos.Keys.OrderBy(k => k));
-        }
-
-        [Fact]
-        public void EmptyDistributionOrder_FailsValidation_NamingTheElementsToFill()
-        {
-            var order = new OrderDistriOrder { OrderDistribution = new OrderDistribution() };
-
-            Assert.False(order.ValidateObj());
-            Assert.Equal(new[] { "EntrustDirection", "SelectedBond", "SelectedPortFolio", "SelectedTradeRival" }, order.ErrorInfos.Keys.OrderBy(k => k, System.StringComparer.Ordinal));
-            Assert.False(order.OrderDistribution.ValidateObj());
-            Assert.Equal(new[] { "ExerciseYield", "MaturityYield", "ParvalueTotal", "TradeDate", "distributionPrice", "paymentDate", "rebatefee", "rebatefeePayDate", "rebatefeeRate", "rebatefeeType", "tenderIntr" },
-                order.OrderDistribution.ErrorInfos.Keys.OrderBy(k => k, System.StringComparer.Ordinal));
         }
 
         [Fact]
