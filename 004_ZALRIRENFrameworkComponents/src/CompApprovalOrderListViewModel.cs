@@ -21,16 +21,10 @@ namespace ZALRIREN.Framework.Components
     public class CompApprovalOrderListViewModel : FCQueryViewModel
     {
         private readonly ICacheManager<ApprovalOrder> _cacheApprovalOrderManager;
-        protected CompApprovalOrderList _view;
-        protected readonly IContext _context;
         /// <summary>
         /// The DataService context.
         /// </summary>
         protected IDataCenterContext _dataCenterContext;
-        /// <summary>
-        /// The CoreContext.
-        /// </summary>
-        protected readonly ICoreContext _coreContext;
 
         private ObservableCollection<BoolComposite<CacheItem<ApprovalOrder>>> _approvalOrders;
         private BoolComposite<CacheItem<ApprovalOrder>> _selectedApprovalOrder;
@@ -41,11 +35,8 @@ namespace ZALRIREN.Framework.Components
         public CompApprovalOrderListViewModel(CompApprovalOrderList view, IContext context, IDataCenterContext dataCenterContext, ICoreContext coreContext,
             ILoggerContext loggerContext) : base(loggerContext)
         {
-            _view = view;
-            _context = context;
             _dataCenterContext = dataCenterContext;
-            _coreContext = coreContext;
-            _cacheApprovalOrderManager = _coreContext.CacheContext?.Get<ApprovalOrder>("TApprovalOrder");
+            _cacheApprovalOrderManager = coreContext.CacheContext?.Get<ApprovalOrder>("TApprovalOrder");
         }
 
         /// <summary>

@@ -1,40 +1,15 @@
 using System.Windows;
-using System.Windows.Controls;
 
 namespace ZALRIREN.Framework.Components
 {
     /// <summary>
     /// 买断式回购交易要素：下单面板的要素录入部分，含备注框 PartName_Remark
     /// </summary>
-    public class CompBuyoutRepoTradeElements : UserControl
+    public class CompBuyoutRepoTradeElements : CompTradeElements
     {
         static CompBuyoutRepoTradeElements()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(CompBuyoutRepoTradeElements), new FrameworkPropertyMetadata(typeof(CompBuyoutRepoTradeElements)));
         }
-
-        /// <summary>
-        /// 全部控件是否可用
-        /// </summary>
-        public bool IsAllControlsEnable
-        {
-            get { return (bool)GetValue(IsAllControlsEnableProperty); }
-            set { SetValue(IsAllControlsEnableProperty, value); }
-        }
-
-        public static readonly DependencyProperty IsAllControlsEnableProperty =
-            DependencyProperty.Register("IsAllControlsEnable", typeof(bool), typeof(CompBuyoutRepoTradeElements), new PropertyMetadata(true));
-
-        /// <summary>
-        /// 全部控件是否只读
-        /// </summary>
-        public bool IsAllControlsReadOnly
-        {
-            get { return (bool)GetValue(IsAllControlsReadOnlyProperty); }
-            set { SetValue(IsAllControlsReadOnlyProperty, value); }
-        }
-
-        public static readonly DependencyProperty IsAllControlsReadOnlyProperty =
-            DependencyProperty.Register("IsAllControlsReadOnly", typeof(bool), typeof(CompBuyoutRepoTradeElements), new PropertyMetadata(false));
     }
 }

@@ -1,5 +1,7 @@
 using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
+using System;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -27,5 +29,19 @@ namespace ZALRIREN.Framework.Components
             _viewModel = new CompQuoteSendConfirmViewModel(this, dataCenterContext, loggerContext, compQuoteParameter);
             this.DataContext = _viewModel;
         }
+    }
+
+    /// <summary>
+    /// Carries the order that became selected; the value is set once in the constructor and is
+    /// read-only afterwards.
+    /// </summary>
+    public class SelectedOrderChangedEventArgs : EventArgs
+    {
+        public SelectedOrderChangedEventArgs(QueryOrder selectedOrder)
+        {
+            this.SelectedOrder = selectedOrder;
+        }
+
+        public QueryOrder SelectedOrder { get; private set; }
     }
 }

@@ -24,17 +24,13 @@ namespace ZALRIREN.Framework.Components
     public class CompQuoteSummaryViewModel : FCQueryViewModel
     {
         protected ICacheManager<QueryQuote> _cacheQueryQuoteManager;
-        protected ICompQuoteList _view;
         protected IDataCenterContext _dataCenterContext;
-        protected readonly ICoreContext _coreContext;
         private ObservableCollection<BoolComposite<CacheItem<QueryQuote>>> _queryQuotes;
 
         public CompQuoteSummaryViewModel(ICompQuoteList view, IDataCenterContext dataCenterContext, ICoreContext coreContext, ILoggerContext loggerContext) : base(loggerContext)
         {
-            _view = view;
             _dataCenterContext = dataCenterContext;
-            _coreContext = coreContext;
-            _cacheQueryQuoteManager = _coreContext?.CacheContext?.Get<QueryQuote>("TQueryQuote");
+            _cacheQueryQuoteManager = coreContext?.CacheContext?.Get<QueryQuote>("TQueryQuote");
             Singleton<HFMessageContext>.Instance.Register<bool>(this, nameof(CompQuoteSummaryViewModel) + "Refresh", Refresh);
             Singleton<HFMessageContext>.Instance.Register<CacheItem<QueryQuote>>(this, nameof(CompQuoteSummaryViewModel) + "RefreshQuote", RefreshQuote);
         }
