@@ -18,7 +18,8 @@ namespace ZALRIREN.Framework.Components
 
         protected override IEnumerable<TradeRival> Fetch(string text)
         {
-            return CounterPartySourceProvider.Find(text)?.ConvertAll(x => new TradeRival() { ExtCP = x });
+            var response = DataCenter?.MarketDataService.QueryCounterpartyPage(new QueryCounterpartyPageReq() { ctpy_name = text, page_no = 1, page_size = 100 });
+            return response?.error_code == "0" ? response.result?.rows.ConvertAll(x => new TradeRival() { ExtCP = x }) : null;
         }
 
         protected override string[] Texts(TradeRival item)
