@@ -12,14 +12,8 @@ namespace ZALRIREN.Framework.Components.Controls.CustomComponents
     {
         protected CustomComponentBase(LayoutAnchorable anchorable, string msgToken)
         {
-            Anchorable = anchorable;
             MsgToken = msgToken;
         }
-
-        /// <summary>
-        /// The anchorable that hosts the component.
-        /// </summary>
-        protected LayoutAnchorable Anchorable { get; }
 
         /// <summary>
         /// The component's ID in the toolbox's library.
