@@ -1,5 +1,6 @@
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.Components;
+using ZALRIREN.Framework.Core;
 using ZALRIREN.Framework.Core.Cache;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;

@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.FCClientInfrastructure;
 using Alnonex.Framework.Api;
 
 namespace ZALRIREN.Framework.Components

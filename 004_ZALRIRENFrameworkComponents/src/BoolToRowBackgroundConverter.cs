@@ -1,3 +1,4 @@
+using ZALRIREN.Framework.ThemeManagement;
 using System;
 using System.Globalization;
 using System.Windows.Data;

@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using ZALRIREN.Framework.Models;
+using ZALRIREN.Framework.FCClientInfrastructure;
 using ZALRIREN.Framework.BaseControls;
 
 namespace ZALRIREN.Framework.Components

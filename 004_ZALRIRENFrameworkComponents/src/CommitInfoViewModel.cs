@@ -2,6 +2,7 @@ using ZALRIREN.Framework.BaseControls;
 using System.Collections.Generic;
 using System.Linq;
 using ZALRIREN.Framework.Models;
+using ZALRIREN.Framework.FCClientInfrastructure.Utility;
 
 namespace ZALRIREN.Framework.Components
 {

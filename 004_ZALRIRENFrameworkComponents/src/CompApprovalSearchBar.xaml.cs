@@ -1,5 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
+using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.FCClientInfrastructure;
+using ZALRIREN.Framework.BaseControls;
 using System.Windows.Media.Animation;
 
 namespace ZALRIREN.Framework.Components

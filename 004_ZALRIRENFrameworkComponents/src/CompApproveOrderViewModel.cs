@@ -1,5 +1,6 @@
 using Alnonex.Framework.Api;
 using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.Models;
 using System.Collections.Generic;
 
 namespace ZALRIREN.Framework.Components

@@ -2,7 +2,13 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using Alnonex.Framework.Api;
+using Alnonex.Framework.Utility.Extensions;
+using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
+using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
+using ZALRIREN.Framework.Models;
+using Newtonsoft.Json;
 
 namespace ZALRIREN.Framework.Components
 {

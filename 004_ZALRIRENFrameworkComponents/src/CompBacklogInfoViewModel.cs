@@ -1,3 +1,12 @@
+using ZALRIREN.Framework.DataCenter;
+using Alnonex.Framework.Api;
+using Alnonex.Framework.Communication;
+using Alnonex.Framework.Utility;
+using LiveCharts;
+using LiveCharts.Wpf;
+using DevExpress.Mvvm;
+using ZALRIREN.Framework.Models;
+using DevExpress.Mvvm.Native;
 namespace ZALRIREN.Framework.Components
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using ZALRIREN.Framework.BaseControls;
 using System.Windows;
 using System.Windows.Controls;
 

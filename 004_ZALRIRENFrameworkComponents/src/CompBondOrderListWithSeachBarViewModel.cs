@@ -1,8 +1,14 @@
 using System.Collections.ObjectModel;
+using DevExpress.Mvvm;
+using DevExpress.Xpf.Editors;
+using ZALRIREN.Framework.BaseControls;
+using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
+using Alnonex.Framework.Communication;
+using Alnonex.Framework.Utility;
 using System.Collections.Generic;
 
 namespace ZALRIREN.Framework.Components

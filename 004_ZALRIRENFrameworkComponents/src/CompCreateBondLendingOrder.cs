@@ -1,5 +1,6 @@
 using ZALRIREN.Framework.DataCenter;
 using Alnonex.Framework.Api;
+using Alnonex.Framework.Utility;
 using System;
 using System.Linq;
 using System.Windows;

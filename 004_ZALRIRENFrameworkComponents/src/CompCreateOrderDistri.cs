@@ -1,8 +1,11 @@
+using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
 using System;
 using System.Linq;
 using System.Windows;
+using System.Windows.Input;
 
 namespace ZALRIREN.Framework.Components
 {

@@ -6,7 +6,9 @@ using Alnonex.Framework.Utility.Extensions;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
+using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
+using Newtonsoft.Json;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 
 namespace ZALRIREN.Framework.Components

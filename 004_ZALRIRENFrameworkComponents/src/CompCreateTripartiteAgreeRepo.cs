@@ -1,5 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
+using ZALRIREN.Framework.DataCenter;
+using Alnonex.Framework.Api;
+using Alnonex.Framework.Communication;
 
 namespace ZALRIREN.Framework.Components
 {

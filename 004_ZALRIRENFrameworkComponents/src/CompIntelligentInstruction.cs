@@ -1,3 +1,5 @@
+using ZALRIREN.Framework.FCClientInfrastructure.Utility;
+using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Utility;
 using System;

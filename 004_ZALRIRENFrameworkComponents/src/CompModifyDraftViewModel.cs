@@ -1,4 +1,5 @@
 using Alnonex.Framework.Api;
+using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;

@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Reflection;
 using Alnonex.Framework.Api;
 using System.Windows;
+using Alnonex.Framework.Utility.Extensions;
+using ZALRIREN.Framework.WebBrowser;
 
 namespace ZALRIREN.Framework.Components
 {

@@ -4,6 +4,7 @@ using System.Windows;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
+using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;

@@ -3,11 +3,14 @@ using System.Windows;
 using System.Windows.Controls;
 using Alnonex.Framework.Api;
 using Alnonex.Framework.Utility;
+using Alnonex.Framework.Utility.Extensions;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
+using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using System.Reflection;
+using Newtonsoft.Json;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 
 namespace ZALRIREN.Framework.Components

@@ -1,3 +1,4 @@
+using ZALRIREN.Framework.Models;
 using System.Windows;
 using System.Windows.Controls;
 

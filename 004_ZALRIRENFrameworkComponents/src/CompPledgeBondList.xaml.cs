@@ -1,3 +1,6 @@
+using ZALRIREN.Framework.Core;
+using ZALRIREN.Framework.Models;
+using Alnonex.Framework.Api;
 using System.Windows;
 using System.Windows.Controls;
 

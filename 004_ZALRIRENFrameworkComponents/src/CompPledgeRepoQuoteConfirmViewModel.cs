@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Input;
+using ZALRIREN.Framework.Core;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
@@ -8,6 +9,7 @@ using Alnonex.Framework.Api;
 using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.Core.Cache;
+using Alnonex.Framework.Utility.Extensions;
 using static System.Net.WebRequestMethods;
 
 namespace ZALRIREN.Framework.Components

@@ -1,5 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
+using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.Core;
+using Alnonex.Framework.Api;
+using ZALRIREN.Framework.BaseControls;
+using ZALRIREN.Framework.Models;
 using System.Windows.Threading;
 
 namespace ZALRIREN.Framework.Components

@@ -1,5 +1,9 @@
+using ZALRIREN.Framework.Core;
+using ZALRIREN.Framework.DataCenter;
 using System.Windows;
 using System.Windows.Controls;
+using ZALRIREN.Framework.BaseControls;
+using Alnonex.Framework.Api;
 
 namespace ZALRIREN.Framework.Components
 {

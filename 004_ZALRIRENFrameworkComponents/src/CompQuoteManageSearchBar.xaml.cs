@@ -1,5 +1,9 @@
 namespace ZALRIREN.Framework.Components
 {
+    using ZALRIREN.Framework.BaseControls;
+    using ZALRIREN.Framework.Core;
+    using Alnonex.Framework.Api;
+    using Alnonex.Framework.Utility;
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Controls;
 

@@ -1,3 +1,7 @@
+using ZALRIREN.Framework.BaseControls;
+using ZALRIREN.Framework.Core;
+using Alnonex.Framework.Api;
+using Alnonex.Framework.Utility;
 using System.Windows.Controls;
 
 namespace ZALRIREN.Framework.Components

@@ -1,5 +1,7 @@
+using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
 using Alnonex.Framework.Api;
+using Alnonex.Framework.Utility.Wpf;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -1,3 +1,4 @@
+using ZALRIREN.Framework.BaseControls;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;

@@ -2,6 +2,7 @@ using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.Core.Cache;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
+using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
 using Alnonex.Framework.Utility;

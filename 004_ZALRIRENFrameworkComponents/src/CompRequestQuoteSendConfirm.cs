@@ -1,5 +1,8 @@
 using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
+using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
+using Alnonex.Framework.Utility;
 using System.Windows;
 using System.Windows.Controls;
 

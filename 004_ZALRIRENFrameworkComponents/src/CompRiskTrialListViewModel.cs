@@ -1,3 +1,4 @@
+using DevExpress.Mvvm.Native;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;

@@ -1,9 +1,12 @@
+using DevExpress.Xpf.Grid;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.FCClientInfrastructure.Utility;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
 using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
+using Alnonex.Framework.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,6 @@
 using System.Runtime.InteropServices;
 using ZALRIREN.Framework.BaseControls;
+using ZALRIREN.Framework.Configuration.Management;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Extensions;
 using ZALRIREN.Framework.Models;

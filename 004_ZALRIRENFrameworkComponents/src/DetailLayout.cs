@@ -1,6 +1,7 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using ZALRIREN.Framework.DataCenter;
 
 namespace ZALRIREN.Framework.Components
 {

@@ -1,4 +1,5 @@
 using Alnonex.Framework.Api;
+using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.WebBrowser;
 using System.Runtime.InteropServices;
 

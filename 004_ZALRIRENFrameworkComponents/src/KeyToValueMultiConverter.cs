@@ -1,3 +1,4 @@
+using ZALRIREN.Framework.ThemeManagement;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,4 +1,5 @@
 using Alnonex.Framework.Api;
+using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.Utility;
 using System;
 using System.Collections.Generic;

@@ -2,6 +2,7 @@ using Alnonex.Framework.Api;
 using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
+using ZALRIREN.Framework.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

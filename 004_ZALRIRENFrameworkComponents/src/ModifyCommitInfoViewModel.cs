@@ -1,4 +1,5 @@
 using ZALRIREN.Framework.BaseControls;
+using ZALRIREN.Framework.FCClientInfrastructure.Utility;
 using ZALRIREN.Framework.Models;
 using System;
 using System.Collections.Generic;

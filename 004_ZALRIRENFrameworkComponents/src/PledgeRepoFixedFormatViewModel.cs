@@ -1,8 +1,12 @@
 using System.Windows;
 using System.Windows.Controls;
+using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
+using ZALRIREN.Framework.Models;
 using Alnonex.Framework.Api;
+using Alnonex.Framework.Utility.Extensions;
 
 namespace ZALRIREN.Framework.Components
 {

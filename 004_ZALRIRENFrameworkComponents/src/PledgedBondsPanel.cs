@@ -1,3 +1,4 @@
+using ZALRIREN.Framework.Configuration.Management;
 using ZALRIREN.Framework.DataCenter;
 using System.Windows;
 using System.Windows.Controls;

@@ -10,10 +10,14 @@ using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.Configuration;
 using ZALRIREN.Framework.DataCenter;
+using ZALRIREN.Framework.FCClientInfrastructure;
 using ZALRIREN.Framework.FCClientInfrastructure.Wpf;
 using ZALRIREN.Framework.Models;
 using System.Windows.Input;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using System.Data;
+using ZALRIREN.Framework.Components;
 
 namespace ZALRIREN.Framework.Components
 {

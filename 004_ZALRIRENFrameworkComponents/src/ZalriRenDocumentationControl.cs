@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Input;
 using DevExpress.Data.Controls.ExpressionEditor;
+using DevExpress.DataAccess.Native.ExpressionEditor;
 using DevExpress.Mvvm.Native;
 using DevExpress.Xpf.ExpressionEditor.Native;
 

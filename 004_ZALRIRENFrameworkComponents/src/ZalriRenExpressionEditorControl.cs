@@ -1,6 +1,7 @@
 using System.Windows;
 using DevExpress.Data.Controls.ExpressionEditor;
 using DevExpress.DataAccess.Native.ExpressionEditor;
+using DevExpress.Xpf.Editors.ExpressionEditor.Native;
 using DevExpress.Xpf.ExpressionEditor;
 using DevExpress.Xpf.ExpressionEditor.Native;
 

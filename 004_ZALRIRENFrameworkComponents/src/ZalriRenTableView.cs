@@ -8,6 +8,7 @@ using DevExpress.Xpf.Editors.ExpressionEditor;
 using DevExpress.Xpf.Editors.ExpressionEditor.Native;
 using DevExpress.Xpf.ExpressionEditor;
 using DevExpress.Xpf.Grid;
+using Interop = System.Windows.Forms;
 
 namespace ZALRIREN.Framework.Components
 {

@@ -1,4 +1,5 @@
 using ZALRIREN.Framework.BaseControls;
+using Alnonex.Framework.Api;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;

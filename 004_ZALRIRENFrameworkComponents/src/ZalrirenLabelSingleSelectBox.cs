@@ -1,5 +1,6 @@
 using ZALRIREN.Framework.BaseControls;
 using ZALRIREN.Framework.Models;
+using Alnonex.Framework.Utility;
 using System.Windows;
 
 namespace ZALRIREN.Framework.Components

@@ -2,9 +2,12 @@ using System;
 using System.Windows.Controls;
 using Alnonex.Framework.Api;
 using Alnonex.Framework.PluginBase;
+using Alnonex.Framework.Utility;
 using ZALRIREN.Framework.ThemeManagement;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.Components;
+using ZALRIREN.Framework.BaseControls;
+using System.Collections.Concurrent;
 using ZALRIREN.Framework.Core;
 
 namespace ZALRIREN.Plugins.Approve.Views.ApprovalWorkbench

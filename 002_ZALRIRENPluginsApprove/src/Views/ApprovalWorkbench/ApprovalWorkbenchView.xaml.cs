@@ -1,4 +1,5 @@
 using ZALRIREN.Framework.Components;
+using Alnonex.Framework.Api;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -8,6 +8,7 @@ using System.Windows.Media;
 using System.Windows.Input;
 using System.Windows.Documents;
 using System.Reflection;
+using Alnonex.AvalonDock.Layout;
 
 namespace ZALRIREN.Framework.Components.Controls.CustomComponents
 {
