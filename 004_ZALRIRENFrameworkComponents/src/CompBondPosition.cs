@@ -17,9 +17,6 @@ namespace ZALRIREN.Framework.Components
             DefaultStyleKeyProperty.OverrideMetadata(typeof(CompBondPosition), new FrameworkPropertyMetadata(typeof(CompBondPosition)));
         }
 
-        /// <summary>
-        /// Shows the positions of the portfolio, or none while it is null.
-        /// </summary>
         public void InitViewModel(IDataCenterContext dataCenterContext, ILoggerContext loggerContext, int? portfolioId)
         {
             _viewModel = new CompBondPositionViewModel(dataCenterContext, loggerContext);

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -74,7 +76,10 @@ namespace ZALRIREN.Framework.Components
         /// </summary>
         private bool GetLocalDataExpanderStatus(string paramName)
         {
-            return bool.TryParse(_dataCenterContext.AppUserLocalDataService.GetParamValue<ExpanderStatusTable>(_menuId, paramName), out var expanded) && expanded;
+            var table = _dataCenterContext.AppUserLocalDataService
+                .QueryTable<ExpanderStatusTable>(x => x.MenuId == _menuId && x.ParamName == paramName)
+                .FirstOrDefault();
+            return table != null && Convert.ToBoolean(table.ParamValue);
         }
 
         /// <summary>
@@ -83,7 +88,25 @@ namespace ZALRIREN.Framework.Components
         /// </summary>
         private void InsertOrUpdateLocalDataExpanderStatus(bool expanderStatus, string paramName)
         {
-            _dataCenterContext?.AppUserLocalDataService.SetParamValue<ExpanderStatusTable>(_menuId, paramName, expanderStatus.ToString());
+            if (_dataCenterContext == null)
+                return;
+            var table = _dataCenterContext.AppUserLocalDataService
+                .QueryTable<ExpanderStatusTable>(x => x.MenuId == _menuId && x.ParamName == paramName)
+                .FirstOrDefault();
+            if (table == null)
+            {
+                _dataCenterContext.AppUserLocalDataService.InsertTable(new ExpanderStatusTable
+                {
+                    MenuId = _menuId,
+                    ParamName = paramName,
+                    ParamValue = expanderStatus.ToString(),
+                    UpdateTime = DateTime.Now,
+                    Remark = "",
+                });
+                return;
+            }
+            table.ParamValue = expanderStatus.ToString();
+            _dataCenterContext.AppUserLocalDataService.UpdateTable(table);
         }
 
         /// <summary>

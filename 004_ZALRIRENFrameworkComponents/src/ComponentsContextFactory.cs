@@ -19,31 +19,24 @@ namespace ZALRIREN.Framework.Components
 
         public static ComponentsContextFactory Inst { get; } = new ComponentsContextFactory();
 
-        /// <summary>
-        /// The context set last, or null while none is set.
-        /// </summary>
         public IComponentsContext GetContext()
         {
             return _context;
         }
 
-        /// <summary>
-        /// Sets the context that the components use from now on.
-        /// </summary>
-        public void SetContext(IContext appContext, IDataCenterContext dataCenterContext, ILoggerContext loggerContext, ICoreContext coreContext, IWebInteropRegister register = null)
+        public void SetContext(IContext appContext, IDataCenterContext dataCenterContext, ILoggerContext loggerContext, ICoreContext coreContext)
         {
-            _context = new ComponentsContext(appContext, dataCenterContext, loggerContext, coreContext, register);
+            _context = new ComponentsContext(appContext, dataCenterContext, loggerContext, coreContext);
         }
 
         private class ComponentsContext : IComponentsContext
         {
-            public ComponentsContext(IContext appContext, IDataCenterContext dataCenterContext, ILoggerContext loggerContext, ICoreContext coreContext, IWebInteropRegister register)
+            public ComponentsContext(IContext appContext, IDataCenterContext dataCenterContext, ILoggerContext loggerContext, ICoreContext coreContext)
             {
                 AppContext = appContext;
                 DataCenterContext = dataCenterContext;
                 LoggerContext = loggerContext;
                 CoreContext = coreContext;
-                Register = register;
             }
 
             public IDataCenterContext DataCenterContext { get; }

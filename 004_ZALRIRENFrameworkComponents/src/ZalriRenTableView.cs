@@ -29,7 +29,7 @@ namespace ZALRIREN.Framework.Components
 
             set { SetValue(ExtendedColumnsProperty, value); }
         }
-        public static readonly DependencyProperty ExtendedColumnsProperty = DependencyProperty.Register(nameof(ExtendedColumns), typeof(List<ColumnInfo>), typeof(ZalriRenTableView), new PropertyMetadata(null));
+        public static readonly DependencyProperty ExtendedColumnsProperty = DependencyProperty.Register(nameof(ExtendedColumns), typeof(List<ColumnInfo>), typeof(TableView), new PropertyMetadata(null));
 
         /// <summary>
         /// Replaces the grid's built-in unbound expression editor so that the dialog can offer the

@@ -17,18 +17,22 @@ namespace ZALRIREN.Framework.Components
         {
             SetCurrentValue(TitlePartProperty, "交易日期");
             SetCurrentValue(RequiredFlag.IsRequiredProperty, true);
-            // Runs once with the default Bond market; a later MarketType change reloads through
+            // Runs once with the default interbank (CNBD) market; a later MarketType change reloads through
             // the property callback.
             LoadTradeDatesByMarketType(MarketType);
         }
 
         public MarketTypeEnum MarketType
         {
-            get => (MarketTypeEnum)GetValue(MarketTypeProperty);
-            set => SetValue(MarketTypeProperty, value);
+            get => (MarketTypeEnum)GetValue(MyPropertyProperty);
+            set => SetValue(MyPropertyProperty, value);
         }
 
-        public static readonly DependencyProperty MarketTypeProperty = DependencyProperty.Register(
+        /// <summary>
+        /// Registered under the name "MarketType", so XAML and bindings must use that name, not the
+        /// field name.
+        /// </summary>
+        public static readonly DependencyProperty MyPropertyProperty = DependencyProperty.Register(
             "MarketType", typeof(MarketTypeEnum), typeof(ZalrirenTitleTradeDate), new PropertyMetadata(MarketTypeEnum.CNBD, OnMarkeyTypeChanged));
 
         private static void OnMarkeyTypeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

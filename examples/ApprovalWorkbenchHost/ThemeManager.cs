@@ -5,9 +5,6 @@ using ZALRIREN.Framework.ThemeManagement;
 
 namespace ApprovalWorkbenchHost
 {
-    /// <summary>
-    /// Applies the themes of one provider.
-    /// </summary>
     internal class ThemeManager : IThemeManager
     {
         private readonly IThemeProvider _themeProvider;
@@ -17,9 +14,6 @@ namespace ApprovalWorkbenchHost
             _themeProvider = themeProvider;
         }
 
-        /// <summary>
-        /// Merges the theme's dictionary into resources.
-        /// </summary>
         public void Apply(ResourceDictionary resources, ThemeTypes themeType)
         {
             resources.MergedDictionaries.Add(new ResourceDictionary { Source = _themeProvider.ProvideTheme(themeType).Source });

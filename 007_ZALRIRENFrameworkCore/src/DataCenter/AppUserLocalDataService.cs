@@ -85,30 +85,6 @@ namespace ZALRIREN.Framework.DataCenter
                 return 1;
             }
         }
-
-        /// <summary>
-        /// The value of a menu's named row of the table, or null when it has none.
-        /// </summary>
-        public string GetParamValue<T>(int menuId, string paramName) where T : AppUserLocalTable
-        {
-            return QueryTable<T>(x => x.MenuId == menuId && x.ParamName == paramName).FirstOrDefault()?.ParamValue;
-        }
-
-        /// <summary>
-        /// Keeps one row per menu and name: changes the row there is, or adds one; gives the
-        /// number of rows written.
-        /// </summary>
-        public int SetParamValue<T>(int menuId, string paramName, string value) where T : AppUserLocalTable, new()
-        {
-            var row = QueryTable<T>(x => x.MenuId == menuId && x.ParamName == paramName).FirstOrDefault();
-            if (row == null)
-            {
-                return InsertTable(new T { MenuId = menuId, ParamName = paramName, ParamValue = value, UpdateTime = DateTime.Now, Remark = "" });
-            }
-            row.ParamValue = value;
-            row.UpdateTime = DateTime.Now;
-            return UpdateTable(row);
-        }
     }
 
     /// <summary>

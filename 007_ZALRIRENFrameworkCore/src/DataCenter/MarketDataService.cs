@@ -3,9 +3,6 @@ using ZALRIREN.Framework.Models;
 
 namespace ZALRIREN.Framework.DataCenter
 {
-    /// <summary>
-    /// Bonds and counterparties.
-    /// </summary>
     public class MarketDataService : DataServiceBase
     {
         public MarketDataService(HttpServiceClient client) : base(client)
@@ -17,9 +14,6 @@ namespace ZALRIREN.Framework.DataCenter
             return Send<ServerResponseSingleData<Bond>>(ServiceFunctions.QueryBondBaseFtorInfo, request);
         }
 
-        /// <summary>
-        /// Bonds whose code or name holds the request's match_str.
-        /// </summary>
         public ServerResponseWithPage<BondSummary> GueryBondListByBlurCodeOrName(QueryBondListByBlurCodeOrNameReq request)
         {
             return Send<ServerResponseWithPage<BondSummary>>(ServiceFunctions.QueryBondListByBlurCodeOrName, request);
@@ -30,9 +24,6 @@ namespace ZALRIREN.Framework.DataCenter
             return Send<ServerResponseWithPage<CounterParty>>(ServiceFunctions.QueryCounterpartyPage, request);
         }
 
-        /// <summary>
-        /// One page of the traders of the counterparty whose number the request gives.
-        /// </summary>
         public ServerResponseWithPage<CounterPartyTrader> QueryTraderPage(QueryTraderPageReq request)
         {
             return Send<ServerResponseWithPage<CounterPartyTrader>>(ServiceFunctions.QueryTraderPage, request);

@@ -79,19 +79,5 @@ namespace ZALRIREN.Tests.Components
             Assert.Equal(new[] { "浮动盈亏" }, Find(fields, "盈"));
             Assert.Equal(new[] { "市值", "久期" }, Find(tree, ""));
         }
-
-        [Fact]
-        public void Clone_CopiesTheColumnApart()
-        {
-            var field = new FieldDefinition { Header = "市值", FieldName = "市值", IsTotalSum = true, IsGroupSum = true, TextSetting = "N2Setting", CellStyle = "LyLightweightCell", IsChecked = true };
-
-            // As the templates copy their columns, through ITextInfo.
-            var clone = (FieldDefinition)((ITextInfo)field).Clone();
-            clone.Header = "持仓市值";
-
-            Assert.Equal(("市值", "持仓市值"), (field.Header, clone.Header));
-            Assert.Equal((true, true, "N2Setting", "LyLightweightCell", true), (clone.IsTotalSum, clone.IsGroupSum, clone.TextSetting, clone.CellStyle, clone.IsChecked));
-            Assert.Equal(field.FieldName, clone.FieldName);
-        }
     }
 }

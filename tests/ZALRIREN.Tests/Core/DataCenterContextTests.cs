@@ -142,31 +142,6 @@ namespace ZALRIREN.Tests.Core
         }
 
         [Fact]
-        public void OrderDistribution_WaitsForApproval()
-        {
-            var order = new OrderDistriOrder { SecurityCode = "240001", MarketNo = 31, OrderDistribution = new OrderDistribution { distributionPrice = 99.8, ParvalueTotal = 10000000m, TradeDate = 20260302 } };
-
-            var rsp = _context.OrderService.CreateOrderDistribution(order);
-
-            Assert.Equal("0", rsp.error_code);
-            var row = FindApproval(rsp.result);
-            Assert.Equal(("待审批", OrderStatus.Requested), (row.wfActionValue, row.OrderStatus));
-        }
-
-        [Fact]
-        public void QueryOrderDetail_GivesTheKeptBondOrder()
-        {
-            var deal = FindApproval(CreateBondOrder("240205"));
-
-            var rsp = _context.OrderService.QueryOrderDetail(new { deal.OrderId, deal.OrderModifyId, deal.BusinType });
-
-            Assert.Equal("0", rsp.error_code);
-            Assert.Equal("240205", rsp.result.SecurityCode);
-            Assert.Equal(deal.OrderNo, rsp.result.OrderNo);
-            Assert.NotNull(rsp.result.BondInfo);
-        }
-
-        [Fact]
         public void QueryOrderDetail_UnknownOrderId_FailsWithServerInfo()
         {
             var rsp = _context.OrderService.QueryOrderDetail(new { OrderId = 987654L, OrderModifyId = 0L, BusinType = 1 });

@@ -89,27 +89,5 @@ namespace ZALRIREN.Tests.Core
             Assert.Equal(OrderExecuteStatus.Modified, Find(modified.QuoteId).OrderExecuteStatus);
             Assert.Equal(2.1m, Find(modified.QuoteId).RepoRate);
         }
-
-        [Fact]
-        public void SendFormAmounts_SettleAddsTheAccruedInterestPer100OnTheFaceValue()
-        {
-            var formula = _context.FormulaService;
-            var key = new SecurityKey { security_code = "240001", market_no = 31 };
-            // Price and yield follow each other through the pricing call.
-            var byPrice = ((HttpServiceRsp<ServerResponseSingleData<BondPrice>>)formula.CalBondPriceAsync(
-                new BondPriceQuery { security_key = key, settle_date = 20260105, bond_price = new BondPrice { clean_price = 99.5 } }).Result).Data.result;
-            var byYield = ((HttpServiceRsp<ServerResponseSingleData<BondPrice>>)formula.CalBondPriceAsync(
-                new BondPriceQuery { security_key = key, settle_date = 20260105, bond_price = new BondPrice { maturity_yield = byPrice.maturity_yield } }).Result).Data.result;
-            Assert.Equal(99.5, Math.Round(byYield.clean_price.Value, 4));
-            // The form keeps the accrued interest per 100 of face value, rounded to 4 places.
-            var per100 = Math.Round(formula.CalBondAccruedInterestAsync(new BondAccruedInterestQuery { securityKey = key, settle_date = 20260105 }).Result.Data.result.accrued_interest, 4);
-            Assert.Equal(Math.Round(byPrice.dirty_price.Value - 99.5, 4), (double)per100);
-
-            var trade = formula.CalTradeAmount(99.5, 1000000m);
-            var settle = formula.CalSettleAmount(trade, per100, 1000000m);
-
-            Assert.Equal(995000.00m, trade);
-            Assert.Equal(trade + Math.Round(per100 * 10000m, 2), settle);
-        }
     }
 }

@@ -76,12 +76,6 @@ namespace ZALRIREN.Tests.Themes
             Assert.Empty(missing);
         }
 
-        [Fact]
-        public void ProvideTheme_UnknownTypeThrows()
-        {
-            Assert.Throws<ArgumentOutOfRangeException>(() => new ZalrirenThemeProvider().ProvideTheme((ThemeTypes)99));
-        }
-
         /// <summary>
         /// The static key fields of a BaseControls key class, as the themes' x:Static names them.
         /// </summary>

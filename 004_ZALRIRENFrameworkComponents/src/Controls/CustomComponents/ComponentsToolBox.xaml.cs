@@ -271,9 +271,9 @@ namespace ZALRIREN.Framework.Components.Controls.CustomComponents
             var pPoint = (e.Source as FrameworkElement).PointToScreen(p);
             // Converts the screen point from physical pixels so it matches WPF window coordinates.
             DpiDetector.SetPiont(ref pPoint);
-            if (!move.IsVisible)
+            if (move == null || !move.IsVisible)
             {
-                move.WindowStartupLocation = WindowStartupLocation.Manual;
+                WindowStartupLocation = WindowStartupLocation.Manual;
                 // Offsets of 30 and 26 are half of MoveImage's 60x52 size, which centers the icon
                 // on the cursor.
                 move.Left = pPoint.X - 30;
@@ -418,7 +418,7 @@ namespace ZALRIREN.Framework.Components.Controls.CustomComponents
             {
                 content.Disposed = true;
             }
-            if (content != null)
+            if (Content != null)
             {
                 try
                 {
