@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using System.Linq;
 using Alnonex.Framework.Api;
 using ZALRIREN.Framework.DataCenter;
 using ZALRIREN.Framework.FCClientInfrastructure.Utility.Request;
@@ -9,7 +8,7 @@ using ZALRIREN.Framework.Models;
 namespace ZALRIREN.Framework.Components
 {
     /// <summary>
-    /// 组合的现券持仓，由组合的成交累计：买入加、卖出减
+    /// 组合的现券持仓
     /// </summary>
     public class CompBondPositionViewModel : FCViewModelBase
     {
@@ -39,8 +38,8 @@ namespace ZALRIREN.Framework.Components
         }
 
         /// <summary>
-        /// The bonds the portfolio holds: per bond, the face value bought less the face value
-        /// sold, in bonds of 100. A failed query leaves the list empty.
+        /// The bonds the portfolio holds, from the back end's position inventory. A failed query
+        /// leaves the list empty.
         /// </summary>
         public void QueryPositions(int? portfolioId)
         {
@@ -49,24 +48,14 @@ namespace ZALRIREN.Framework.Components
             {
                 return;
             }
-            this.BusyAndServiceExecute(_dataCenterContext, p => p.OrderService.QueryPortfolioDeals(portfolioId.Value), res =>
+            this.BusyAndServiceExecute(_dataCenterContext, p => p.MarketDataService.QueryPositionInventoryForBond(portfolioId.Value), res =>
             {
-                if (res?.error_code != "0" || !(res is ServerResponseWithPage<BankDeal> deals) || deals.result?.rows == null)
+                if (res?.error_code != "0" || !(res is ServerResponse<BondPosition> positions) || positions.result == null)
                 {
                     LoggerContext.DefaultLogger.Debug("CompBondPositionViewModel QueryPositions " + res?.error_info);
                     return;
                 }
-                var positions = deals.result.rows
-                    .Where(x => x.EntrustDirection == EntrustDirectionType.Buy || x.EntrustDirection == EntrustDirectionType.Sell)
-                    .GroupBy(x => x.SecurityCode)
-                    .Select(g => new BondPosition
-                    {
-                        SecurityCode = g.Key,
-                        SecurityName = g.First().SecurityName,
-                        posQuantity = (double)g.Sum(x => (x.EntrustDirection == EntrustDirectionType.Buy ? 1 : -1) * (x.ParvalueTotal ?? 0) / 100),
-                    })
-                    .Where(x => x.posQuantity != 0);
-                BondPositions = new ObservableCollection<BondPosition>(positions);
+                BondPositions = new ObservableCollection<BondPosition>(positions.result);
             });
         }
     }

@@ -254,6 +254,7 @@ namespace ZALRIREN.Framework.Components
                 FileStoreName = x.fileStoreName,
                 FileClassifyNo = x.fileType,
                 FileOriginName = x.fileOriginName,
+                FileSize = (int)x.fileSize,
                 CreateUserName = userName,
                 CreateUtime = x.createUtime.ToString("yyyy-MM-dd HH:mm:ss")
             }).Concat(Attachments).ToList();

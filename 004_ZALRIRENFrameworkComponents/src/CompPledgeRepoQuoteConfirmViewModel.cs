@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using ZALRIREN.Framework.DataCenter;
@@ -144,10 +146,7 @@ namespace ZALRIREN.Framework.Components
         }
         protected virtual void OnCommitCommand()
         {
-            // Shows a success toast for three seconds, then closes through the same command as
-            // Cancel.
-            ZalrirenToast.Show(null, "报价成交成功", Images.Success, false, 3000);
-            _compQuoteParameter?.CloseViewCommand?.Execute(null);
+            SendDeal(p => p.QuoteService.ConfirmDeal(new List<QueryQuote> { NewCreateOrder }), "报价成交成功", "报价成交失败");
         }
 
         public ICommand RefuseCommand
@@ -156,8 +155,24 @@ namespace ZALRIREN.Framework.Components
         }
         private void OnRefuseCommand()
         {
-            ZalrirenToast.Show(null, "报价拒绝成功", Images.Success, false, 3000);
-            _compQuoteParameter?.CloseViewCommand?.Execute(null);
+            SendDeal(p => p.QuoteService.RefuseDeal(new List<QueryQuote> { NewCreateOrder }), "报价拒绝成功", "报价拒绝失败");
+        }
+
+        /// <summary>
+        /// Sends the quote's deal or refusal; shows a success toast for three seconds, or the
+        /// server's error info on a failure, then closes through the same command as Cancel.
+        /// </summary>
+        private void SendDeal(Func<IDataCenterContext, ServerResponse> send, string success, string failure)
+        {
+            this.BusyAndServiceExecute(_dataCenterContext, -1, send, res =>
+            {
+                var failed = (res as ServerResponse<OrderExecuteResultDTO>)?.result?.FirstOrDefault(r => r.ErrorCode != "0");
+                if (res.error_code == "0" && failed == null)
+                    ZalrirenToast.Show(null, success, Images.Success, false, 3000);
+                else
+                    ZalrirenToast.Show(failed?.ErrorInfo ?? res.error_info, failure, Images.Error);
+                _compQuoteParameter?.CloseViewCommand?.Execute(null);
+            }, -1);
         }
 
         #endregion

@@ -21,6 +21,7 @@ namespace ZALRIREN.Framework.Components
 			// Runs during construction, after the base constructor, so the order is built and
 			// calculated before the view is shown.
 			OnRefresh();
+			IsLoaded = true;
 		}
 
 		protected override BondOrder BuilderOrder()

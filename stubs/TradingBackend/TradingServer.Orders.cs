@@ -275,6 +275,23 @@ namespace TradingBackend
             _deals.Add(deal);
         }
 
+        /// <summary>
+        /// The bonds a portfolio holds from its deals: per bond, the face value bought less the
+        /// face value sold, in bonds of 100; bonds that come to nothing are left out.
+        /// </summary>
+        private JToken BondPositions(JToken request)
+        {
+            return new JArray(_deals.Where(d => Matches(d, request) && (Same(Get(d, "EntrustDirection"), 1) || Same(Get(d, "EntrustDirection"), 2)))
+                .GroupBy(d => Get(d, "SecurityCode")?.ToString())
+                .Select(g => new JObject
+                {
+                    ["SecurityCode"] = g.Key,
+                    ["SecurityName"] = Get(g.First(), "SecurityName"),
+                    ["posQuantity"] = g.Sum(d => (Same(Get(d, "EntrustDirection"), 1) ? 1 : -1) * (Get(d, "ParvalueTotal")?.Value<decimal?>() ?? 0) / 100)
+                })
+                .Where(p => p.Value<decimal>("posQuantity") != 0));
+        }
+
         #endregion
     }
 }

@@ -52,6 +52,7 @@ namespace TradingBackend
                 ["queryQuoteInfo"] = r => Page(_quotes.Select(Flat).Where(q => Matches(q, r)), r),
                 ["queryPledgeRepoQuoteInfo"] = r => Page(_quotes.Select(Flat).Where(q => Matches(q, r)), r),
                 ["queryBankDealCommon"] = r => Page(_deals.Where(d => Matches(d, r)), r),
+                ["queryPositionInventoryForBond"] = BondPositions,
                 ["queryPortfolioCpty"] = r => new JArray(Reference("selves").Where(s => Matches(s, r))),
                 ["queryCurrentBankTraderset"] = r => Reference("traders"),
                 ["querySelfTraderPage"] = r => Page(Reference("selfTraders").Where(t => Matches(t, r)), r),

@@ -4,7 +4,7 @@ using ZALRIREN.Framework.Models;
 namespace ZALRIREN.Framework.DataCenter
 {
     /// <summary>
-    /// Bonds and counterparties.
+    /// Bonds, counterparties and the bonds a portfolio holds.
     /// </summary>
     public class MarketDataService : DataServiceBase
     {
@@ -36,6 +36,11 @@ namespace ZALRIREN.Framework.DataCenter
         public ServerResponseWithPage<CounterPartyTrader> QueryTraderPage(QueryTraderPageReq request)
         {
             return Send<ServerResponseWithPage<CounterPartyTrader>>(ServiceFunctions.QueryTraderPage, request);
+        }
+
+        public ServerResponse<BondPosition> QueryPositionInventoryForBond(int portfolioId)
+        {
+            return Send<ServerResponse<BondPosition>>(ServiceFunctions.QueryPositionInventoryForBond, new { portfolio_id = portfolioId });
         }
     }
 }

@@ -80,14 +80,6 @@ namespace ZALRIREN.Framework.DataCenter
             return Send<ServerResponseWithPage<BankDeal>>(ServiceFunctions.QueryBankDealCommon, new { deal_id = dealId });
         }
 
-        /// <summary>
-        /// The deals of one portfolio, from which its positions are counted.
-        /// </summary>
-        public ServerResponseWithPage<BankDeal> QueryPortfolioDeals(int portfolioId)
-        {
-            return Send<ServerResponseWithPage<BankDeal>>(ServiceFunctions.QueryBankDealCommon, new { portfolio_id = portfolioId });
-        }
-
         public ServerResponseSingleData<QueryOrder> CreateOrderDistribution(OrderDistriOrder order)
         {
             return Send<ServerResponseSingleData<QueryOrder>>(ServiceFunctions.CreateOrder, order);
