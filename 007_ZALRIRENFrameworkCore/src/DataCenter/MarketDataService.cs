@@ -28,5 +28,10 @@ namespace ZALRIREN.Framework.DataCenter
         {
             return Send<ServerResponseWithPage<CounterPartyTrader>>(ServiceFunctions.QueryTraderPage, request);
         }
+
+        public ServerResponse<BondPosition> QueryPositionInventoryForBond(int portfolioId)
+        {
+            return Send<ServerResponse<BondPosition>>(ServiceFunctions.QueryPositionInventoryForBond, new { portfolio_id = portfolioId });
+        }
     }
 }
