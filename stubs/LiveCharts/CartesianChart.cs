@@ -1,5 +1,6 @@
 // Stand-in for LiveCharts' CartesianChart (LiveCharts.Wpf): draws its series as plain columns.
 using System;
+using System.Collections;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Globalization;
@@ -43,6 +44,11 @@ namespace LiveCharts.Wpf
         /// The Y axes; the first gives the value format.
         /// </summary>
         public ObservableCollection<Axis> AxisY { get; }
+
+        /// <summary>
+        /// The axes are the chart's logical children, so the DataContext it inherits reaches them.
+        /// </summary>
+        protected override IEnumerator LogicalChildren => AxisX.Concat(AxisY).GetEnumerator();
 
         private void OnAxesChanged(object sender, NotifyCollectionChangedEventArgs e)
         {

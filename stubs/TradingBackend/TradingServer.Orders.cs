@@ -119,7 +119,8 @@ namespace TradingBackend
         }
 
         /// <summary>
-        /// Passes ("通过", status 8) or rejects ("不通过", status 7) the waiting task.
+        /// Passes ("通过") or rejects ("不通过", status 7) the waiting task; a passed order is handed
+        /// on to execution (交易执行待处理, status 10).
         /// </summary>
         private JToken SubmitTask(JToken request)
         {
@@ -131,7 +132,7 @@ namespace TradingBackend
             if (decision != "通过" && decision != "不通过")
                 throw new RefusedException("审批结论无效：" + decision);
             var passed = decision == "通过";
-            Set(order, "OrderStatus", passed ? 8 : 7);
+            Set(order, "OrderStatus", passed ? 10 : 7);
             Set(order, "wfActionValue", passed ? "审批通过" : "审批拒绝");
             Log(order, decision, Get(request, "remark"));
             return order;
@@ -217,11 +218,16 @@ namespace TradingBackend
             if (Get(kept, "OrderExecuteId")?.Type != JTokenType.Integer) Set(kept, "OrderExecuteId", NextId());
             Set(kept, "OrderExecuteStatus", 2);
             Set(kept, "BusinessDate", int.Parse(DateTime.Today.ToString("yyyyMMdd")));
-            var order = _orders.FirstOrDefault(o => Same(Get(o, "OrderId"), Get(kept, "OrderId")));
+            var order = OrderOf(kept);
             if (order != null) Set(order, "OrderStatus", 11);
             _quotes.Add(kept);
             Set(quote, "QuoteId", Get(kept, "QuoteId"));
             Set(quote, "OrderExecuteId", Get(kept, "OrderExecuteId"));
+        }
+
+        private JObject OrderOf(JObject quote)
+        {
+            return _orders.FirstOrDefault(o => Same(Get(o, "OrderId"), Get(quote, "OrderId")));
         }
 
         /// <summary>
@@ -264,12 +270,13 @@ namespace TradingBackend
 
         /// <summary>
         /// A confirmed quote is dealt (10), gets a deal number, and becomes a deal with its own
-        /// id.
+        /// id: its order's fields (executor, names, trade date ...) with the quote's over them.
         /// </summary>
         private void ConfirmQuote(JObject quote)
         {
             var kept = ChangeQuote(quote, 10, false);
-            var deal = (JObject)kept.DeepClone();
+            var deal = (JObject)OrderOf(kept)?.DeepClone() ?? new JObject();
+            deal.Merge(kept, Replace);
             Set(deal, "DealId", NextId());
             Set(kept, "DealNo", "D" + _lastId);
             _deals.Add(deal);

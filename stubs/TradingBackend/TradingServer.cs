@@ -54,8 +54,8 @@ namespace TradingBackend
                 ["queryBankDealCommon"] = r => Page(_deals.Where(d => Matches(d, r)), r),
                 ["queryPortfolioCpty"] = r => new JArray(Reference("selves").Where(s => Matches(s, r))),
                 ["queryCurrentBankTraderset"] = r => Reference("traders"),
-                ["querySelfTraderPage"] = r => Page(Reference("selfTraders").Where(t => Matches(t, r)), r),
-                ["queryTraderPage"] = r => Page(Reference("ctpyTraders").Where(t => Matches(t, r)), r),
+                ["querySelfTraderPage"] = r => Page(Reference("selfTraders").Where(t => Matches(t, r) && FindsTrader(t, r, "user_id", "user_name")), r),
+                ["queryTraderPage"] = r => Page(Reference("ctpyTraders").Where(t => Matches(t, r) && FindsTrader(t, r, "ctpy_trader_no", "ctpy_trader_name")), r),
                 ["queryPortfolioCommon"] = r => Page(Reference("portfolios").Where(p => Matches(p, r)), r),
                 ["queryCounterpartyPage"] = r => Page(Reference("counterparties").Where(c => Matches(c, r)), r),
                 ["queryBondBaseFtorInfo"] = r => FindBond(r["security_code"], r["market_no"]),
@@ -204,6 +204,17 @@ namespace TradingBackend
                     return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// A trader search's text (query_filter) is found in the trader's number or name; no text
+        /// finds every trader.
+        /// </summary>
+        private static bool FindsTrader(JToken trader, JToken request, string number, string name)
+        {
+            var text = Get(request, "query_filter");
+            return text == null || IsEmpty(text) || new[] { number, name }
+                .Any(f => (Get(trader, f)?.ToString() ?? "").IndexOf(text.ToString(), StringComparison.OrdinalIgnoreCase) >= 0);
         }
 
         /// <summary>

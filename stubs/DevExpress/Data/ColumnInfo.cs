@@ -10,8 +10,6 @@ namespace DevExpress.Data.Controls.ExpressionEditor
     public class ItemInfoBase
     {
         public string Name { get; set; }
-
-        public string Description { get; set; }
     }
 
     /// <summary>

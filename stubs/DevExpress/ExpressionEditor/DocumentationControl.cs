@@ -13,7 +13,7 @@ namespace DevExpress.Xpf.ExpressionEditor.Native
 {
     /// <summary>
     /// Lists the fields in categories, each shown with the template FieldsPresenterTemplateSelector
-    /// picks, and describes the selected item.
+    /// picks, and names the selected item.
     /// </summary>
     public class DocumentationControl : Control, IExpressionDocumentationControl
     {

@@ -5,8 +5,7 @@ using DevExpress.Xpf.ExpressionEditor;
 namespace DevExpress.Xpf.Grid
 {
     /// <summary>
-    /// The editor opened for an unbound column's expression. With no editor control given, the
-    /// dialog uses the standard one.
+    /// The editor opened for an unbound column's expression.
     /// </summary>
     public class UnboundExpressionEditorEventArgs : RoutedEventArgs
     {

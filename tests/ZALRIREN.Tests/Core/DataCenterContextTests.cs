@@ -55,7 +55,7 @@ namespace ZALRIREN.Tests.Core
             Assert.Equal("0", _context.OrderService.ApproveOrder(passed, "ok", "通过").error_code);
             Assert.Equal("0", _context.OrderService.ApproveOrder(rejected, "no", "不通过").error_code);
 
-            Assert.Equal(OrderStatus.Approved, FindApproval(passed).OrderStatus);
+            Assert.Equal(OrderStatus.WaitExecute, FindApproval(passed).OrderStatus);
             Assert.Equal("审批通过", FindApproval(passed).wfActionValue);
             Assert.Equal(OrderStatus.ApproveRefuse, FindApproval(rejected).OrderStatus);
             Assert.Equal("审批拒绝", FindApproval(rejected).wfActionValue);

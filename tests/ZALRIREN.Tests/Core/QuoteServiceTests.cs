@@ -91,6 +91,27 @@ namespace ZALRIREN.Tests.Core
         }
 
         [Fact]
+        public void ConfirmedQuotesDeal_SupplementsAnOrderThatPassesValidation()
+        {
+            var order = _context.OrderService.QueryMyExecuteOrder(new { SecurityCode = "240205" }).result.rows.Single();
+            var quote = Send(QuoteFor(order));
+            Assert.Equal("0", _context.QuoteService.ConfirmDeal(new List<QueryQuote> { quote }).result.Single().ErrorCode);
+
+            // The stand-in numbers a deal D and its id.
+            var deal = _context.OrderService.QueryBankDealCommon(long.Parse(Find(quote.QuoteId).DealNo.Substring(1))).result.rows.Single();
+            var supplement = new BondOrder();
+            deal.ConvertToBondOrder(supplement);
+            // As CompSupplementOrderViewModel picks them by the deal's ids.
+            supplement.SelectedPortFolio = new Portfolio { portfolio_id = supplement.PortfolioId.Value };
+            supplement.SelectedBond = new BondSummary { SecurityCode = supplement.SecurityCode, MarketNo = supplement.MarketNo.Value };
+            supplement.SelectedTradeRival = new CounterParty { ctpy_no = supplement.BondInfo.CtpyNo };
+            supplement.SelectedOwnerTrade = new SelfTrader { user_id = supplement.ExecuteUserId.Value };
+
+            Assert.True(supplement.ValidateObj());
+            Assert.True(supplement.BondInfo.ValidateObj());
+        }
+
+        [Fact]
         public void SendFormAmounts_SettleAddsTheAccruedInterestPer100OnTheFaceValue()
         {
             var formula = _context.FormulaService;
