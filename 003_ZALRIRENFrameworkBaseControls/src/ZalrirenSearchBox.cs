@@ -24,9 +24,26 @@ namespace ZALRIREN.Framework.BaseControls
 
         private SearcherSelector _selector;
 
+        private static readonly CoerceValueCallback BaseCoerceSelectedItem = SelectedItemProperty.GetMetadata(typeof(Searcher)).CoerceValueCallback;
+
         static ZalrirenSearchBox()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(ZalrirenSearchBox), new FrameworkPropertyMetadata(typeof(ZalrirenSearchBox)));
+            SelectedItemProperty.OverrideMetadata(typeof(ZalrirenSearchBox), new FrameworkPropertyMetadata { CoerceValueCallback = CoerceSelectedItem });
+        }
+
+        /// <summary>
+        /// An item the box does not hold, such as a loaded order's bond set from outside, is added
+        /// to its items before the Selector's check, so it stays selected and its text shows.
+        /// </summary>
+        private static object CoerceSelectedItem(DependencyObject d, object value)
+        {
+            var box = (ZalrirenSearchBox)d;
+            if (value != null && box.ItemsSource == null && !box.Items.Contains(value))
+            {
+                box.Items.Add(value);
+            }
+            return BaseCoerceSelectedItem(d, value);
         }
 
         public bool IsAutoMoveFocusToNext
@@ -125,15 +142,14 @@ namespace ZALRIREN.Framework.BaseControls
         }
 
         /// <summary>
-        /// An item found by the provider is kept as the box's only item, so that it can be the
-        /// SelectedItem.
+        /// An item found by the provider is kept as the box's only item: the items held before
+        /// are cleared, and setting the SelectedItem adds it.
         /// </summary>
         private void Choose(object item)
         {
             if (ItemsSource == null && !Items.Contains(item))
             {
                 Items.Clear();
-                Items.Add(item);
             }
             SelectedItem = item;
             IsDropDownOpen = false;

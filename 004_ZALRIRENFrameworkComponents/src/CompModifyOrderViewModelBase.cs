@@ -149,18 +149,18 @@ namespace ZALRIREN.Framework.Components
         /// <param name="bondOrder"></param>
         protected void BuildBondOrderExtension(BondOrder bondOrder)
         {
-            // Rebuilds the Selected* objects from the stored ids so the pickers show the loaded
-            // order's choices.
+            // Rebuilds the Selected* objects from the stored ids and names so the pickers show the
+            // loaded order's choices and their setters keep the order's names.
             if (bondOrder.PortfolioId.HasValue)
             {
-                bondOrder.SelectedPortFolio = new Portfolio { portfolio_id = bondOrder.PortfolioId.Value };
+                bondOrder.SelectedPortFolio = new Portfolio { portfolio_id = bondOrder.PortfolioId.Value, portfolio_name = bondOrder.PortfolioName };
             }
 
             if (!string.IsNullOrWhiteSpace(bondOrder.SecurityCode))
             {
                 if (bondOrder.MarketNo.HasValue)
                 {
-                    bondOrder.SelectedBond = new BondSummary { SecurityCode = bondOrder.SecurityCode, MarketNo = bondOrder.MarketNo.Value };
+                    bondOrder.SelectedBond = new BondSummary { SecurityCode = bondOrder.SecurityCode, SecurityName = bondOrder.SecurityName, MarketNo = bondOrder.MarketNo.Value };
                     // Raised by hand so the handlers that react to a bond change, such as the base
                     // data load, run for the loaded bond.
                     NewObjPropertyChanged(bondOrder, new PropertyChangedEventArgs(nameof(bondOrder.SecurityCode)));
@@ -172,34 +172,34 @@ namespace ZALRIREN.Framework.Components
             if (!string.IsNullOrWhiteSpace(bondOrder.BondInfo.CtpyNo))
             {
                 bondOrder.TradeRivalOrigin = 0;
-                bondOrder.SelectedTradeRival = new CounterParty { ctpy_no = bondOrder.BondInfo.CtpyNo };
+                bondOrder.SelectedTradeRival = new CounterParty { ctpy_no = bondOrder.BondInfo.CtpyNo, ctpy_name = bondOrder.CtpyName };
             }
             else if (bondOrder.InnerPortfolioId.HasValue)
             {
                 bondOrder.TradeRivalOrigin = 1;
-                bondOrder.SelectedTradeRival = new Portfolio { portfolio_id = bondOrder.InnerPortfolioId.Value };
+                bondOrder.SelectedTradeRival = new Portfolio { portfolio_id = bondOrder.InnerPortfolioId.Value, portfolio_name = bondOrder.InnerPortfolioName };
             }
 
             // The same precedence applies to the actual trade rival, as for the trade rival above.
             if (!string.IsNullOrWhiteSpace(bondOrder.BondInfo.FactCtpyNo))
             {
                 bondOrder.FactTradeRivalOrigin = 0;
-                bondOrder.SelectedFactTradeRival = new CounterParty { ctpy_no = bondOrder.BondInfo.FactCtpyNo };
+                bondOrder.SelectedFactTradeRival = new CounterParty { ctpy_no = bondOrder.BondInfo.FactCtpyNo, ctpy_name = bondOrder.FactCtpyName };
             }
             else if (bondOrder.FactInnerPortfolioId.HasValue)
             {
                 bondOrder.FactTradeRivalOrigin = 1;
-                bondOrder.SelectedFactTradeRival = new Portfolio { portfolio_id = bondOrder.FactInnerPortfolioId.Value };
+                bondOrder.SelectedFactTradeRival = new Portfolio { portfolio_id = bondOrder.FactInnerPortfolioId.Value, portfolio_name = bondOrder.FactInnerPortfolioName };
             }
 
             if (bondOrder.ExecuteUserId.HasValue)
             {
-                bondOrder.SelectedOwnerTrade = new SelfTrader { user_id = bondOrder.ExecuteUserId.Value };
+                bondOrder.SelectedOwnerTrade = new SelfTrader { user_id = bondOrder.ExecuteUserId.Value, user_name = bondOrder.ExecuteUserName };
             }
 
             if (!string.IsNullOrWhiteSpace(bondOrder.BondInfo.RivalTraderCode))
             {
-                bondOrder.SelectedRivalTrader = new CounterPartyTrader { ctpy_trader_no = bondOrder.BondInfo.RivalTraderCode };
+                bondOrder.SelectedRivalTrader = new CounterPartyTrader { ctpy_trader_no = bondOrder.BondInfo.RivalTraderCode, ctpy_trader_name = bondOrder.RivalTraderName };
             }
         }
     }

@@ -7,7 +7,7 @@ namespace ZALRIREN.Framework.Components
 {
     /// <summary>
     /// Search source for the remarks used before on a menu, kept in the user's local
-    /// RemarkCacheTable; the newest come first.
+    /// RemarkCacheTable, the newest first, after the typed text.
     /// </summary>
     public class RemarkSearchBoxProvider : MatchSourceProvider<string>
     {
@@ -44,6 +44,16 @@ namespace ZALRIREN.Framework.Components
         protected override IEnumerable<string> Fetch(string text)
         {
             return _remarks;
+        }
+
+        /// <summary>
+        /// The typed text comes first, unless it is a saved remark, so that it can be chosen as a
+        /// new remark; a text typed before is not kept.
+        /// </summary>
+        protected override IEnumerable<string> Filter(string text, IEnumerable<string> exists)
+        {
+            var remarks = base.Filter(text, exists.Where(_remarks.Contains));
+            return string.IsNullOrEmpty(text) || _remarks.Contains(text) ? remarks : new[] { text }.Concat(remarks);
         }
 
         protected override string[] Texts(string item)

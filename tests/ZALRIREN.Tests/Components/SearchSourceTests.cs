@@ -66,7 +66,7 @@ namespace ZALRIREN.Tests.Components
         }
 
         [Fact]
-        public void RemarkSource_OffersTheMenusRemarksNewestFirst()
+        public void RemarkSource_OffersTheTypedTextThenTheMenusRemarksNewestFirst()
         {
             var folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserData", User);
             try
@@ -81,6 +81,7 @@ namespace ZALRIREN.Tests.Components
                 Assert.Equal(new[] { "续做首单", "首单" }, Find(remarks, "首单"));
                 remarks.RefreshData();
                 Assert.Equal(new[] { "补充首单", "续做首单", "首单" }, Find(remarks, "首单"));
+                Assert.Equal(new[] { "首", "补充首单", "续做首单", "首单" }, Find(remarks, "首"));
             }
             finally
             {
