@@ -82,7 +82,8 @@ namespace ZALRIREN.Framework.Components
             return bondOrder;
         }
         /// <summary>
-        /// Builds selection objects from the raw ids so the form's pickers show the deal's values.
+        /// Builds selection objects from the raw ids and names so the form's pickers show the deal's
+        /// values and their setters keep the deal's names.
         /// Each one is set only when its source value is present.
         /// </summary>
         protected void BuildBondOrderExtension(BondOrder bondOrder)
@@ -92,6 +93,7 @@ namespace ZALRIREN.Framework.Components
                 bondOrder.SelectedPortFolio = new Portfolio()
                 {
                     portfolio_id = bondOrder.PortfolioId.Value,
+                    portfolio_name = bondOrder.PortfolioName,
                 };
             }
             if (!string.IsNullOrWhiteSpace(bondOrder.SecurityCode) && bondOrder.MarketNo.HasValue)
@@ -99,7 +101,8 @@ namespace ZALRIREN.Framework.Components
                 bondOrder.SelectedBond = new BondSummary()
                 {
                     SecurityCode = bondOrder.SecurityCode,
-                    MarketNo = (int)bondOrder.MarketNo.Value
+                    MarketNo = (int)bondOrder.MarketNo.Value,
+                    SecurityName = bondOrder.SecurityName
                 };
             }
             // An external counterparty number takes precedence. The inner portfolio is used only
@@ -110,7 +113,8 @@ namespace ZALRIREN.Framework.Components
                 bondOrder.TradeRivalOrigin = 0;
                 bondOrder.SelectedTradeRival = new CounterParty()
                 {
-                    ctpy_no = bondOrder.BondInfo.CtpyNo
+                    ctpy_no = bondOrder.BondInfo.CtpyNo,
+                    ctpy_name = bondOrder.CtpyName
                 };
             }
             else if (bondOrder.InnerPortfolioId.HasValue)
@@ -118,7 +122,8 @@ namespace ZALRIREN.Framework.Components
                 bondOrder.TradeRivalOrigin = 1;
                 bondOrder.SelectedTradeRival = new Portfolio()
                 {
-                    portfolio_id = bondOrder.InnerPortfolioId.Value
+                    portfolio_id = bondOrder.InnerPortfolioId.Value,
+                    portfolio_name = bondOrder.InnerPortfolioName
                 };
             }
             // Follows the same precedence and origin coding as the trade rival, applied to the
@@ -128,7 +133,8 @@ namespace ZALRIREN.Framework.Components
                 bondOrder.FactTradeRivalOrigin = 0;
                 bondOrder.SelectedFactTradeRival = new CounterParty()
                 {
-                    ctpy_no = bondOrder.BondInfo.FactCtpyNo
+                    ctpy_no = bondOrder.BondInfo.FactCtpyNo,
+                    ctpy_name = bondOrder.FactCtpyName
                 };
             }
             else if (bondOrder.FactInnerPortfolioId.HasValue)
@@ -136,14 +142,16 @@ namespace ZALRIREN.Framework.Components
                 bondOrder.FactTradeRivalOrigin = 1;
                 bondOrder.SelectedFactTradeRival = new Portfolio()
                 {
-                    portfolio_id = bondOrder.FactInnerPortfolioId.Value
+                    portfolio_id = bondOrder.FactInnerPortfolioId.Value,
+                    portfolio_name = bondOrder.FactInnerPortfolioName
                 };
             }
             if (bondOrder.ExecuteUserId.HasValue)
             {
                 bondOrder.SelectedOwnerTrade = new SelfTrader()
                 {
-                    user_id = bondOrder.ExecuteUserId.Value
+                    user_id = bondOrder.ExecuteUserId.Value,
+                    user_name = bondOrder.ExecuteUserName
                 };
             }
 
@@ -151,7 +159,8 @@ namespace ZALRIREN.Framework.Components
             {
                 bondOrder.SelectedRivalTrader = new CounterPartyTrader()
                 {
-                    ctpy_trader_no = bondOrder.BondInfo.RivalTraderCode
+                    ctpy_trader_no = bondOrder.BondInfo.RivalTraderCode,
+                    ctpy_trader_name = bondOrder.RivalTraderName
                 };
             }
         }
