@@ -178,9 +178,9 @@ namespace ZALRIREN.Plugins.Approve
             {
                 var parameter = tuple.Entity.Value;
 
-                // This throws if wfActionValue is null, unlike CanOnSubmitApproval, which checks
-                // for null first.
-                if (parameter.wfActionValue.Contains("待审批"))
+                // A null wfActionValue counts as not awaiting approval, as in CanOnSubmitApproval,
+                // which checks for null first.
+                if (parameter.wfActionValue != null && parameter.wfActionValue.Contains("待审批"))
                 {
                     OnSubmitApprovalCommand(parameter);
                 }
