@@ -23,7 +23,8 @@ namespace ZALRIREN.Framework.BaseControls.ISmart.CustomControl
 
             ((ZalrirenWaterfallPanel)sender)._columnHeight = new double[(int)e.NewValue];
 
-            sender.SetValue(ColumnCountProperty, e.NewValue);
+            ((ZalrirenWaterfallPanel)sender).InvalidateMeasure();
+            ((ZalrirenWaterfallPanel)sender).InvalidateArrange();
         }
 
         public int ColumnCount
