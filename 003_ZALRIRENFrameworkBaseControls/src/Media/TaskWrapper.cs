@@ -43,7 +43,7 @@ namespace ZALRIREN.Framework.BaseControls.Media
                     }
                     return result;
                 }
-                catch( Exception e )
+                catch( Exception e ) when( !( e is OperationCanceledException && token.IsCancellationRequested ) )
                 {
                     Trace.WriteLine( e );
                     return default( T );
@@ -75,7 +75,6 @@ namespace ZALRIREN.Framework.BaseControls.Media
                 {
                     _canceled = true;
                     _cts.Cancel();
-                    action?.Invoke();
                 }
             }
             _continueTask.ContinueWith( t =>
