@@ -56,13 +56,13 @@ public class ZalrirenBubble : ContentControl
     /// </summary>
     public void Show(UIElement adornedElement)
     {
-        var adornerLayer = GetAdornerLayer(adornedElement);
         if (_adorner == null)
         {
             _adorner = new ZalrirenBubbleAdorner(adornedElement, this);
         }
 
-        var adorners = adornerLayer.GetAdorners(adornedElement);
+        var adornerLayer = GetAdornerLayer(_adorner.AdornedElement);
+        var adorners = adornerLayer.GetAdorners(_adorner.AdornedElement);
         // Adds the adorner only if it is not already on the layer, so repeated Show calls do not
         // stack copies.
         if (adorners == null || !adorners.Contains(_adorner))
