@@ -219,6 +219,7 @@ namespace ZALRIREN.Framework.BaseControls
         private void Recent3DaysExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             // The ranges include today, so "3 days" covers today and the 2 days before it.
+            ResetCalendarSelection();
             _leftCalendar.SelectedDate = DateTime.Today.AddDays(-2);
             _rightCalendar.SelectedDate = DateTime.Today;
             _popup.IsOpen = false;
@@ -226,6 +227,7 @@ namespace ZALRIREN.Framework.BaseControls
 
         private void Recent7DaysExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            ResetCalendarSelection();
             _leftCalendar.SelectedDate = DateTime.Today.AddDays(-6);
             _rightCalendar.SelectedDate = DateTime.Today;
             _popup.IsOpen = false;
@@ -234,6 +236,7 @@ namespace ZALRIREN.Framework.BaseControls
         private void Recent1MonthExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             // One month back plus one day. For example, from Mar 15 the range is Feb 16 to Mar 15.
+            ResetCalendarSelection();
             _leftCalendar.SelectedDate = DateTime.Today.AddMonths(-1).AddDays(1);
             _rightCalendar.SelectedDate = DateTime.Today;
             _popup.IsOpen = false;
@@ -241,6 +244,7 @@ namespace ZALRIREN.Framework.BaseControls
 
         private void InComing3DaysExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            ResetCalendarSelection();
             _leftCalendar.SelectedDate = DateTime.Today;
             _rightCalendar.SelectedDate = DateTime.Today.AddDays(2);
             _popup.IsOpen = false;
@@ -248,6 +252,7 @@ namespace ZALRIREN.Framework.BaseControls
 
         private void InComing7DaysExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            ResetCalendarSelection();
             _leftCalendar.SelectedDate = DateTime.Today;
             _rightCalendar.SelectedDate = DateTime.Today.AddDays(6);
             _popup.IsOpen = false;
@@ -255,6 +260,7 @@ namespace ZALRIREN.Framework.BaseControls
 
         private void InComing1MonthExecuted(object sender, ExecutedRoutedEventArgs e)
         {
+            ResetCalendarSelection();
             _leftCalendar.SelectedDate = DateTime.Today;
             // For example, from Mar 15 the range is Mar 15 to Apr 14.
             _rightCalendar.SelectedDate = DateTime.Today.AddMonths(1).AddDays(-1);
@@ -269,6 +275,13 @@ namespace ZALRIREN.Framework.BaseControls
         private void OkExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             _popup.IsOpen = false;
+        }
+
+        private void ResetCalendarSelection()
+        {
+            ClearSelection();
+            _leftCalendar.SelectedDate = null;
+            _rightCalendar.SelectedDate = null;
         }
 
 
@@ -431,17 +444,18 @@ namespace ZALRIREN.Framework.BaseControls
 
             var s = match.Groups[1].Value;
             var s2 = match.Groups[2].Value;
-            // Parsing uses the current culture, while formatting uses invariant names, so the text
-            // may not round-trip.
-            var success = DateTime.TryParse(s, out var date);
-            var success2 = DateTime.TryParse(s2, out var date2);
+            // Parsing tries the display format with invariant names first, as used for formatting,
+            // and then falls back to the current culture.
+            var success = (DateFormat != null && DateTime.TryParseExact(s, DateFormat, new DateTimeFormatInfo(), DateTimeStyles.AllowWhiteSpaces, out var date)) || DateTime.TryParse(s, out date);
+            var success2 = (DateFormat != null && DateTime.TryParseExact(s2, DateFormat, new DateTimeFormatInfo(), DateTimeStyles.AllowWhiteSpaces, out var date2)) || DateTime.TryParse(s2, out date2);
             if (!success || !success2)
             {
                 ClearSelection();
                 return;
             }
-            // Each assignment acts as a click. On a picker that already holds a full range, the
-            // first assignment starts a new range and the second completes it.
+            // The selection and both calendars are reset first, so each assignment acts as a
+            // click: the first sets the start and the second completes the range.
+            ResetCalendarSelection();
             _leftCalendar.SelectedDate = date;
             _rightCalendar.SelectedDate = date2;
         }
