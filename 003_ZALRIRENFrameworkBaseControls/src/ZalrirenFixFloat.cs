@@ -126,6 +126,15 @@ public class ZalrirenFixFloat : Control
 
         // Applies the current IsFloating state to the freshly found parts; without this a control
         // created already floating would not raise its z-index.
+        if (!IsFloating)
+        {
+            _zIndex = Panel.GetZIndex(this);
+            if (TopAncestor != null)
+            {
+                _ancestorZIndex = Panel.GetZIndex(TopAncestor);
+            }
+        }
+
         OnIsFloatingChanged();
     }
 
