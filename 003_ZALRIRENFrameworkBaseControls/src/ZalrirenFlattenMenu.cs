@@ -184,9 +184,12 @@ namespace ZALRIREN.Framework.BaseControls
 
         private void OnExpandedWidthChanged()
         {
+            if (IsFold)
+            {
+                return;
+            }
             _isUpdateWidthInternal = true;
-            // Applied whether or not the menu is folded, so changing ExpandedWidth while folded
-            // also replaces the automatic width.
+            // Applied only while expanded; a folded menu takes the new width when it unfolds.
             SetCurrentValue(WidthProperty, ExpandedWidth);
             _isUpdateWidthInternal = false;
         }
