@@ -73,7 +73,7 @@ namespace ZALRIREN.Framework.BaseControls
         /// 展示值
         /// <para>默认：<see langword="null"/></para>
         /// </summary>
-        public static readonly DependencyProperty DisplayValueProperty = DependencyProperty.Register("DisplayValue", typeof(double?), typeof(ZalrirenNumberInput), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.None, DisplayValueChangedCallback, null, true, UpdateSourceTrigger.LostFocus));
+        public static readonly DependencyProperty DisplayValueProperty = DependencyProperty.Register("DisplayValue", typeof(double?), typeof(ZalrirenNumberInput), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, DisplayValueChangedCallback, null, true, UpdateSourceTrigger.LostFocus));
 
         /// <summary>
         /// 整数位最大长度，小于0表示不控制；
@@ -451,7 +451,7 @@ namespace ZALRIREN.Framework.BaseControls
 
                 // Raw double text with no grouping; the focused editor shows exactly this, so it
                 // must stay parseable by Purify and double.TryParse.
-                string valueText = newValue?.ToString() ?? string.Empty;
+                string valueText = newValue?.ToString(CultureInfo.InvariantCulture) ?? string.Empty;
 
                 // Plain assignment goes through CoerceText; TextChangedCallback re-enters but
                 // BeginUpdate returns false, so DisplayValue is not rewritten from its own text.
@@ -509,7 +509,7 @@ namespace ZALRIREN.Framework.BaseControls
             double? alteredValue = null;
             // Partial entries such as "-", "." or "" do not parse and set DisplayValue to null
             // rather than keeping the old number.
-            if (double.TryParse(alteredValueText, out double result))
+            if (double.TryParse(alteredValueText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double result))
             {
                 alteredValue = result;
             }
@@ -998,7 +998,7 @@ namespace ZALRIREN.Framework.BaseControls
             {
                 return pureValueText;
             }
-            if (double.TryParse(pureValueText, out double maxValue))
+            if (double.TryParse(pureValueText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double maxValue))
             {
                 if (maxValue > MaxValue)
                 {
@@ -1021,7 +1021,7 @@ namespace ZALRIREN.Framework.BaseControls
 
         private int CoerceValueForRange(string pureValueText)
         {
-            if (double.TryParse(pureValueText, out double maxValue))
+            if (double.TryParse(pureValueText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double maxValue))
             {
                 if (maxValue > MaxValue)
                 {
