@@ -352,14 +352,16 @@ namespace ZALRIREN.Framework.BaseControls
             _btnBegin.SetCurrentValue(ContentControl.ContentProperty, "1");
             _btnEnd.SetCurrentValue(ContentControl.ContentProperty, $"{count}");
 
-            // Near the start, slots 1 to 4 show pages 2 to 5. Near the end, slots 2 to 5 show
+            // Near the start, or with six pages or fewer, slots 1 to 4 show pages 2 to 5 and slot 5
+            // stands for page 6. Near the end, slots 2 to 5 show
             // count-4 to count-1. Otherwise slots 2 to 4 show the current page and its two
             // neighbours. For example, page 8 of 20 shows 7, 8 and 9. Slots 1 and 5 are marked as
             // placeholders where they stand for skipped pages.
-            if (curIndex <= 4)
+            if (curIndex <= 4 || count <= 6)
             {
                 _btn1.IsPlaceHolder = false;
-                _btn5.IsPlaceHolder = true;
+                _btn5.IsPlaceHolder = count > 6;
+                _btn5.SetCurrentValue(ContentControl.ContentProperty, "6");
                 
                 _btn1.SetCurrentValue(ContentControl.ContentProperty, "2");
                 _btn2.SetCurrentValue(ContentControl.ContentProperty, "3");
@@ -631,14 +633,14 @@ namespace ZALRIREN.Framework.BaseControls
         /// </summary>
         public void AppendItem(object item)
         {
-            SourceList.Add(item);
+            (SourceList ?? (SourceList = new List<object>())).Add(item);
             ItemsCount = SourceCount;
             UpdatePagerBar(PageIndex, PageSize, SourceList);
         }
 
         public void AppendItems(System.Collections.IEnumerable items)
         {
-            SourceList.AddRange(items.Cast<object>());
+            (SourceList ?? (SourceList = new List<object>())).AddRange(items.Cast<object>());
             ItemsCount = SourceCount;
             UpdatePagerBar(PageIndex, PageSize, SourceList);
         }
