@@ -149,9 +149,19 @@ namespace ZALRIREN.Framework.BaseControls
                     }
                     break;
                 case Key.Delete:
+                    if (!_isVisible && (e.KeyboardDevice.Modifiers & ModifierKeys.Control) != 0)
+                    {
+                        e.Handled = true;
+                        return;
+                    }
                     OnPreviewDelete();
                     break;
                 case Key.Back:
+                    if (!_isVisible && (e.KeyboardDevice.Modifiers & ModifierKeys.Control) != 0)
+                    {
+                        e.Handled = true;
+                        return;
+                    }
                     OnPreviewBack();
                     break;
             }
@@ -279,6 +289,13 @@ namespace ZALRIREN.Framework.BaseControls
 
         object UpdatePasswordByMask(string baseValue)
         {
+            if (string.IsNullOrEmpty(baseValue))
+            {
+                _backValue = string.Empty;
+                return string.Empty;
+            }
+            if (baseValue.Trim(PasswordChar).Length == 0)
+                return GetMask(_backValue.Length, PasswordChar);
             var newchar = ParseNewChar(baseValue);
             int caret = DeleteSelectionOfBackValue();
             if (_backValue.Length == caret - 1)
