@@ -116,6 +116,7 @@ namespace ZALRIREN.Framework.Components
                               ZalrirenToast.Show(null, "订单创建成功", Images.Download);
                               // The view closes on success, instead of reloading as the create
                               // screen does.
+                              ClearFlag();
                               _view.CancelCommand?.Execute(null);
                           }
                           else
