@@ -405,9 +405,9 @@ namespace ZALRIREN.Framework.Components
         {
             if (ZalrirenMessageBox.Show("确认是否保存草稿？", "提示", Buttons.OKCancel, Images.Warning) == Results.OK)
             {
-                // Attachments are copied onto the order only when there are some. With none,
-                // AttachInfoList keeps whatever the order already held.
-                if (Attachments != null && Attachments.Any())
+                // The current attachment list is copied onto the order, even when it is empty, so
+                // removed files are not saved again.
+                if (Attachments != null)
                 {
                     NewCreateOrder.AttachInfoList = Attachments.ToList();
                 }
