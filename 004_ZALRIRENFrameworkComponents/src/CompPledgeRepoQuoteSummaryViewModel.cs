@@ -56,7 +56,7 @@ namespace ZALRIREN.Framework.Components
                     if (res_items == null) {
                         return items;
                     }
-                    items.AddRange(res_items.rows?.Select(item => new CacheItem<QueryQuote>(item.Key.ToString(), item)));
+                    items.AddRange(res_items.rows?.Select(item => new CacheItem<QueryQuote>(item.Key.ToString(), item)) ?? Enumerable.Empty<CacheItem<QueryQuote>>());
 
                     return items;
                 }, querySelector, true).ToList();
