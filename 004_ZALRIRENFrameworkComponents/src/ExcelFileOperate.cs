@@ -37,8 +37,8 @@ namespace ZALRIREN.Framework.Components
                 // Only the extension decides the reader; anything that is not .xls or .xlsx is
                 // read as delimited text. Matching uses IndexOf, so ".xls" also matches ".xlsx"
                 // paths.
-                if (fullPath.IndexOf(".xlsx") > 0
-                   || fullPath.IndexOf(".xls") > 0)
+                if (fullPath.IndexOf(".xlsx", StringComparison.OrdinalIgnoreCase) > 0
+                   || fullPath.IndexOf(".xls", StringComparison.OrdinalIgnoreCase) > 0)
                 {
                     dt = ExcelToDataTable(fullPath, sheetName,RowColumnIndex, enableSearch,ifSkipEmptyRow);
                 }
@@ -72,11 +72,11 @@ namespace ZALRIREN.Framework.Components
                 fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 // ".xlsx" must be tested before ".xls", since every .xlsx path also contains
                 // ".xls".
-                if (fileName.IndexOf(".xlsx") > 0) // 2007版本
+                if (fileName.IndexOf(".xlsx", StringComparison.OrdinalIgnoreCase) > 0) // 2007版本
                 {
                     workbook = new XSSFWorkbook(fs);
                 }
-                else if (fileName.IndexOf(".xls") > 0) // 2003版本
+                else if (fileName.IndexOf(".xls", StringComparison.OrdinalIgnoreCase) > 0) // 2003版本
                 {
                     workbook = new HSSFWorkbook(fs);
                 }
@@ -125,6 +125,7 @@ namespace ZALRIREN.Framework.Components
                     // into false.
                     IRow headerRow = sheet.GetRow(RowColumnIndex); //默认表头在第0行
                     int cellCount = headerRow.LastCellNum;
+                    Dictionary<int, int> colMap = new Dictionary<int, int>();
 
                     for (int j = headerRow.FirstCellNum; j < cellCount; j++) //每一列
                     {
@@ -145,6 +146,7 @@ namespace ZALRIREN.Framework.Components
 
                                 }
                                 DataColumn column = new DataColumn(cellV);
+                                colMap[j] = data.Columns.Count;
                                 data.Columns.Add(column);
                             }
                         }
@@ -171,12 +173,11 @@ namespace ZALRIREN.Framework.Components
                         }
                         bool ifRowNull = true; //先判断一行是否有效值
                         DataRow dataRow = data.NewRow();
-                        int dataColumnNum = data.Columns.Count;
                         for (int j = row.FirstCellNum; j < cellCount; j++) //每一列
                         {
                             // Cells beyond the header's columns are dropped, since the DataRow has
                             // no slot for them.
-                            if (row.GetCell(j) != null && j < dataColumnNum)
+                            if (colMap.ContainsKey(j) && row.GetCell(j) != null)
                             {
                                 ICell cell1 = row.GetCell(j);
                                 if (cell1.CellType == CellType.Numeric)
@@ -202,26 +203,26 @@ namespace ZALRIREN.Framework.Components
                                     {
                                         tmp = cell1.DateCellValue.ToString("HHmmss");
                                     }
-                                    dataRow[j] = string.IsNullOrEmpty(tmp)? row.GetCell(j).ToString() : tmp;
+                                    dataRow[colMap[j]] = string.IsNullOrEmpty(tmp)? row.GetCell(j).ToString() : tmp;
                                 }
                                 else
                                 {
-                                    dataRow[j] = row.GetCell(j).ToString();
+                                    dataRow[colMap[j]] = row.GetCell(j).ToString();
                                 }
 
-                                if (dataRow[j] != null && !string.IsNullOrEmpty(dataRow[j].ToString().Trim()))
+                                if (dataRow[colMap[j]] != null && !string.IsNullOrEmpty(dataRow[colMap[j]].ToString().Trim()))
                                 {
                                     ifRowNull = false;
                                 }
                             }
                         }
-                        // A row whose cells are all blank ends the import whatever ifSkipEmptyRow
-                        // says, so data after a blank row is lost.
+                        // A row whose cells are all blank is skipped, or ends the import when
+                        // ifSkipEmptyRow is set.
                         if (!ifRowNull)
                         {
                             data.Rows.Add(dataRow);
                         }
-                        else
+                        else if (ifSkipEmptyRow)
                         {
                             fs.Close();
                             return data;
@@ -318,7 +319,7 @@ namespace ZALRIREN.Framework.Components
                         //创建列
                         for (int i = 0; i < columnCount; i++)
                         {
-                            DataColumn dataColumn = new DataColumn(aryLine[i]);
+                            DataColumn dataColumn = new DataColumn(GetCellName(resultData, aryLine[i]));
                             if (dataColumn == null)
                             {
                                 if (ifSkipEmptyRow)

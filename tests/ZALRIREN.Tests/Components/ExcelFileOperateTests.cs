@@ -56,8 +56,10 @@ namespace ZALRIREN.Tests.Components
             Assert.True(ExcelFileOperate.ExcelOrCsvToDataTable(out var text, csv));
 
             Assert.Equal(new[] { "代码", "代码0", "起息日" }, excel.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-            // The blank row ends the sheet.
-            Assert.Equal(new object[] { "240001", "100", "2024-01-25" }, excel.Rows.Cast<DataRow>().Single().ItemArray);
+            // The blank row is skipped and the rows after it are read.
+            Assert.Equal(new object[] { "240001", "100", "2024-01-25" }, excel.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "240205", DBNull.Value, DBNull.Value }, excel.Rows[1].ItemArray);
+            Assert.Equal(2, excel.Rows.Count);
             Assert.Equal(new[] { "240001", "24附息国债01,银行间", "240205", "24国开05" },
                 text.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).Cast<string>());
         }
