@@ -51,9 +51,18 @@ namespace ZALRIREN.Framework.Components
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             int? result = null;
-            if (value != null)
+            if (value is DateTime)
             {
-                result = Alnonex.Framework.Utility.Extensions.DateTimeUtil.ToStringIntTime(((DateTime)value).ToString("yyyy-MM-dd"), false);
+                var time = (DateTime)value;
+                result = time.Hour * 10000 + time.Minute * 100 + time.Second;
+            }
+            else if (value != null)
+            {
+                DateTime time;
+                if (DateTime.TryParseExact(value.ToString().Trim(), new[] { "HH:mm:ss", "HH-mm-ss" }, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out time))
+                {
+                    result = time.Hour * 10000 + time.Minute * 100 + time.Second;
+                }
             }
             return result;
         }
