@@ -375,8 +375,8 @@ namespace ZALRIREN.Framework.Components
         /// <param name="dragFile"></param>
         private bool CheckFileFormat(DragFileInfo dragFile)
         {
-            // Extensions are compared with their leading dot and are case-sensitive, so ".JPG"
-            // does not match ".jpg".
+            // Extensions are compared with their leading dot and are case-insensitive, so ".JPG"
+            // matches ".jpg".
             return UploaderFileFilter.IsSupportFormat(dragFile.FileExtension);
         }
         /// <summary>
@@ -1035,7 +1035,7 @@ namespace ZALRIREN.Framework.Components
             {
                 foreach (var type in Supports)
                 {
-                    if (type.Value.Contains(fileExt))
+                    if (type.Value.Contains(fileExt, StringComparer.OrdinalIgnoreCase))
                     {
                         return true;
                     }
