@@ -32,9 +32,9 @@ namespace ZALRIREN.Framework.Components
                 {
                     if (double.TryParse(values[2].ToString(), out double accruedInterest))
                     {
-                        // Example: price 100, size 5 and interest 2 give 100 + 5*2*10000/100 =
-                        // 1100.
-                        double interestAmount = cleanPrice + ((settlementSize * accruedInterest * 10000) / 100);
+                        // Example: price 100, size 5 and interest 2 give 5*(100+2)*10000/100 =
+                        // 51000.
+                        double interestAmount = (settlementSize * (cleanPrice + accruedInterest) * 10000) / 100;
                         // Going through decimal lets Math.Round round to two places in decimal
                         // rather than binary floating point.
                         if (decimal.TryParse(interestAmount.ToString(), out decimal amount))
