@@ -37,6 +37,10 @@ namespace ZALRIREN.Framework.Components
         /// </summary>
         private static void OnSelectedItemsChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (e.OriginalSource != sender)
+            {
+                return;
+            }
             var selectedItems = GetSelectedItems(sender as DependencyObject);
             foreach (var item in e.AddedItems)
             {
