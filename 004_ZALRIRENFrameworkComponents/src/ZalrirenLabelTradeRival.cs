@@ -50,7 +50,7 @@ namespace ZALRIREN.Framework.Components
         /// </summary>
         void ModifySourceType(ZalrirenLabelTradeRival control, int tradeRivalOriginEnumValue)
         {
-            var valueControl = control.Template.FindName("PartName_Value", control) as ZalrirenSearchBox;
+            var valueControl = control.Template?.FindName("PartName_Value", control) as ZalrirenSearchBox;
             if (valueControl != null)
             {
                 valueControl.SelectedItem = null;
