@@ -44,8 +44,8 @@ namespace ZALRIREN.Framework.Components
         }
 
         /// <summary>
-        /// Dates are only ever added to BlackoutDates, never cleared, so switching market type
-        /// keeps earlier blackouts alongside the new ones.
+        /// BlackoutDates are cleared before the new market's dates are added, so switching market
+        /// type replaces earlier blackouts.
         /// </summary>
         internal void LoadTradeDatesByMarketType(MarketTypeEnum marketType)
         {
@@ -65,6 +65,7 @@ namespace ZALRIREN.Framework.Components
                     if (nonTradingDays != null)
                     {
                         var minTradeDate = tradingDays.Min(x => x.Date);
+                        BlackoutDates.Clear();
                         // Everything before the first trading day is blacked out, e.g. a first day
                         // of 2 Jan blocks up to 1 Jan.
                         BlackoutDates.Add(new CalendarDateRange(DateTime.MinValue, minTradeDate.AddDays(-1)));
