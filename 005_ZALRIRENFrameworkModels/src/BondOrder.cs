@@ -236,8 +236,8 @@ namespace ZALRIREN.Framework.Models
                 {
                     _selectedFactTradeRival = value;
 
-                    // Same CounterParty/Portfolio split as SelectedTradeRival, but setting null
-                    // here leaves the earlier fact counterparty fields in place.
+                    // Same CounterParty/Portfolio split as SelectedTradeRival; setting null
+                    // clears the fact counterparty fields.
                     var ctpyValue = value as CounterParty;
 
                     if (ctpyValue != null)
@@ -257,6 +257,13 @@ namespace ZALRIREN.Framework.Models
                             FactCtpyName = null;
                             FactInnerPortfolioId = innerValue.portfolio_id;
                             FactInnerPortfolioName = innerValue.portfolio_name;
+                        }
+                        else if (value == null)
+                        {
+                            this.BondInfo.FactCtpyNo = null;
+                            FactCtpyName = null;
+                            FactInnerPortfolioId = null;
+                            FactInnerPortfolioName = null;
                         }
                     }
                     OnPropertyChanged("SelectedFactTradeRival");
@@ -395,9 +402,9 @@ namespace ZALRIREN.Framework.Models
             TradeCurrency = "CNY";
             SettleCurrency = "CNY";
             OrderAmount = this.BondInfo.FirstSettleAmount;
-            // Takes ParvalueTotal as is, while the change handler below divides it by 100, so the
-            // two paths give different quantities for the same face value.
-            OrderQuantity = this.BondInfo.ParvalueTotal;
+            // Divides ParvalueTotal by 100, the same as the change handler below, so both paths
+            // give the same quantity for the same face value.
+            OrderQuantity = this.BondInfo.ParvalueTotal / 100;
             // Fixes the first settle type, platform and business type for every cash bond order;
             // these constants overwrite whatever the caller set.
             this.BondInfo.FirstSettleType = 3;
