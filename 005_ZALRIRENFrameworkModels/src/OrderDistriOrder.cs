@@ -268,18 +268,27 @@ namespace ZALRIREN.Framework.Models
             {
                 if (_selectedFactTradeRival != value)
                 {
-                    // Unlike SelectedTradeRival, nothing is cleared here. Switching type or
-                    // setting null leaves the previous FactCtpyNo or FactInnerPortfolioId in
-                    // place. OrderDistribution must be set before a CounterParty is assigned.
+                    // A counterparty clears FactInnerPortfolioId, a portfolio clears FactCtpyNo
+                    // and null clears both. OrderDistribution must be set before a CounterParty
+                    // is assigned.
                     _selectedFactTradeRival = value;
                     //判断具体类型
                     if (value is CounterParty)
                     {
                         OrderDistribution.FactCtpyNo = (value as CounterParty).ctpy_no;
+                        FactInnerPortfolioId = null;
                     }
                     else if (value is Portfolio)
                     {
+                        if (OrderDistribution != null)
+                            OrderDistribution.FactCtpyNo = null;
                         FactInnerPortfolioId = (value as Portfolio).portfolio_id;
+                    }
+                    else if (value == null)
+                    {
+                        if (OrderDistribution != null)
+                            OrderDistribution.FactCtpyNo = null;
+                        FactInnerPortfolioId = null;
                     }
                     OnPropertyChanged("SelectedFactTradeRival");
                 }
