@@ -237,8 +237,8 @@ namespace ZALRIREN.Framework.Models
                 if (_selectedFactTradeRival != value)
                 {
                     _selectedFactTradeRival = value;
-                    // Works like SelectedTradeRival, except there is no null branch. Clearing the
-                    // actual counterparty leaves the previous actual-counterparty fields in place.
+                    // Works like SelectedTradeRival. Clearing the actual counterparty also clears
+                    // the actual-counterparty fields.
                     if (value is CounterParty counterPartyVal)
                     {
                         OrderLoan.FactCtpyNo = counterPartyVal.ctpy_no;
@@ -252,6 +252,13 @@ namespace ZALRIREN.Framework.Models
                         FactCtpyName = null;
                         FactInnerPortfolioId = portfolioVal.portfolio_id;
                         FactInnerPortfolioName = portfolioVal.portfolio_name;
+                    }
+                    else if (value == null)
+                    {
+                        OrderLoan.FactCtpyNo = null;
+                        FactCtpyName = null;
+                        FactInnerPortfolioId = null;
+                        FactInnerPortfolioName = null;
                     }
                     OnPropertyChanged(nameof(SelectedFactTradeRival));
                 }
