@@ -26,9 +26,9 @@ namespace ZALRIREN.Framework.Models
 
             var t = value.GetType();
             // GetField returns null for a value that has no named member, such as a combined flag
-            // or an undefined number, so the next line would throw in that case.
+            // or an undefined number, and such a value yields null.
             var field = t.GetField(value.ToString());
-            if (field.IsDefined(typeof(EnumServiceFunctionAttribute), true))
+            if (field != null && field.IsDefined(typeof(EnumServiceFunctionAttribute), true))
             {
                 ret = (EnumServiceFunctionAttribute)field.GetCustomAttribute(typeof(EnumServiceFunctionAttribute), true);
                 // TryAdd ignores a concurrent duplicate, and both threads return equal attributes.
