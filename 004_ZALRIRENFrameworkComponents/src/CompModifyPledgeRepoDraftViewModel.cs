@@ -104,7 +104,7 @@ namespace ZALRIREN.Framework.Components
                         InsertLocalDataRemark(NewCreateOrder.Remark);
                         _view?.RemarkProvider?.RefreshData();
                     }
-                    if (Attachments != null && Attachments.Any())
+                    if (Attachments != null)
                     {
                         NewCreateOrder.AttachInfoList = Attachments.ToList();
                     }
