@@ -46,14 +46,18 @@ namespace ZALRIREN.Framework.Components
         /// The selection is cleared before the source is swapped, so an item found in one source
         /// never stays selected under the other. 0 selects the external source and 1 the internal
         /// source; any other value clears the selection and leaves the provider as it was. If the
-        /// template part is missing, nothing changes.
+        /// template part is missing, nothing changes. The first source, set when the template is
+        /// applied, keeps the selection, so a box shown late keeps the order's value.
         /// </summary>
         void ModifySourceType(ZalrirenLabelTradeRival control, int tradeRivalOriginEnumValue)
         {
             var valueControl = control.Template?.FindName("PartName_Value", control) as ZalrirenSearchBox;
             if (valueControl != null)
             {
-                valueControl.SelectedItem = null;
+                if (SourceProvider != null)
+                {
+                    valueControl.SelectedItem = null;
+                }
                 if (tradeRivalOriginEnumValue == 0)
                 {
                     this.SetValue(SourceProviderProperty, outSourceProvider);
