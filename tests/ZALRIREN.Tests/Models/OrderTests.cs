@@ -21,9 +21,15 @@ namespace ZALRIREN.Tests.Models
             Assert.Equal(("sys_1", "示例银行"), (order.BondInfo.CtpyNo, order.CtpyName));
             Assert.Equal((7, "张三"), (order.ExecuteUserId.Value, order.ExecuteUserName));
 
+            order.SelectedFactTradeRival = new CounterParty { ctpy_no = "sys_2", ctpy_name = "实际银行" };
+            Assert.Equal(("sys_2", "实际银行"), (order.BondInfo.FactCtpyNo, order.FactCtpyName));
+
             order.SelectedBond = null;
             order.SelectedPortFolio = null;
             order.SelectedTradeRival = null;
+            order.SelectedFactTradeRival = null;
+            Assert.Null(order.BondInfo.FactCtpyNo);
+            Assert.Null(order.FactCtpyName);
             Assert.Null(order.SecurityCode);
             Assert.Null(order.MarketNo);
             Assert.Null(order.PortfolioId);
@@ -46,6 +52,11 @@ namespace ZALRIREN.Tests.Models
 
             order.SelectedRivalTrader = new CounterPartyTrader { ctpy_trader_no = "t1", ctpy_trader_name = "王五" };
             Assert.Equal(("t1", "王五"), (order.OrderLoan.RivalTraderCode, order.RivalTraderName));
+
+            order.SelectedFactTradeRival = new Portfolio { portfolio_id = 304, portfolio_name = "实际组合" };
+            order.SelectedFactTradeRival = null;
+            Assert.Null(order.FactInnerPortfolioId);
+            Assert.Null(order.FactInnerPortfolioName);
         }
 
         [Fact]
@@ -58,6 +69,9 @@ namespace ZALRIREN.Tests.Models
             order.BondInfo.TradeDate = 20220810;
 
             Assert.Equal(100.3009, order.OrderPrice);
+            Assert.Equal(10000m, order.OrderQuantity);
+            // The order header set on creation takes the same quantity as the change handler.
+            order.SetRelatedOrderProperty();
             Assert.Equal(10000m, order.OrderQuantity);
             Assert.Equal((20220810, 20220810), (order.BeginDate.Value, order.EndDate.Value));
         }
