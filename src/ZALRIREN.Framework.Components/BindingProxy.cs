@@ -15,7 +15,7 @@ namespace ZALRIREN.Framework.Components
 
         public object Data
         {
-            get { return (object)GetValue(DataProperty); }
+            get { return GetValue(DataProperty); }
             set { SetValue(DataProperty, value); }
         }
 

@@ -17,7 +17,7 @@ namespace ZALRIREN.Framework.Components
                 // Input is a comma-separated list such as "0,1,2". It gives true only when no item
                 // is exactly "0". For example, "1,2" gives true and "0,1" gives false. Null, unset
                 // or empty input gives false.
-                if (defaultValues.Any() && !defaultValues.Contains(System.Convert.ToString("0")))
+                if (defaultValues.Any() && !defaultValues.Contains("0"))
                     result = true;
             }
             return result;

@@ -34,7 +34,7 @@ namespace ZALRIREN.Framework.Components
                 "TextWidth",
                 typeof(double),
                 typeof(CompButons),
-                new PropertyMetadata(Convert.ToDouble("556")));
+                new PropertyMetadata(556.0));
         static CompButons()
         {
             // Each bar type overrides the default style key so that it picks up its own theme

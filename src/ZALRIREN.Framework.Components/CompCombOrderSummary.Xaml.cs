@@ -50,7 +50,7 @@ namespace ZALRIREN.Framework.Components
         /// </summary>
         public object LeftContent
         {
-            get { return (object)GetValue(LeftContentProperty); }
+            get { return GetValue(LeftContentProperty); }
             set { SetValue(LeftContentProperty, value); }
         }
         /// <summary>

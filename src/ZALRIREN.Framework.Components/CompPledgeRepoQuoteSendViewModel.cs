@@ -96,7 +96,7 @@ namespace ZALRIREN.Framework.Components
                                 ZalrirenToast.Show(null, "报价发送成功", Images.Checkmark32x32);
                                 // The cached order is marked as awaiting fill, and the views are
                                 // refreshed, only when every order was accepted.
-                                this.CacheOrder.Value.OrderStatus = (int?)OrderStatus.Executing;
+                                this.CacheOrder.Value.OrderStatus = OrderStatus.Executing;
                                 // These message keys must match the ones the summary view models
                                 // listen on.
                                 Singleton<HFMessageContext>.Instance.Send(this.CacheOrder, "CompQuoteOrderSummaryViewModelRefreshOrder");

@@ -142,8 +142,8 @@ namespace ZALRIREN.Framework.Components
             // Everything in one page; the selectors filter locally.
             return new
             {
-                maxRow = (int)100000,
-                maxPage = (int)1
+                maxRow = 100000,
+                maxPage = 1
             };
         }
 

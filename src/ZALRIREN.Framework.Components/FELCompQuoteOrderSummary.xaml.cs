@@ -283,8 +283,8 @@ namespace ZALRIREN.Framework.Components
             // by QuerySelector.
             return new
             {
-                maxRow = (int)100000,
-                maxPage = (int)1
+                maxRow = 100000,
+                maxPage = 1
             };
         }
 
