@@ -52,7 +52,7 @@ namespace ZALRIREN.Framework.Components
                     order.BondInfo.SettleDateRule = CustomParameter.DefaultSettleDateRule;
                 }
                 // Status 1 is set on every reset order.
-                order.OrderStatus = 1;
+                order.OrderStatus = OrderStatus.Draft;
                 // Replaced in a single assignment, so bindings see only the finished order;
                 // ClearFlag then runs after the busy work so the reset does not count as a change.
                 NewCreateOrder = order;

@@ -43,7 +43,7 @@ namespace ZALRIREN.Framework.Components
                     };
                 }
                 // A draft being edited is kept at orderStatus 1.
-                pledgeReverseRepoOrder.OrderStatus = 1;
+                pledgeReverseRepoOrder.OrderStatus = OrderStatus.Draft;
                 NewCreateOrder = pledgeReverseRepoOrder;
 
             }, ClearFlag);

@@ -539,22 +539,22 @@ public abstract class CompPledgeRepoQuoteSendViewModelBase : LockCalculateViewMo
                     //clean_price（净价）与execute_price（订单净价）的比较
                     if (propNames.Contains(nameof(Quote.CleanPrice)))
                     {
-                        if (item.EntrustDirection == 1 && item.CleanPrice > NewCreateOrder.OrderAllocate.CleanPrice)
+                        if (item.EntrustDirection == EntrustDirectionType.Buy && item.CleanPrice > NewCreateOrder.OrderAllocate.CleanPrice)
                         {
                             item.AddError("CleanPrice", $"买入净价不得高于订单净价", false);
                         }
-                        else if (item.EntrustDirection == 2 && item.CleanPrice < NewCreateOrder.OrderAllocate.CleanPrice)
+                        else if (item.EntrustDirection == EntrustDirectionType.Sell && item.CleanPrice < NewCreateOrder.OrderAllocate.CleanPrice)
                         {
                             item.AddError("CleanPrice", $"卖出净价不得低于订单净价", false);
                         }                        
                     }
                     if (propNames.Contains(nameof(Quote.MaturityYield)))
                     {
-                        if (item.EntrustDirection == 1 && item.MaturityYield < NewCreateOrder.OrderAllocate.MaturityYield)
+                        if (item.EntrustDirection == EntrustDirectionType.Buy && item.MaturityYield < NewCreateOrder.OrderAllocate.MaturityYield)
                         {
                             item.AddError("MaturityYield", $"买入到期收益率不得低于订单到期收益率", false);
                         }
-                        else if (item.EntrustDirection == 2 && item.MaturityYield > NewCreateOrder.OrderAllocate.MaturityYield)
+                        else if (item.EntrustDirection == EntrustDirectionType.Sell && item.MaturityYield > NewCreateOrder.OrderAllocate.MaturityYield)
                         {
                             item.AddError("MaturityYield", $"卖出到期收益率不得高于订单到期收益率", false);
                         }                       

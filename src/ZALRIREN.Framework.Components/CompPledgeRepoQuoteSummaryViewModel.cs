@@ -91,7 +91,7 @@ namespace ZALRIREN.Framework.Components
                 // Together the two comparisons keep only quotes whose BusinessDate equals today's
                 // integer date.
                 if (cache.Value.BusinessDate < DateTimeUtil.ToStringIntTime(System.DateTime.Now) || cache.Value.BusinessDate > DateTimeUtil.ToStringIntTime(System.DateTime.Now)) return false;
-                if (cache.Value.BusinType != 2) return false;
+                if (cache.Value.BusinType != Models.BusinessType.PledgeRepo) return false;
                 // An empty filter list means no filtering on that field; each non-empty list must
                 // contain the quote's value.
                 if (PortfolioIdListForReq.Count >= 1 && !PortfolioIdListForReq.Exists(x => x.portfolio_id == cache.Value.PortfolioId)) return false;

@@ -125,7 +125,7 @@ namespace ZALRIREN.Framework.Components
                             //刷新汇总报价订单状态
                             if (CacheOrder != null)
                             {
-                                CacheOrder.Value.OrderStatus = 11;
+                                CacheOrder.Value.OrderStatus = OrderStatus.Executing;
                                 Singleton<HFMessageContext>.Instance.Send(CacheOrder, "CompQuoteOrderSummaryViewModelRefreshOrder");
                             }
                             // The quote summary is also told to refresh so the new quote appears

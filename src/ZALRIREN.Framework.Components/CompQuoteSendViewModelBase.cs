@@ -446,7 +446,7 @@ namespace ZALRIREN.Framework.Components
                         {
                             switch (item.EntrustDirection)
                             {
-                                case 1://买入 > 订单净价
+                                case EntrustDirectionType.Buy://买入 > 订单净价
                                     // A buy quote may not exceed the order's clean price, and a
                                     // sell quote may not fall below it. If either side is null,
                                     // the lifted comparison is false and no error is added.
@@ -455,7 +455,7 @@ namespace ZALRIREN.Framework.Components
                                         item.AddError("CleanPrice", "买入净价不得高于订单净价", false);
                                     }
                                     break;
-                                case 2://卖出 < 订单净价
+                                case EntrustDirectionType.Sell://卖出 < 订单净价
                                     if (item.CleanPrice < NewCreateOrder.OrderAllocate.CleanPrice)
                                     {
                                         item.AddError("CleanPrice", "卖出净价不得低于订单净价", false);
@@ -471,13 +471,13 @@ namespace ZALRIREN.Framework.Components
                                 // Yield moves opposite to price, so the limits are reversed: a buy
                                 // yield may not be below the order yield, and a sell yield may not
                                 // be above it.
-                                case 1://买入 < 订单到期收益率(反向的)
+                                case EntrustDirectionType.Buy://买入 < 订单到期收益率(反向的)
                                     if (item.MaturityYield < NewCreateOrder.OrderAllocate.MaturityYield)
                                     {
                                         item.AddError("MaturityYield", "买入到期收益率不得低于订单到期收益率", false);
                                     }
                                     break;
-                                case 2://卖出 > 订单到期收益率(反向的)
+                                case EntrustDirectionType.Sell://卖出 > 订单到期收益率(反向的)
                                     if (item.MaturityYield > NewCreateOrder.OrderAllocate.MaturityYield)
                                     {
                                         item.AddError("MaturityYield", "卖出到期收益率不得高于订单到期收益率", false);

@@ -73,7 +73,7 @@ namespace ZALRIREN.Framework.Components
             BuildBondOrderExtension(bondOrder);
             // Convert.ToInt32 turns a null UserNo into 0 and throws if UserNo is non-numeric text.
             bondOrder.DirectUserId = Convert.ToInt32(ComponentsContextFactory.Inst.GetContext()?.AppContext?.UserNo);
-            bondOrder.BusinType = 1;//交易类业务
+            bondOrder.BusinType = Models.BusinessType.BondTrade;//交易类业务
             bondOrder.TradePlatformId = 8;//估值系统
             // The begin and end dates both take the deal's trade date, so the order spans a single
             // day.

@@ -47,7 +47,7 @@ namespace ZALRIREN.Framework.Components
 				// Only fills the settlement rule and trade date when they are missing, so values
 				// sent by the web page or config win.
 				if (!bondOrder.BondInfo.SettleDateRule.HasValue)
-					bondOrder.BondInfo.SettleDateRule = 1;
+					bondOrder.BondInfo.SettleDateRule = SettleDateRuleType.T1;
 				if (!bondOrder.BondInfo.TradeDate.HasValue)
 					bondOrder.BondInfo.TradeDate =
 						_dataCenterContext.GlobalData.GetCurrentTradeDay(bondOrder.MarketNo.Value)?.Date.ToStringIntTime();

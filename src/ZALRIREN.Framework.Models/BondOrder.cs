@@ -407,9 +407,9 @@ namespace ZALRIREN.Framework.Models
             OrderQuantity = this.BondInfo.ParvalueTotal / 100;
             // Fixes the first settle type, platform and business type for every cash bond order;
             // these constants overwrite whatever the caller set.
-            this.BondInfo.FirstSettleType = 3;
-            TradePlatformId = 8;
-            BusinType = 1;
+            this.BondInfo.FirstSettleType = SettleType.DVP;
+            TradePlatformId = TradePlatformType.CNBD_SECONDARY;
+            BusinType = BusinessType.BondTrade;
         }
 
         private void BondInfoPropertyChanged(object sender, PropertyChangedEventArgs e)
