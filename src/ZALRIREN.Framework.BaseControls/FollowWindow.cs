@@ -78,10 +78,10 @@ namespace ZALRIREN.Framework.BaseControls
         {
             // Owner centre in screen pixels; e.g. an owner spanning 100..900 with a 200-wide
             // window gives x = 500 - 100 = 400.
-            int startX = (ownerRect.right + ownerRect.left) / 2;
-            int startY = (ownerRect.bottom + ownerRect.top) / 2;
-            int x = startX - ((thisRect.right - thisRect.left) / 2);
-            int y = startY - ((thisRect.bottom - thisRect.top) / 2);
+            int ownerCentreX = (ownerRect.right + ownerRect.left) / 2;
+            int ownerCentreY = (ownerRect.bottom + ownerRect.top) / 2;
+            int x = ownerCentreX - ((thisRect.right - thisRect.left) / 2);
+            int y = ownerCentreY - ((thisRect.bottom - thisRect.top) / 2);
             System.Diagnostics.Trace.WriteLine($"Owner width：{ownerRect.right - ownerRect.left}, Toast width：{thisRect.right - thisRect.left}");
             return new Rect(new Point(x, y), new Size(thisRect.right - thisRect.left, thisRect.bottom - thisRect.top));
         }

@@ -83,14 +83,14 @@ namespace ZALRIREN.Framework.BaseControls
             fe.RenderTransform = new TranslateTransform { X = offset };
         }
 
-        private void GetItems(out FrameworkElement left2, out FrameworkElement input, out FrameworkElement watermark)
+        private void GetItems(out FrameworkElement items, out FrameworkElement input, out FrameworkElement watermark)
         {
             if (InternalChildren.Count != 3)
             {
                 throw new Exception("Children is not appropriate for MultiSelectionSelectionAndInputPanel");
             }
 
-            left2 = (FrameworkElement)InternalChildren[0];
+            items = (FrameworkElement)InternalChildren[0];
             input = (FrameworkElement)InternalChildren[1];
             watermark = (FrameworkElement)InternalChildren[2];
         }

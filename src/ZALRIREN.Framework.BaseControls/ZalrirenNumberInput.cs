@@ -1180,13 +1180,13 @@ namespace ZALRIREN.Framework.BaseControls
 
         #region error prompt
         private ZalrirenBubble _errorBubble = null;
-        private void ShowBubble(string p0)
+        private void ShowBubble(string message)
         {
             if (_errorBubble == null)
             {
                 _errorBubble = new ZalrirenBubble { BubbleLocation = BubbleLocation.Top };
             }
-            _errorBubble.Content = p0;
+            _errorBubble.Content = message;
             _errorBubble.Show(this);
         }
 

@@ -92,19 +92,19 @@ namespace ZALRIREN.Framework.Components
             if (ValidateAll())
             {
                 var owner = Window.GetWindow(_form);
-                CommitCreatePledgeRepoInfoView commitCreateIbRepoInfoView = new CommitCreatePledgeRepoInfoView();
-                var commitInfoView = new ZalrirenDialog
+                CommitCreatePledgeRepoInfoView commitView = new CommitCreatePledgeRepoInfoView();
+                var dialog = new ZalrirenDialog
                 {
                     Title = "确认提示",
                     WindowStartupLocation = WindowStartupLocation.CenterScreen,
                     Buttons = Buttons.OKCancel,
                     Owner = owner,
-                    Content = commitCreateIbRepoInfoView,
+                    Content = commitView,
                     ResizeMode = ResizeMode.NoResize
                 };
-                commitCreateIbRepoInfoView.InitDataContext(NewCreateOrder, commitInfoView);
-                commitInfoView.ShowDialog();
-                if (commitInfoView.Result == Results.OK)
+                commitView.InitDataContext(NewCreateOrder, dialog);
+                dialog.ShowDialog();
+                if (dialog.Result == Results.OK)
                 {
                     // The risk prompt is shown only after the user confirms; cancelling it stops
                     // before anything is stored or sent.

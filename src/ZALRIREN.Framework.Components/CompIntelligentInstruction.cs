@@ -85,7 +85,7 @@ namespace ZALRIREN.Framework.Components
         /// </summary>
         private void OnCommitCommand()
         {
-            var qty = 40000000;
+            var parvalueTotal = 40000000;
             if (BusinessType == IntelligentInstructionTypeEnum.BondTrade)
             {
                 // A ResultObj that is not a BondOrder becomes null here, and the next line then
@@ -103,7 +103,7 @@ namespace ZALRIREN.Framework.Components
 
                 };
                 // Sets the par value total to 40,000,000.
-                bondOrder.BondInfo.ParvalueTotal = qty;
+                bondOrder.BondInfo.ParvalueTotal = parvalueTotal;
                 // 0.0312m is a yield of 3.12%.
                 bondOrder.BondInfo.MaturityYield = 0.0312m;
                 bondOrder.ClearSpeed = 1;

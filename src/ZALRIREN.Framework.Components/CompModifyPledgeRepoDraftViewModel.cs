@@ -85,19 +85,19 @@ namespace ZALRIREN.Framework.Components
             {
                 var owner = Window.GetWindow(_view);
 
-                CommitCreatePledgeRepoInfoView commitCreateIbRepoInfoView = new CommitCreatePledgeRepoInfoView();
-                var commitInfoView = new ZalrirenDialog
+                CommitCreatePledgeRepoInfoView commitView = new CommitCreatePledgeRepoInfoView();
+                var dialog = new ZalrirenDialog
                 {
                     Title = "确认提示",
                     WindowStartupLocation = WindowStartupLocation.CenterScreen,
                     Buttons = Buttons.OKCancel,
                     Owner = owner,
-                    Content = commitCreateIbRepoInfoView,
+                    Content = commitView,
                     ResizeMode = ResizeMode.NoResize
                 };
-                commitCreateIbRepoInfoView.InitDataContext(NewCreateOrder, commitInfoView);
-                commitInfoView.ShowDialog();
-                if (commitInfoView.Result == Results.OK)
+                commitView.InitDataContext(NewCreateOrder, dialog);
+                dialog.ShowDialog();
+                if (dialog.Result == Results.OK)
                 {
                     if (!string.IsNullOrWhiteSpace(NewCreateOrder.Remark))
                     {

@@ -49,14 +49,14 @@ namespace ZALRIREN.Framework.Components
         {
             // The queried order itself is used only as a copy source, so the comparison baseline
             // in CheckModify stays as it was queried.
-            var newOrder = _compPledgeRepoOrderParameter.QueryOrder;
+            var queriedOrder = _compPledgeRepoOrderParameter.QueryOrder;
             var newPledgeRepoInfo = new PledgeRepoInfo();
-            newPledgeRepoInfo.CopyFromDifferentTypeObjIgnore(newOrder);
+            newPledgeRepoInfo.CopyFromDifferentTypeObjIgnore(queriedOrder);
             // orderRate is set on the loan's RepoRate by hand, because the copy by property name
             // does not match these two names.
-            newPledgeRepoInfo.RepoRate = newOrder.OrderRate;
+            newPledgeRepoInfo.RepoRate = queriedOrder.OrderRate;
             var pledgeRepoOrder = (PledgeRepoOrder)typeof(PledgeRepoOrder).New();
-            pledgeRepoOrder.CopyFromDifferentTypeObjIgnore(newOrder);
+            pledgeRepoOrder.CopyFromDifferentTypeObjIgnore(queriedOrder);
             pledgeRepoOrder.OrderLoan = newPledgeRepoInfo;
             BuildPledgeRepoOrderExtension(pledgeRepoOrder);
             return pledgeRepoOrder;
@@ -98,17 +98,17 @@ namespace ZALRIREN.Framework.Components
                 var proValue = pro.GetValue(originalOrderValue);
 
                 object currentProValue = null;
-                var proPro = currentOrderValue.GetType().GetProperty(pro.Name, pro.PropertyType);
-                if (proPro != null)
+                var currentProperty = currentOrderValue.GetType().GetProperty(pro.Name, pro.PropertyType);
+                if (currentProperty != null)
                 {
-                    currentProValue = proPro.GetValue(currentOrderValue);
+                    currentProValue = currentProperty.GetValue(currentOrderValue);
                 }
                 else
                 {
-                    var oldPro = currentOrderValue.OrderLoan.GetType().GetProperty(pro.Name == nameof(QueryOrder.OrderRate) ? nameof(PledgeRepoInfo.RepoRate) : pro.Name, pro.PropertyType);
-                    if (oldPro != null)
+                    var loanProperty = currentOrderValue.OrderLoan.GetType().GetProperty(pro.Name == nameof(QueryOrder.OrderRate) ? nameof(PledgeRepoInfo.RepoRate) : pro.Name, pro.PropertyType);
+                    if (loanProperty != null)
                     {
-                        currentProValue = oldPro.GetValue(currentOrderValue.OrderLoan);
+                        currentProValue = loanProperty.GetValue(currentOrderValue.OrderLoan);
                     }
                     else
                     {

@@ -81,7 +81,7 @@ namespace ZALRIREN.Framework.Components
 
         protected override void AddToCollection(string newTemplateName)
         {
-            GetOrAdd(newTemplateName, _service.LayoutData.Collection);
+            AddFromSystemDefault(newTemplateName, _service.LayoutData.Collection);
         }
 
         /// <summary>

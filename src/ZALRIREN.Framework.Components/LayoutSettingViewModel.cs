@@ -89,7 +89,7 @@ namespace ZALRIREN.Framework.Components
         /// Copies the system default template's fields into a new template and registers it both in
         /// the UI list and in the shared store.
         /// </summary>
-        protected void GetOrAdd(string newTemplateName, ConcurrentDictionary<string, TemplateInfo> collection)
+        protected void AddFromSystemDefault(string newTemplateName, ConcurrentDictionary<string, TemplateInfo> collection)
         {
             if (collection.TryGetValue(LayoutService.SystemDefault, out var value))
             {

@@ -197,9 +197,9 @@ namespace ZALRIREN.Plugins.Approve
                     }
                     if (parameter.BusinType == (int)OrderBusinessType.BondPromise)
                     {
-                        var promiseBondDetail = new CompPledgeRepoOrderDetail();
-                        promiseBondDetail.DataContext = parameter;
-                        _view.CompOrderDetail.Content = promiseBondDetail;
+                        var pledgeRepoDetail = new CompPledgeRepoOrderDetail();
+                        pledgeRepoDetail.DataContext = parameter;
+                        _view.CompOrderDetail.Content = pledgeRepoDetail;
                     }
                 }
 
@@ -281,13 +281,13 @@ namespace ZALRIREN.Plugins.Approve
                                 queryOrder.CopyFromDifferentTypeObj(bond);
                                 queryOrder.CopyFromDifferentTypeObj(bond.BondInfo);
                                 CompCreateOrModifyOrderParameter parameter = new CompCreateOrModifyOrderParameter(0, Framework.Components.BusinessType.Approve, queryOrder);
-                                var bondFView = new BondTradeFixedFormatView();
-                                bondFView.IsAllControlsEnable = false;
-                                bondFView.IsAllControlsReadOnly = true;
-                                bondFView.IsButtonVisibile = Visibility.Collapsed;
-                                bondFView.InitCreateOrderViewData(_plugin._dataCenterContext, _plugin._loggerContext, parameter);
+                                var bondTradeView = new BondTradeFixedFormatView();
+                                bondTradeView.IsAllControlsEnable = false;
+                                bondTradeView.IsAllControlsReadOnly = true;
+                                bondTradeView.IsButtonVisibile = Visibility.Collapsed;
+                                bondTradeView.InitCreateOrderViewData(_plugin._dataCenterContext, _plugin._loggerContext, parameter);
                                 var compApprovalOrderDetail = new CompApprovalOrderDetail();
-                                compApprovalOrderDetail.TradeView.Content = bondFView;
+                                compApprovalOrderDetail.TradeView.Content = bondTradeView;
                                 _view.CompApprovalOrderDetail.Content = compApprovalOrderDetail;
                             }
                         }
@@ -296,16 +296,16 @@ namespace ZALRIREN.Plugins.Approve
                 case (int)OrderBusinessType.BondPromise:
                     // Pledge repo orders are shown from the list row itself, with no service
                     // query, unlike bond trades.
-                    var pparameter = new CompPledgeRepoOrderParameter(0, Framework.Components.BusinessType.Approve, deal);
-                    var promiseBondFView = new PledgeRepoFixedFormatView();
-                    promiseBondFView.IsAllControlsEnable = false;
-                    promiseBondFView.IsAllControlsReadOnly = true;
-                    promiseBondFView.IsButtonVisibile = Visibility.Collapsed;
-                    promiseBondFView.InitCreateOrderViewData(_plugin._dataCenterContext, _plugin._loggerContext, pparameter);
+                    var pledgeRepoParameter = new CompPledgeRepoOrderParameter(0, Framework.Components.BusinessType.Approve, deal);
+                    var pledgeRepoView = new PledgeRepoFixedFormatView();
+                    pledgeRepoView.IsAllControlsEnable = false;
+                    pledgeRepoView.IsAllControlsReadOnly = true;
+                    pledgeRepoView.IsButtonVisibile = Visibility.Collapsed;
+                    pledgeRepoView.InitCreateOrderViewData(_plugin._dataCenterContext, _plugin._loggerContext, pledgeRepoParameter);
 
-                    var cpapprovalOrderDetail = new CompApprovalOrderDetail();
-                    cpapprovalOrderDetail.TradeView.Content = promiseBondFView;
-                    _view.CompApprovalOrderDetail.Content = cpapprovalOrderDetail;
+                    var pledgeRepoApprovalDetail = new CompApprovalOrderDetail();
+                    pledgeRepoApprovalDetail.TradeView.Content = pledgeRepoView;
+                    _view.CompApprovalOrderDetail.Content = pledgeRepoApprovalDetail;
                     break;
                 default:
                     break;
