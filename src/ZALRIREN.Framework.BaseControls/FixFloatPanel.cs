@@ -43,8 +43,7 @@ namespace ZALRIREN.Framework.BaseControls
             FloatPart?.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
             // Only FixPart counts toward the desired size, so FloatPart hangs below the panel
             // without pushing neighbours aside.
-            var desiredSize = FixPart?.DesiredSize ?? new Size(0, 0);
-            return desiredSize;
+            return FixPart?.DesiredSize ?? new Size(0, 0);
         }
 
         /// <summary>
@@ -84,8 +83,7 @@ namespace ZALRIREN.Framework.BaseControls
             }
             // The arranged size is FixPart's alone, or FloatPart's when FixPart is absent,
             // matching MeasureOverride's choice.
-            var desiredSize = FixPart?.DesiredSize ?? FloatPart?.DesiredSize ?? new Size(0, 0);
-            return desiredSize;
+            return FixPart?.DesiredSize ?? FloatPart?.DesiredSize ?? new Size(0, 0);
         }
     }
 }

@@ -80,7 +80,6 @@ public class ZalrirenBubble : ContentControl
 
     private static AdornerLayer GetAdornerLayer(UIElement adornedElement)
     {
-        var layer = AdornerLayer.GetAdornerLayer(adornedElement);
-        return layer;
+        return AdornerLayer.GetAdornerLayer(adornedElement);
     }
 }

@@ -50,8 +50,7 @@ namespace ZALRIREN.Framework.Components
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // Null input throws here, because ToString is called with no null check.
-            int result = value.ToString().ToStringIntTime(false);
-            return result;
+            return value.ToString().ToStringIntTime(false);
         }
     }
 }

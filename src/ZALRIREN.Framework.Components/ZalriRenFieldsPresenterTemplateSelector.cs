@@ -18,8 +18,7 @@ namespace ZALRIREN.Framework.Components
             if (catNode != null && catNode.ID == 0)
             {
                 //ColumnTreeView
-                var columnTemplate = ((FrameworkElement)container).TryFindResource("ColumnTreeViewKey") as DataTemplate;
-                return columnTemplate;
+                return ((FrameworkElement)container).TryFindResource("ColumnTreeViewKey") as DataTemplate;
             }
             return GetTemplateByKey(container, DocumentationControlTemplateKeys.ParameterTreeView);
         }

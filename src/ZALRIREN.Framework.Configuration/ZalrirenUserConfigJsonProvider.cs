@@ -47,8 +47,7 @@ namespace ZALRIREN.Framework.Configuration
             if (File.Exists(path)) return File.ReadAllText(path).DeserializeByNsj<UserConfig>();
 
             // 如果配置丢失 则重新设置默认
-            var config = new UserConfig();
-            return config;
+            return new UserConfig();
         }
     }
 }

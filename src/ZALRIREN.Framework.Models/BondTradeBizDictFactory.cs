@@ -26,8 +26,7 @@ namespace ZALRIREN.Framework.Models
                     }
                     // Removes key 3 from the quote methods; the same rule is used by the exchange
                     // repo factory.
-                    var retDict2 = allDict.FilterDict(null, new List<int> { 3 });
-                    return retDict2;
+                    return allDict.FilterDict(null, new List<int> { 3 });
                 case BizDictEnum.SettleDateRule:
                     return BizDict.BondSettleDateRuleDict;
                 case BizDictEnum.EntrustDirection:
@@ -36,8 +35,7 @@ namespace ZALRIREN.Framework.Models
                         return null;
                     }
                     // Entrust direction is cut to keys 1 and 2 for cash bond trades.
-                    var retDict = allDict.FilterDict(new List<int> { 1, 2 });
-                    return retDict;
+                    return allDict.FilterDict(new List<int> { 1, 2 });
                 default:
                     return allDict;
             }

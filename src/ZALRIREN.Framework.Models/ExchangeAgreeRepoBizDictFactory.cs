@@ -24,8 +24,7 @@ namespace ZALRIREN.Framework.Models
                     }
 
                     //只展示起始交易日、到期换券日的选项
-                    var retDict = allDict.FilterDict(new List<int> { 1, 2 });
-                    return retDict;
+                    return allDict.FilterDict(new List<int> { 1, 2 });
                 case BizDictEnum.QuoteMethodWithoutUnDiffer:
                     if (allDict == null)
                     {
@@ -33,8 +32,7 @@ namespace ZALRIREN.Framework.Models
                     }
 
                     //过滤不区分
-                    var retDict2 = allDict.FilterDict(null, new List<int> { 3 });
-                    return retDict2;
+                    return allDict.FilterDict(null, new List<int> { 3 });
                 default:
                     break;
             }

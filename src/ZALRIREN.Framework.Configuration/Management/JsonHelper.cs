@@ -19,8 +19,7 @@ namespace ZALRIREN.Framework.Configuration.Management
         {
             // Uses DataContractJsonSerializer, not Newtonsoft, so output follows data contract
             // rules and may differ from SerializeByNsj for the same object.
-            string jsonString = Serialize<T>(jsonObject, Encoding.UTF8);
-            return jsonString;
+            return Serialize<T>(jsonObject, Encoding.UTF8);
         }
         /// <summary>  
         /// 解析JSON字符串生成对象实体  
@@ -31,8 +30,7 @@ namespace ZALRIREN.Framework.Configuration.Management
         public static T Deserialize<T>(string json)
         {
             // json must be UTF-8 representable; it is re-encoded to bytes before parsing.
-            T obj = Deserialize<T>(json, Encoding.UTF8);
-            return obj;
+            return Deserialize<T>(json, Encoding.UTF8);
         }
         /// <summary>  
         /// 按指定编码将对象序列化为JSON格式  
