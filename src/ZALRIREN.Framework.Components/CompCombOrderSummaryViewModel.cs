@@ -222,7 +222,7 @@ namespace ZALRIREN.Framework.Components
                         // A quote is allowed only for status 10 with no quote side or side 0 or 1;
                         // OnSendQuoteCommand repeats the same test, and the two must change
                         // together.
-                        if (selectedOrderItem.OrderStatus == 10)
+                        if (selectedOrderItem.OrderStatus == OrderStatus.WaitExecute)
                         {
                             if (selectedOrderItem.QuoteSide == null ||
                                 selectedOrderItem.QuoteSide == 1 ||
@@ -260,7 +260,7 @@ namespace ZALRIREN.Framework.Components
                     // sends nothing.
                     if (selectedQuoteOrder is CacheItem<QueryOrder> selectedOrderItem)
                     {
-                        if (selectedOrderItem?.Value.OrderStatus == 10)
+                        if (selectedOrderItem?.Value.OrderStatus == OrderStatus.WaitExecute)
                         {
                             if (selectedOrderItem.Value.QuoteSide == null ||
                                 selectedOrderItem.Value.QuoteSide == 1 ||

@@ -174,7 +174,7 @@ namespace ZALRIREN.Framework.Components
                         if (queryOrder != null)
                         {
                             // 只有已发布状态，且不是自己发出去的单，才可以核实
-                            if (queryOrder.OrderStatus == 10 && (queryOrder.QuoteSide == null || queryOrder.QuoteSide == 1 || queryOrder.QuoteSide == 0))
+                            if (queryOrder.OrderStatus == OrderStatus.WaitExecute && (queryOrder.QuoteSide == null || queryOrder.QuoteSide == 1 || queryOrder.QuoteSide == 0))
                             {
                                 result = true;
                             }
@@ -206,7 +206,7 @@ namespace ZALRIREN.Framework.Components
                         if (queryOrder != null && queryOrder != null)
                         {
                             // 只有已发布状态，且不是自己发出去的单，才可以核实
-                            if (queryOrder.Value.OrderStatus == 10 && (queryOrder?.Value.QuoteSide == null || queryOrder.Value.QuoteSide == 1 || queryOrder.Value.QuoteSide == 0))
+                            if (queryOrder.Value.OrderStatus == OrderStatus.WaitExecute && (queryOrder?.Value.QuoteSide == null || queryOrder.Value.QuoteSide == 1 || queryOrder.Value.QuoteSide == 0))
                             {
                                 // Exactly one order is forwarded, wrapped in a list and sent under
                                 // the key "SendQuoteCommand".
