@@ -468,12 +468,12 @@ namespace ZALRIREN.Framework.Components.Controls.CustomComponents
             }
         }
 
-        private void imgMcStatus_Click(object sender, RoutedEventArgs e)
+        private void RefreshButton_Click(object sender, RoutedEventArgs e)
         {
             InitMenu();
         }
 
-        private void imgMcStatus_Loaded(object sender, RoutedEventArgs e) { }
+        private void RefreshButton_Loaded(object sender, RoutedEventArgs e) { }
 
         private void UpdateComponentList(ComponentInfo component)
         {
