@@ -353,10 +353,10 @@ namespace ZALRIREN.Framework.BaseControls
             _btnEnd.SetCurrentValue(ContentControl.ContentProperty, $"{count}");
 
             // Near the start, or with six pages or fewer, slots 1 to 4 show pages 2 to 5 and slot 5
-            // stands for page 6. Near the end, slots 2 to 5 show
-            // count-4 to count-1. Otherwise slots 2 to 4 show the current page and its two
-            // neighbours. For example, page 8 of 20 shows 7, 8 and 9. Slots 1 and 5 are marked as
-            // placeholders where they stand for skipped pages.
+            // stands for page 6. Near the end, slots 2 to 5 show count-4 to count-1. Otherwise
+            // slots 2 to 4 show the current page and its two neighbours. For example, page 8 of 20
+            // shows 7, 8 and 9. Slots 1 and 5 are marked as placeholders where they stand for
+            // skipped pages.
             if (curIndex <= 4 || count <= 6)
             {
                 _btn1.IsPlaceHolder = false;

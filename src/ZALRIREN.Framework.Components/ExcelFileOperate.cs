@@ -175,8 +175,8 @@ namespace ZALRIREN.Framework.Components
                         DataRow dataRow = data.NewRow();
                         for (int j = row.FirstCellNum; j < cellCount; j++) //每一列
                         {
-                            // Cells beyond the header's columns are dropped, since the DataRow has
-                            // no slot for them.
+                            // Cells outside the header's columns are dropped; the others go to the
+                            // column their header cell made.
                             if (colMap.ContainsKey(j) && row.GetCell(j) != null)
                             {
                                 ICell cell1 = row.GetCell(j);
