@@ -337,9 +337,9 @@ namespace ZALRIREN.Framework.Components
                     else
                     {
                         DataRow dataRow = resultData.NewRow();
-                        // Each row must have at least as many fields as the header, or indexing
-                        // aryLine throws. Extra fields are dropped.
-                        for (int j = 0; j < columnCount; j++)
+                        // A row with fewer fields than the header leaves the rest of its cells
+                        // empty. Extra fields are dropped.
+                        for (int j = 0; j < columnCount && j < aryLine.Length; j++)
                         {
                             dataRow[j] = aryLine[j];
                         }

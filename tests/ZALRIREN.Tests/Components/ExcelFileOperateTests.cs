@@ -50,7 +50,7 @@ namespace ZALRIREN.Tests.Components
                 workbook.Write(stream);
             }
             var csv = Path.Combine(_folder, "bonds.csv");
-            File.WriteAllText(csv, "代码,名称\n240001,\"24附息国债01,银行间\"\n,\n240205,24国开05\n");
+            File.WriteAllText(csv, "代码,名称\n240001,\"24附息国债01,银行间\"\n,\n240205,24国开05\n240210\n");
 
             Assert.True(ExcelFileOperate.ExcelOrCsvToDataTable(out var excel, xlsx, "质押"));
             Assert.True(ExcelFileOperate.ExcelOrCsvToDataTable(out var text, csv));
@@ -61,7 +61,9 @@ namespace ZALRIREN.Tests.Components
             Assert.Equal(new object[] { "240205", DBNull.Value, DBNull.Value }, excel.Rows[1].ItemArray);
             Assert.Equal(2, excel.Rows.Count);
             Assert.Equal(new[] { "240001", "24附息国债01,银行间", "240205", "24国开05" },
-                text.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).Cast<string>());
+                text.Rows.Cast<DataRow>().Take(2).SelectMany(r => r.ItemArray).Cast<string>());
+            // A line shorter than the header is read, its missing cells left empty.
+            Assert.Equal(new object[] { "240210", DBNull.Value }, text.Rows[2].ItemArray);
         }
 
         [Fact]
