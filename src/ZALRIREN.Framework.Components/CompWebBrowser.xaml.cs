@@ -79,7 +79,6 @@ namespace ZALRIREN.Framework.Components
                 }
                 else
                 {
-                    webBrowser.Source = new Uri(_startUrl);
                     string domain = new Uri(_startUrl).Host;
                     // The Select is lazy; the cookies are created while the loop below enumerates
                     // them, not here.
@@ -88,6 +87,8 @@ namespace ZALRIREN.Framework.Components
                     {
                         webBrowser.CoreWebView2.CookieManager.AddOrUpdateCookie(c);
                     }
+                    // Navigates once the token cookie is in place, so the first request carries it.
+                    webBrowser.Source = new Uri(_startUrl);
                 }
             }
             catch (Exception ex)
