@@ -69,9 +69,6 @@ namespace ZALRIREN.Framework.Components
             catch (Exception ex)
             {
                 LoggerContext.Logger.Error(ex);
-                // Rethrowing with "throw ex" resets the stack trace; the logged exception keeps
-                // the original one.
-                throw ex;
             }
             finally
             {
