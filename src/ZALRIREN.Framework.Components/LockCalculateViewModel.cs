@@ -73,7 +73,7 @@ namespace ZALRIREN.Framework.Components
             IsCal = true;
             _dataCenterContext.FormulaService.CalBondPriceAsync(BondPriceReq).ContinueWith(
                 res => {
-                    if (res.Result is HttpServiceRsp<ServerResponseSingleData<BondPrice>> bondRes)
+                    if (!res.IsFaulted && !res.IsCanceled && res.Result is HttpServiceRsp<ServerResponseSingleData<BondPrice>> bondRes)
                     {
                         if (bondRes.ErrorCode == "0") {
                             if (bondRes.Data!= null && bondRes.Data.result != null) {
@@ -82,8 +82,8 @@ namespace ZALRIREN.Framework.Components
                             }
                         }
                     }
-                    // Reached only if res.Result did not throw; a faulted service task leaves
-                    // IsCal true and blocks later calculations.
+                    // A faulted or cancelled service task is not read, so IsCal is cleared in
+                    // every case.
                     IsCal = false;
                 });
         }
