@@ -473,9 +473,8 @@ namespace ZALRIREN.Framework.Components
                 }
                 return;
             }
-            // When the list is full, a subclass can reject the file with Handled or replace the
-            // oldest entry with IsOverride. If it does neither, the file is still inserted above
-            // the limit.
+            // When the list is full, a subclass can replace the oldest entry with IsOverride;
+            // otherwise the file is not added, so the list stays within MaxFileCount.
             if (!CheckFull())
             {
                 MultiFileCollectionFullEventArgs multiFileCollectionFullArgs = new MultiFileCollectionFullEventArgs((int)MaxFileCount);
@@ -489,6 +488,7 @@ namespace ZALRIREN.Framework.Components
                     OverrideLastFile(dragFileInfo);
                     return;
                 }
+                return;
             }
             // New files go to the front, so the end of the list holds the oldest entry.
             FileCollection.Insert(0, dragFileInfo);
