@@ -265,6 +265,8 @@ namespace ZALRIREN.Framework.Components
                     else
                     {
                         ZalrirenMessageBox.Show($"数据批量导入失败！{message}", "提示", Buttons.OK, Images.Error);
+                        // Rows read before the failing one stay in the list, so totals follow them.
+                        CalculateDataCommandHandle();
                     }
                 }
                 else
@@ -386,8 +388,9 @@ namespace ZALRIREN.Framework.Components
                                 SecurityName = security_name,
                                 MarketShort = market_short,
                                 ParvalueTotal = decimal.TryParse(parvalueTotalStr, out var val) ? val * 10000 : decimal.Zero,
-                                ConversionRate = decimal.TryParse(conversionRateStr, out var val1) ? val1 : decimal.Zero
+                                ConversionRate = decimal.TryParse(conversionRateStr, out var val1) ? val1 / 100 : decimal.Zero
                             };
+                            bond.DealBalance = Math.Round(bond.ParvalueTotal * bond.ConversionRate, 2);
                             _pledgedBondsDictionary.TryAdd(key, bond);
                             PledgedBondsList.Add(bond);
                         }
