@@ -64,6 +64,7 @@ namespace ZALRIREN.Tests.Components
                 text.Rows.Cast<DataRow>().Take(2).SelectMany(r => r.ItemArray).Cast<string>());
             // A line shorter than the header is read, its missing cells left empty.
             Assert.Equal(new object[] { "240210", DBNull.Value }, text.Rows[2].ItemArray);
+            Assert.Equal(3, text.Rows.Count);
         }
 
         [Fact]
